@@ -1,0 +1,18 @@
+using System;
+
+namespace alnevan.galnelio.app.loader {
+    /// <summary>
+    /// XML names for the delivery block: install steps, emails and files.
+    /// </summary>
+    public static class DeliveryXml {
+        public const string Delivery = "Delivery";
+        public const string Installs = "Installs";
+        public const string Install = "Install";
+        public const string Emails = "Emails";
+        public const string Email = "Email";
+        public const string Files = "Files";
+        public const string File = "File";
+        public const string Name = "Name";
+        public const string Type = "Type";
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+
+namespace alnevan.galnelio.applist.loader {
+    /// <summary>
+    /// XML names for app lists. The HostDomain names describe the domain that hosts a shared list.
+    /// </summary>
+    public static class AppListXml {
+        public const string AllowDelete = "AllowDelete";
+        public const string AllowRename = "AllowRename";
+        public const string AppList = "AppList";
+        public const string AppLists = "AppLists";
+        public const string AppName = "AppName";
+        public const string AllowReorder = "AllowReorder";
+        public const string CreatedDateTime = "CreatedDateTime";
+        public const string DisplayOrder = "DisplayOrder";
+        public const string DomainShareId = "DomainShareId";
+        public const string HostDomainKey = "HostDomainKey";
+        public const string HostDomainLabel = "HostDomainLabel";
+        public const string HostDomainPartitionId = "HostDomainPartitionId";
+        public const string IsUserLicensedForSharing = "IsUserLicensedForSharing";
+        public const string EntityType = "EntityType";
+        public const string HostResource = "HostResource";
+        public const string IsDefault = "IsDefault";
+        public const string IsNew = "IsNew";
+        public const string IsEnabled = "IsEnabled";
+        public const string Key = "Key";
+        public const string Label = "Label";
+        public const string Name = "Name";
+        public const string Type = "Type";
+        /// <summary>
+        /// The ExchangeListType value holds an ExchangeListType enum member name.
+        /// </summary>
+        public const string ExchangeListType = "ExchangeListType";
+        public const string IsClosed = "IsClosed";
+        public const string ClosedDateTime = "ClosedDateTime";
+        /// <summary>
+        /// Names the element for the list this one was created from.
+        /// </summary>
+        public const string SourceAppList = "SourceAppList";
+    }
+}

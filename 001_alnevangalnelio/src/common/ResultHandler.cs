@@ -1,0 +1,7 @@
+namespace alnevan.galnelio.common
+{
+    /// <summary>
+    /// Callback that takes a completed Result.
+    /// </summary>
+    public delegate void ResultHandler(Result result);
+}

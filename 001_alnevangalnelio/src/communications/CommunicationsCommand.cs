@@ -1,0 +1,10 @@
+namespace alnevan.galnelio.communications
+{
+    /// <summary>
+    /// Command names for communications requests.
+    /// </summary>
+    public enum CommunicationsCommand
+    {
+        Send
+    }
+}

@@ -1,0 +1,11 @@
+namespace alnevan.galnelio.condition
+{
+    public enum DateOffsetType
+    {
+        Default,
+        Day,
+        Week,
+        Month,
+        Year
+    }
+}

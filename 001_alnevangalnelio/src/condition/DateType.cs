@@ -1,0 +1,9 @@
+namespace alnevan.galnelio.condition
+{
+    public enum DateType
+    {
+        Default,
+        SpecificDate,
+        CurrentDateOffset
+    }
+}

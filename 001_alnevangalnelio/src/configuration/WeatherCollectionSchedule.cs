@@ -1,0 +1,119 @@
+using System;
+using alnevan.galnelio.entity;
+
+namespace alnevan.galnelio.configuration
+{
+
+    public class WeatherCollectionSchedule
+    {
+        public enum Type
+        {
+            Default = 0,
+            IntervalPeriodic = 1,
+        }
+
+        public WeatherCollectionSchedule()
+        {
+            Key = new EntityKey();
+        }
+
+        public WeatherCollectionSchedule(WeatherCollectionSchedule rhs, bool copyKeys)
+        {
+            Key = copyKeys && rhs.Key != null ? new EntityKey(rhs.Key) : new EntityKey();
+            ScheduleType = rhs.ScheduleType; 
+            CaptureEnd = rhs.CaptureEnd;
+            DailyStartTime = rhs.DailyStartTime;
+            DailyEndTime = rhs.DailyEndTime;
+            Periodicity = rhs.Periodicity;
+        }
+
+        public bool IsCapturing()
+        { 
+            // Compares the local date with the date part of CaptureEnd, so capture lasts through
+            // the whole end day.
+            return DateTime.Today <= CaptureEnd.Date;
+        }
+
+        public bool UpdateRequired(DateTime lastUpdate)
+        {
+            // UTC is used for the window check, while IsCapturing uses the local date.
+            var now = DateTime.UtcNow;
+
+            // check capture timeframe
+            if (!IsCapturing())
+                return false;
+
+            if (ScheduleType == Type.Default || ScheduleType == Type.IntervalPeriodic)
+            {
+                if (!rangeCheck(DailyStartTime, DailyEndTime, now ))
+                    return false;
+                // Due once the last update plus the period comes before now plus 59 minutes; with
+                // a one hour period and a last update at 10:00, an update is due from just after
+                // 10:01.
+                return lastUpdate.Add(Periodicity) < now.AddMinutes(59.0);
+            }
+            return false;
+        }
+
+        protected bool rangeCheck(DateTime dailyStartUtc, DateTime dailyEndUtc, DateTime target)
+        {
+            // Compares the properties rather than the arguments; UpdateRequired passes the same
+            // values, so they agree here.
+            if (DailyStartTime == DailyEndTime)
+            {
+                // no defined time range: the check passes unless a 24 hour cadence is asked for,
+                // in which case the target needs to be at or past the daily end time
+                return (Periodicity.TotalHours != 24d) || target >= DailyEndTime;
+            }
+            // Both ends are inclusive and the full date and time are compared, not only the time
+            // of day.
+            return ((target >= dailyStartUtc) && (target <= dailyEndUtc));
+        }
+
+        public EntityKey Key
+        { get; set; }
+
+        public Type ScheduleType
+        {
+            get;
+            set;
+        }
+
+
+        public DateTime CaptureEnd
+        {
+            get;
+            set;
+        }
+
+
+        public DateTime DailyStartTime
+        {
+            get;
+            set;
+        }
+
+
+        public DateTime DailyEndTime
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// Not copied by the copy constructor, so a copy always has zero here.
+        /// </summary>
+        public Byte TimeZoneId
+        {
+            get;
+            set;
+        }
+
+        public TimeSpan Periodicity
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace alnevan.galnelio.contact.loader
+{
+    /// <summary>
+    /// Element names for contact payloads.
+    /// </summary>
+    public static class ContactXml
+    {
+        public const string Contacts = "Contacts";
+        public const string Company = "Company";
+        public const string CompanyName = "CompanyName";
+        public const string Contact = "Contact";
+        public const string ContactCompanyLabel = "ContactCompanyLabel";
+        public const string CompanyContactLabel = "CompanyContactLabel";
+        public const string EmailAddress = "EmailAddress";
+        public const string FirstName = "FirstName";
+        public const string Groups = "Groups";
+        public const string IsPersonal = "IsPersonal";
+        public const string IsPublished = "IsPublished";
+        public const string Key = "Key";
+        public const string LastName = "LastName";
+        public const string MiddleName = "MiddleName";
+        public const string ProfilePhoto = "ProfilePhoto";
+        public const string PersonId = "PersonId";
+        public const string Suffix = "Suffix";
+        public const string Title = "Title";
+        public const string AccountInvitationSentDateTime = "AccountInvitationSentDateTime";
+    }
+}

@@ -1,0 +1,65 @@
+using alnevan.galnelio.cache;
+using alnevan.galnelio.entity;
+using alnevan.galnelio.exception;
+using alnevan.galnelio.option;
+using alnevan.galnelio.utility;
+
+namespace alnevan.galnelio.domain
+{
+	/// <summary>
+	/// Domain error codes sit in the 5000 range; the numbers are not in source order, since
+	/// CommandNotImplemented is 5004.
+	/// </summary>
+	public static class DomainErrorCode
+	{
+		public const int DomainErrorGeneral = 5000;
+		public const int DomainKeyInUse = 5002;
+		public const int DomainKeyInvalid = 5001;
+		public const int EmailNotFound = 5003;
+		public const int UserAlreadyHasAnAccount = 5005;
+
+		public const int CommandNotImplemented = 5004;
+	}
+
+	/// <summary>
+	/// How a user comes into a domain: a new one, joining one, or by invitation.
+	/// </summary>
+	public enum DomainRegistrationType
+	{
+		New = 0,
+		Join = 1,
+		Invite = 2
+	}
+
+	public enum DomainType
+	{
+		Default = 0,
+		Personal = 1,
+		Company = 2,
+		Community = 3
+	}
+
+	public enum DomainUserDataCommand
+	{
+		Remove,
+		Save,
+		Get
+	}
+
+	public enum DomainUserDataKey
+	{
+		RecentAppGroups
+	}
+
+	/// <summary>
+	/// License error codes sit in the 7000 range, spaced by tens for each operation.
+	/// </summary>
+	public static class LicenseErrorCode
+	{
+		public const int LicenseErrorGeneral = 7000;
+		public const int LicenseRevokeAdminError = 7001;
+		public const int LicenseGrantAccessDenied = 7010;
+		public const int LicenseRevokeAccessDenied = 7020;
+		public const int LicenseViewAccessDenied = 7030;
+	}
+}

@@ -1,0 +1,10 @@
+namespace alnevan.galnelio.permission
+{
+    /// <summary>
+    /// Only None is defined.
+    /// </summary>
+    public enum PermissionAdminCommand
+    {
+        None = 0
+    }
+}

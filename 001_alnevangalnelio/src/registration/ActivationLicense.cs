@@ -1,0 +1,8 @@
+namespace alnevan.galnelio.registration
+{
+    public sealed class ActivationLicense
+    {
+        public string ProductName { get; set; }
+        public long Count { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace alnevan.galnelio.scheduling
+{
+    /// <summary>
+    /// The trailing comma is allowed by C# and changes nothing.
+    /// </summary>
+    public enum SchedulingCommand
+    {
+        RunScheduledItem,
+    }
+}

@@ -1,0 +1,13 @@
+namespace alnevan.galnelio.share.loader {
+
+    /// <summary>
+    /// XML names for share hosts. DomainKey or Contact identifies the host, according to its Type.
+    /// </summary>
+    public static class ShareHostXml {
+        public const string Host = "Host";
+        public const string Hosts = "Hosts";
+        public const string Type = "Type";
+        public const string Contact = "Contact";
+        public const string DomainKey = "DomainKey";
+    }
+}

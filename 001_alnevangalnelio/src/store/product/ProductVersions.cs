@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace alnevan.galnelio.store.product
+{
+    [CollectionDataContract]
+    public class ProductVersions : List<Product>
+    {
+        public ProductVersions() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,71 @@
+namespace alnevan.galnelio.ui
+{
+  /// <summary>
+  /// Four-sided margin in doubles; every side defaults to 0.
+  /// </summary>
+  public class Margin
+  {
+    private double _bottom;
+    
+    private double _left;
+    
+    private double _right;
+
+    private double _top;
+
+    public double Bottom
+    {
+      get { return _bottom; }
+      set { _bottom = value; }
+    }
+
+    public double Left
+    {
+      get { return _left; }
+      set { _left = value; }
+    }
+
+    public double Right
+    {
+      get { return _right; }
+      set { _right = value; }
+    }
+
+    public double Top
+    {
+      get { return _top; }
+      set { _top = value; }
+    }
+
+    public Margin()
+    {
+    }
+
+    /// <summary>
+    /// Arguments follow left, top, right, bottom order, which differs from the member order, so
+    /// check argument positions when calling.
+    /// </summary>
+    public Margin(double left, double top, double right, double bottom)
+    {
+      Left = left;
+      Top = top;
+      Right = right;
+      Bottom = bottom;
+    }
+
+    /// <summary>
+    /// Copy constructor.
+    /// </summary>
+    /// <param name="margin">
+    /// GALNELIO Margin. 
+    /// Must be not-null.
+    /// </param>
+    public Margin(Margin margin)
+    {
+      Bottom = margin.Bottom;
+      Left = margin.Left;
+      Right = margin.Right;
+      Top = margin.Top;
+    }
+  }
+}
