@@ -43,10 +43,12 @@ public class WorkflowGuardLoader : LoaderBase<WorkflowGuard>
         }
 
         ErrorMessageLoader errorMessageLoader = new ErrorMessageLoader();
-        // Error is read even when the element is absent, so CreateFromXml receives null in that
-        // case.
+        // A guard without an Error element keeps a null Error.
         XElement errorXml = workflowGuardXml.Element("Error");
-        workflowGuard.Error = errorMessageLoader.CreateFromXml(errorXml);
+        if (errorXml != null)
+        {
+            workflowGuard.Error = errorMessageLoader.CreateFromXml(errorXml);
+        }
     }
 
     /// <summary>
@@ -73,9 +75,12 @@ public class WorkflowGuardLoader : LoaderBase<WorkflowGuard>
             workflowGuardXml.Add(whereXml);
         }
 
-        // The Error element is always written and follows Where, so the output order is Where then
-        // Error.
-        XElement errorXML = new ErrorMessageLoader().CreateXml(workflowGuard.Error);
-        workflowGuardXml.Add(errorXML);
+        // The Error element follows Where, so the output order is Where then Error; a null Error
+        // writes none.
+        if (workflowGuard.Error != null)
+        {
+            XElement errorXML = new ErrorMessageLoader().CreateXml(workflowGuard.Error);
+            workflowGuardXml.Add(errorXML);
+        }
     }
 }

@@ -203,7 +203,7 @@ namespace alnevan.launch
 						string[] splitReferer = arg.Substring(arg.IndexOf("alnevan://environment=") + 8).Split(new char[] { '&' });
 						alnevan.environment.Environment env = EnumHelper<alnevan.environment.Environment>.Parse(splitReferer[0].Split(new char[] { '=' })[1]);
 
-						if (env != _launchProvider.Environment() || env != alnevan.environment.Environment.Local)
+						if (env != _launchProvider.Environment() || env != alnevan.environment.Environment.LOCAL)
 						{
 							// MULTIPLEINSTANCES is added at most once, even if it was already
 							// passed.
@@ -249,7 +249,7 @@ namespace alnevan.launch
 					// We need to terminate multiple instances of alnevan launch.
 					try
 					{
-						foreach (var procName in Process.GetProcessesByName("pridaro.exe"))
+						foreach (var procName in Process.GetProcessesByName("pridaro"))
 						{
 							if (procName.Id != Process.GetCurrentProcess().Id && !procName.HasExited)
 							{

@@ -33,8 +33,8 @@ namespace alnevan.launch
 			_cts = new CancellationTokenSource();
 			// Before we write to a file, make sure that it exists.
 			Directory.CreateDirectory(Path.GetDirectoryName(_destination));
-			// Open a filestream to the destination path for writing:
-			var outputStream = File.OpenWrite(_destination);
+			// Open a filestream to the destination path for writing (an older, longer file is cut):
+			var outputStream = File.Create(_destination);
 			// Pass the filestream to the task that downloads the file:
 			DownloadFileAsync(outputStream, true, _cts.Token).ConfigureAwait(false);
 		}
@@ -83,6 +83,11 @@ namespace alnevan.launch
 							}
 						}
 					} while (isMoreToRead);
+				}
+				// The file is flushed and closed before Complete is raised, so a listener can use it.
+				if (closeStream)
+				{
+					outputStream.Close();
 				}
 				Complete = true;
 			}

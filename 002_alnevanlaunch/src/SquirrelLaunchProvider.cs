@@ -75,7 +75,7 @@ namespace alnevan.launch
 		/// </summary>
 		private string rootApplicationPath()
 		{
-			var localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			var localAppData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
 			return $"{localAppData}\\alnevan";
 		}
 	}

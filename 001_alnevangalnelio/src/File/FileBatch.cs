@@ -187,12 +187,15 @@ namespace alnevan.galnelio.file
         /// <param name="status">The status.</param>
         internal void setFileErrored(FileBatchFile file, FileBatchFileStatus status = FileBatchFileStatus.Errored)
         {
-            // Any non-Uploaded status counts as pending in checkBatchComplete, so an errored file
-            // keeps the batch from completing unless it is the only kind of pending file.
+            // An errored file ends its upload; once no file is left to upload, checkBatchComplete
+            // ends the batch in Error.
             file.Status = status;
             FileStatusUpdated(this, new FileBatchFileStatusUpdatedEventArgs(this, file, status));
             // update the status and send the update event
-            checkBatchComplete();
+            if (_status == FileBatchStatus.Uploading)
+            {
+                checkBatchComplete();
+            }
         }
 
         /// <summary>
@@ -242,12 +245,12 @@ namespace alnevan.galnelio.file
         /// </summary>
         private void checkBatchComplete()
         {
-            // Complete means every file is Uploaded; cancelled, errored or virus files keep the
-            // count above zero.
+            // Once no file is New, Uploading or Cancel, the batch is Complete when every file is
+            // Uploaded, and Error when a cancelled, errored or virus file is among them.
             if (GetPendingFileCount() == 0)
             {
-                _status = FileBatchStatus.Complete;
-                BatchStatusUpdated(this, new FileBatchStatusUpdatedEventArgs(this, FileBatchStatus.Complete));
+                _status = GetFailedFileCount() == 0 ? FileBatchStatus.Complete : FileBatchStatus.Error;
+                BatchStatusUpdated(this, new FileBatchStatusUpdatedEventArgs(this, _status));
             }
         }
 
@@ -262,10 +265,26 @@ namespace alnevan.galnelio.file
             {
                 // Counted under the lock because uploader threads change statuses and RemoveFile
                 // changes the list concurrently.
-                pendingFileCount = _files.Count(f => f.Status != FileBatchFileStatus.Uploaded);
+                pendingFileCount = _files.Count(f => f.Status == FileBatchFileStatus.New
+                                                     || f.Status == FileBatchFileStatus.Uploading
+                                                     || f.Status == FileBatchFileStatus.Cancel);
             }
 
             return pendingFileCount;
+        }
+
+        /// <summary>
+        /// Gets the count of files that ended without being uploaded.
+        /// </summary>
+        /// <returns>System.Int64.</returns>
+        private long GetFailedFileCount()
+        {
+            lock (_syncLock)
+            {
+                return _files.Count(f => f.Status == FileBatchFileStatus.Cancelled
+                                         || f.Status == FileBatchFileStatus.Errored
+                                         || f.Status == FileBatchFileStatus.Virus);
+            }
         }
 
         /// <summary>

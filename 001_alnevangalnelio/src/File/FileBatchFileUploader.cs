@@ -83,12 +83,16 @@ namespace alnevan.galnelio.file
                     if (commandResult.HasErrors)
                     {
                         // error upload so set file error condition or escape
-                        _fileBatch.setFileCancelled(file);
+                        _fileBatch.setFileErrored(file, FileBatchFileStatus.Errored);
                     }
                 });
 
-                // Progress and Uploaded are reported even if the callback cancelled the file on
-                // error.
+                // A file the callback marked errored is not reported as uploaded.
+                if (file.Status != FileBatchFileStatus.Uploading)
+                {
+                    return;
+                }
+
                 _fileBatch.setFileUploading(file, 1f, 0);
                 _fileBatch.setFileUploaded(file);
 

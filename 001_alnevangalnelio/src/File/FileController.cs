@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using alnevan.galnelio.command;
 using alnevan.galnelio.controller;
 using alnevan.galnelio.common;
-using alnevan.galnelio.controller.active.connection;
 using alnevan.galnelio.domain;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.entity.loader;
@@ -494,7 +493,8 @@ namespace alnevan.galnelio.file
 		public void SaveFileEntity (string folderName, FileBatchFile file, string batchId, long partitionId, ResultHandler createResultHandler)
 		{
 			// are we updating an existing file?
-			var fullyQualifiedFileName = Path.Combine(folderName, file.FileName);
+			// Server paths use backslashes whatever the client platform.
+			var fullyQualifiedFileName = folderName.TrimEnd('\\') + @"\" + file.FileName;
 			// Decides between a new file entity and replacing an existing one. A folder at this
 			// name, or a query that returned no object, leads to a new entity with VersionId 0.
 			QueryStorageSystemObject(fullyQualifiedFileName, (result) =>
@@ -607,11 +607,11 @@ namespace alnevan.galnelio.file
 				EntityDef = "alnevan_FileManager.File"
 			};
 			
-			entity.AddAttribute ("Name", EntityAttributeDataType.String, (object)file.FileName);
+			entity.AddAttribute ("Name", EntityAttributeDataType.Text, (object)file.FileName);
 			entity.AddAttribute ("Size", EntityAttributeDataType.Integer, (object)file.Size);
 			// The two timestamps come from separate clock reads and can differ slightly.
-			entity.AddAttribute ("OriginallyUploaded", EntityAttributeDataType.Timestamp, DateTime.UtcNow);
-			entity.AddAttribute ("DateModified", EntityAttributeDataType.Timestamp, DateTime.UtcNow);
+			entity.AddAttribute ("OriginallyUploaded", EntityAttributeDataType.DateTime, DateTime.UtcNow);
+			entity.AddAttribute ("DateModified", EntityAttributeDataType.DateTime, DateTime.UtcNow);
 			
 			var fileItem = FileHelper.ConvertFileBatchFileToFileItem (Settings.Session, file, batchId);
 			fileItem.VersionId = versionId;

@@ -1,12 +1,8 @@
 using System;
 using System.Runtime.Serialization;
 using alnevan.galnelio.utility;
-using alnevan.galnelio.cache;
-using alnevan.galnelio.connector;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.message;
-using alnevan.galnelio.schema;
-using alnevan.galnelio.startup;
 
 namespace alnevan.galnelio.account
 {

@@ -14,9 +14,6 @@ using alnevan.galnelio.scenario.loader;
 using alnevan.galnelio.scenario;
 using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.service;
-using alnevan.galnelio.storage;
-using alnevan.galnelio.version;
-using alnevan.galnelio.endpoint;
 using alnevan.galnelio.entity;
 
 

@@ -1,5 +1,4 @@
 using alnevan.galnelio.entity;
-using TypeManager = alnevan.galnelio.structure.TypeManager;
 using Galnelio = alnevan.galnelio;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.app.loader;

@@ -57,6 +57,7 @@ namespace alnevan.galnelio.app
             this.Label = appGroup.Label;
             this.AppScope = appGroup.AppScope;
             this.IsConfigurable = appGroup.IsConfigurable;
+            this.SubAppDisplay = appGroup.SubAppDisplay;
             // A null Apps on the source becomes an empty collection, so Apps is never null after
             // this constructor.
             if (appGroup.Apps != null)

@@ -2,7 +2,6 @@ using alnevan.galnelio.loader;
 using alnevan.galnelio.appresource;
 using alnevan.galnelio.app.loader;
 using alnevan.galnelio.common;
-using AppLayout = alnevan.galnelio.app.AppLayout;
 using Galnelio = alnevan.galnelio;
 
 namespace alnevan.galnelio.app

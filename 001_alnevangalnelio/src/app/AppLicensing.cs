@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using alnevan.galnelio.text;
 
 namespace alnevan.galnelio.app
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using alnevan.galnelio.appresource;
-using alnevan.galnelio.app.extract;
 using alnevan.galnelio.app.loader;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.loader;

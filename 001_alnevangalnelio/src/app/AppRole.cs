@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using alnevan.galnelio.appresource;
-using alnevan.galnelio.app.extract;
 using alnevan.galnelio.app.loader;
 using alnevan.galnelio.configuration;
 using alnevan.galnelio.entity;

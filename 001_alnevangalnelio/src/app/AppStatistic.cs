@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using alnevan.galnelio.ui;
-using alnevan.galnelio.app.extract;
 using alnevan.galnelio.store;
 
 namespace alnevan.galnelio.app

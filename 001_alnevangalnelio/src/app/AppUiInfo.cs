@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using alnevan.galnelio.ui;
-using alnevan.galnelio.app.extract;
 using alnevan.galnelio.store;
 using alnevan.galnelio.ui.action;
 using alnevan.galnelio.script;

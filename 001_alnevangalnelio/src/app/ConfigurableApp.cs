@@ -4,9 +4,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using alnevan.galnelio.applist;
 using alnevan.galnelio.configuration;
-using alnevan.galnelio.text;
 using alnevan.galnelio.store;
-using alnevan.galnelio.validator;
 
 namespace alnevan.galnelio.app
 {

@@ -1,6 +1,5 @@
 using System;
 using alnevan.galnelio.configuration;
-using alnevan.galnelio.text;
 using alnevan.galnelio.store;
 
 namespace alnevan.galnelio.app

@@ -1,3 +1,5 @@
+using alnevan.galnelio.store.product;
+
 namespace alnevan.galnelio.app  {
 	public class ProductImage
 	{

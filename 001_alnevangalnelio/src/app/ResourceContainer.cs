@@ -145,6 +145,7 @@ namespace alnevan.galnelio.app
         /// null, because its members are read without a guard.
         /// </summary>
         public ResourceContainer(ResourceContainer container, bool copyKeys)
+            : base(container)
         {
             // List-based kinds are always created first and then filled only when the source has
             // items. A null source list therefore yields an empty list, never null.

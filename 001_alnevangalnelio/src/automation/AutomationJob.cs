@@ -41,6 +41,7 @@ namespace alnevan.galnelio.automation
             // The default constructor always provides an empty collection so callers can add
             // parameters without a null check.
             Parameters = new ParameterCollection();
+            EntityDef = AutomationJobEntityDef.AutomationJob;
         }
 
 

@@ -1,4 +1,3 @@
-using alnevan.galnelio.utility.work;
 using System.Xml.Serialization;
 
 namespace alnevan.galnelio.backend

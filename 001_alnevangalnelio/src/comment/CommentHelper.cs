@@ -45,7 +45,7 @@ namespace alnevan.galnelio.comment
 
             // The contact is attached as a new data item.
             if (contactEntityData != null)
-                entity.Add(Contact, contactEntityData, EntityAttributeDataItemState.New);
+                entity.Add(Contact, contactEntityData, EntityAttributeDataItemState.Added);
 
             entity.String(Comment, comment);
             entity.DateTime(CommentCreatedDateTime, DateTime.UtcNow);

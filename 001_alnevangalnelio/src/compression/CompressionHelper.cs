@@ -18,7 +18,7 @@ namespace alnevan.galnelio.compression
         /// <param name="compressionType">Type of the compression.</param>
         /// <returns>Compressed string in byte array format.</returns>
         /// <exception cref="System.NotSupportedException"></exception>
-        public static byte[] Compress(string source, CompressionType compressionType)
+        public static byte[] Compress(this string source, CompressionType compressionType)
         {
             if (compressionType == CompressionType.GZip)
                 return compressGzip(source);
@@ -33,7 +33,7 @@ namespace alnevan.galnelio.compression
         /// <param name="compressionType">Type of the compression.</param>
         /// <returns>uncompressed string</returns>
         /// <exception cref="System.NotSupportedException"></exception>
-        public static string Uncompress(byte[] source, CompressionType compressionType)
+        public static string Uncompress(this byte[] source, CompressionType compressionType)
         {
             if (compressionType == CompressionType.GZip)
                 return uncompressGzip(source);

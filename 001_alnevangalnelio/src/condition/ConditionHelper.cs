@@ -52,7 +52,7 @@ namespace alnevan.galnelio.condition
                     }
                     result = ConditionsMet(dataContext, condition.Conditionals, onResolveAttribute, evaluateScriptConditional);
                 }
-                else if (result && condition.Type == ConditionalType.AND)
+                else if (result && condition.Type == ConditionalType.And)
                 {
                     // The caller has already checked that result is true, so the &= here just
                     // passes on the child group's value.
@@ -148,7 +148,7 @@ namespace alnevan.galnelio.condition
 
             foreach (Conditional conditional in conditionals)
             {
-                if (conditional.Type == ConditionalType.AND)
+                if (conditional.Type == ConditionalType.And)
                 {
                     bool innerExist = true;
                     result &= ConditionsMet(entity, conditional.Conditionals, out innerExist) && innerExist && exist;
@@ -395,7 +395,7 @@ namespace alnevan.galnelio.condition
             for (int c = 0; c < conditionals.Count; c++)
             {
                 Conditional currentConditional = conditionals[c];
-                if (currentConditional.Type == ConditionalType.AND || currentConditional.Type == ConditionalType.Or)
+                if (currentConditional.Type == ConditionalType.And || currentConditional.Type == ConditionalType.Or)
                 {
                     previous = currentConditional.Type;
                     if (currentConditional.Conditionals.Count > 1)

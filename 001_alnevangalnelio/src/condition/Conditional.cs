@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.entity.schema;
 using alnevan.galnelio.script;
 
 namespace alnevan.galnelio.condition

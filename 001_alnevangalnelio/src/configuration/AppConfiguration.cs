@@ -2,24 +2,17 @@ using System.Collections.Generic;
 
 using alnevan.galnelio.appresource;
 using alnevan.galnelio.data;
-using alnevan.galnelio.datatag;
 using alnevan.galnelio.publishing;
 using alnevan.galnelio.dataview;
-using alnevan.galnelio.entity.contracts;
-using alnevan.galnelio.entitymap;
 using alnevan.galnelio.eula;
-using alnevan.galnelio.formlayout;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.configuration.loader;
 using alnevan.galnelio.session;
-using alnevan.galnelio.subscription;
 using alnevan.galnelio.ui;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.autonumber;
 using alnevan.galnelio.configuration;
-using alnevan.galnelio.tenant;
 using alnevan.galnelio.utility;
-using alnevan.galnelio.transaction;
 using alnevan.galnelio.workflow;
 
 namespace alnevan.galnelio.configuration

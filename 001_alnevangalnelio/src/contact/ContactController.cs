@@ -3,7 +3,6 @@ using alnevan.galnelio.command;
 using alnevan.galnelio.controller;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.contact.loader;
-using alnevan.galnelio.extensions;
 using alnevan.galnelio.service.execute;
 using alnevan.galnelio.session;
 using alnevan.galnelio.utility;

@@ -1,4 +1,3 @@
-using alnevan.galnelio.document;
 
 namespace alnevan.galnelio.controller
 {

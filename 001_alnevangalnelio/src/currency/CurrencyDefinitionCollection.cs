@@ -1,5 +1,4 @@
 using alnevan.galnelio.utility;
-using alnevan.galnelio.nodepathresolver;
 using alnevan.galnelio.property;
 
 namespace alnevan.galnelio.currency

@@ -1,6 +1,5 @@
 using System;
 using alnevan.galnelio.utility;
-using alnevan.galnelio.nodepathresolver;
 using alnevan.galnelio.property;
 
 namespace alnevan.galnelio.currency

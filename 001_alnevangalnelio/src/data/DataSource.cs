@@ -321,6 +321,7 @@ namespace alnevan.galnelio.data
             }
             PartitionScope = dataSource.PartitionScope;
             Permission = dataSource.Permission;
+            Query = dataSource.Query != null ? new Query(dataSource.Query) : null;
             Ref = dataSource.Ref;
             SaveMode = dataSource.SaveMode;
             if (dataSource.Select != null)

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using alnevan.galnelio.file;
 using alnevan.galnelio.domain;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.exception;
 using alnevan.galnelio.utility;
 using alnevan.galnelio.option;
 
@@ -254,7 +253,8 @@ namespace alnevan.galnelio.data
 		LookupList = 0x02,
 		Feature = 0x03,
 		Script = 0x04,
-		None = 0x05
+		None = 0x05,
+		NavigationList = 0x06
 	}
 
 	/// <summary>
@@ -283,6 +283,7 @@ namespace alnevan.galnelio.data
 		DomainPartition = 1,
 		SubPartition = 2,
 		App = 3,
+		Project = 4,
 		None = 16,
 	}
 

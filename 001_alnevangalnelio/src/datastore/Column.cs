@@ -3,7 +3,6 @@ using alnevan.galnelio.common;
 using alnevan.galnelio.datastore.loader;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.validation;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel.DataAnnotations;

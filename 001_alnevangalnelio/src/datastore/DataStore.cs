@@ -2,7 +2,6 @@ using alnevan.galnelio.appresource;
 using alnevan.galnelio.common;
 using alnevan.galnelio.datastore.loader;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.validation;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,6 @@
 using alnevan.galnelio.data;
 using alnevan.galnelio.data.loader;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.exception;
-using alnevan.galnelio.execution;
-using alnevan.galnelio.ioc;
 using alnevan.galnelio.message;
 using alnevan.galnelio.option;
 using alnevan.galnelio.service;

@@ -6,7 +6,7 @@ using alnevan.galnelio.loader;
 
 namespace alnevan.galnelio.datastore
 {
-    [Loader(typeof(ColumnLoader))]
+    [Loader(typeof(TableLoader))]
     public class Table : AppResourceBase
     {
         private string _entityDefName;

@@ -1,11 +1,7 @@
 using alnevan.galnelio.data;
 using alnevan.galnelio.data.loader;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.exception;
-using alnevan.galnelio.execution;
 using alnevan.galnelio.file;
-using alnevan.galnelio.header;
-using alnevan.galnelio.ioc;
 using alnevan.galnelio.option;
 using alnevan.galnelio.permission;
 using alnevan.galnelio.service;

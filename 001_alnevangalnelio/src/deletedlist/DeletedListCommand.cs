@@ -1,7 +1,4 @@
 using alnevan.galnelio.entity;
-using alnevan.galnelio.exception;
-using alnevan.galnelio.execution;
-using alnevan.galnelio.ioc;
 using alnevan.galnelio.option;
 using alnevan.galnelio.permission;
 using alnevan.galnelio.service;

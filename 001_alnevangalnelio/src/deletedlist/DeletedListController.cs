@@ -47,9 +47,9 @@ namespace alnevan.galnelio.deletedlist
                             // it can index and change.
                             result.Result = fileItemLoader.CreateListFromXml(filesElement).ToList();
                         }
-
-                        processDataResult(result, resultHandler);
                     }
+
+                    processDataResult(result, resultHandler);
                 });
 
 

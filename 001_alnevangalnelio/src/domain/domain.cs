@@ -1,6 +1,5 @@
-using alnevan.galnelio.cache;
+using System;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.exception;
 using alnevan.galnelio.option;
 using alnevan.galnelio.utility;
 
@@ -61,5 +60,31 @@ namespace alnevan.galnelio.domain
 		public const int LicenseGrantAccessDenied = 7010;
 		public const int LicenseRevokeAccessDenied = 7020;
 		public const int LicenseViewAccessDenied = 7030;
+	}
+
+	/// <summary>
+	/// A domain the user can work in, with the addresses of its services.
+	/// </summary>
+	public class Domain
+	{
+		public string Key { get; set; }
+
+		public string Label { get; set; }
+
+		public string Uri { get; set; }
+
+		public string ResourceUri { get; set; }
+
+		public string ServiceUri { get; set; }
+
+		public string Code { get; set; }
+
+		public DomainType Type { get; set; }
+
+		public long Cluster { get; set; }
+
+		public bool EnableHostServiceLog { get; set; }
+
+		public DateTime CreatedDateTime { get; set; }
 	}
 }

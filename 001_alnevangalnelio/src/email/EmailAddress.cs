@@ -93,7 +93,8 @@ namespace alnevan.galnelio.email
 
 		public override bool Equals(object obj)
 		{
-			return base.Equals(obj);
+			// Compares Address, like == and GetHashCode.
+			return this == (obj as EmailAddress);
 		}
 
 		public override int GetHashCode()

@@ -2,16 +2,11 @@ using System.Collections.Generic;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.appresource;
 using alnevan.galnelio.common;
-using alnevan.galnelio.forms;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using alnevan.galnelio.entity.loader;
-using alnevan.galnelio.entity.filter.controller;
-using alnevan.galnelio.entity.settings;
-using alnevan.galnelio.entity.metadata;
-using alnevan.galnelio.entity.metadata.loader;
 
 namespace alnevan.galnelio.entity
 {

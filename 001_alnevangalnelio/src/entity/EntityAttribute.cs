@@ -82,7 +82,7 @@ namespace alnevan.galnelio.entity
 
         public void SetIncludeDefaultMode(bool includeDefault)
         {
-            DefaultMode = includeDefault ? DefaultModeType.Include : DefaultModeType.Exclude;
+            DefaultMode = includeDefault ? DefaultModeType.Include : DefaultModeType.None;
         }
 
         public bool IsEmpty()

@@ -181,6 +181,74 @@ namespace alnevan.galnelio.entity
         }
 
         /// <summary>
+        /// Writes each attribute into the hub record by its data type. With removeAlias the alias
+        /// before the first dot is cut from the name, so "Order.Total" is written as "Total".
+        /// Child entities are converted the same way and added as existing (key Id above 0) or
+        /// new; removed children are removed from the record.
+        /// </summary>
+        private static void convertAttributeData(IEnumerable<EntityAttribute> attributes, bool removeAlias, alnevan.galnelio.hub.entity.EntityData entityData)
+        {
+            foreach (var attribute in attributes)
+            {
+                var name = attribute.Name;
+                if (removeAlias && !string.IsNullOrEmpty(name) && name.IndexOf('.') > 0)
+                {
+                    name = name.Substring(name.IndexOf('.') + 1);
+                }
+
+                var value = attribute.Value;
+                switch (attribute.DataType)
+                {
+                    case EntityAttributeDataType.Boolean:
+                        entityData.Boolean(name, value == null ? (bool?)null : Convert.ToBoolean(value));
+                        break;
+                    case EntityAttributeDataType.Date:
+                    case EntityAttributeDataType.DateTime:
+                    case EntityAttributeDataType.Time:
+                        entityData.DateTime(name, value is DateTime ? (DateTime?)value : null);
+                        break;
+                    case EntityAttributeDataType.Currency:
+                        entityData.Currency(name, value == null ? (decimal?)null : Convert.ToDecimal(value));
+                        break;
+                    case EntityAttributeDataType.Number:
+                    case EntityAttributeDataType.Percentage:
+                        entityData.Decimal(name, value == null ? (decimal?)null : Convert.ToDecimal(value));
+                        break;
+                    case EntityAttributeDataType.Integer:
+                    case EntityAttributeDataType.AutoNumber:
+                        entityData.Integer(name, value == null ? (long?)null : Convert.ToInt64(value));
+                        break;
+                    case EntityAttributeDataType.Guid:
+                        entityData.Guid(name, value is Guid ? (Guid?)value : null);
+                        break;
+                    case EntityAttributeDataType.Entity:
+                    case EntityAttributeDataType.File:
+                        var entitySet = value as EntitySet;
+                        if (entitySet == null)
+                        {
+                            entityData.Empty(name);
+                            break;
+                        }
+                        foreach (var childEntity in entitySet.Entities)
+                        {
+                            entityData.Add(name, childEntity.EntityToEntityData(removeAlias),
+                                childEntity.Key != null && childEntity.Key.Id > 0
+                                    ? alnevan.galnelio.hub.entity.EntityAttributeDataItemState.Existing
+                                    : alnevan.galnelio.hub.entity.EntityAttributeDataItemState.Added);
+                        }
+                        foreach (var removedEntity in entitySet.Removed)
+                        {
+                            entityData.Add(name, removedEntity.EntityToEntityData(removeAlias), alnevan.galnelio.hub.entity.EntityAttributeDataItemState.Removed);
+                        }
+                        break;
+                    default:
+                        entityData.String(name, value == null ? null : value.ToString());
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
         /// Prefixes every attribute name with parentName, and child entities with their own
         /// attribute name. An attribute "Name" of a child under "Lines" becomes "Lines.Name". This
         /// mutates the entity in place, so calling it twice prefixes twice.

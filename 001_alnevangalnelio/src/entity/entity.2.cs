@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using alnevan.galnelio.exception;
 using alnevan.galnelio.option;
 
 
@@ -79,7 +78,8 @@ namespace alnevan.galnelio.entity
 		/// </summary>
 		Default = 26,
 		PartitionSelector = 27,
-		TagBox = 28
+		TagBox = 28,
+		Any = 29
 	}
 
 
@@ -300,6 +300,7 @@ namespace alnevan.galnelio.entity
 		Index,
 		Partition,
 		System,		
+		Standard,
 	}
 
 	public static class EntityViewType

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.app;
-using alnevan.galnelio.memory;
 using alnevan.galnelio.entityflow.loader;
 using alnevan.galnelio.hub;
 using alnevan.galnelio.appresource;
@@ -127,6 +126,8 @@ namespace alnevan.galnelio.entityflow
             this.TargetApplication      = entityFlowInstance.TargetApplication;
             this.TargetAppList          = entityFlowInstance.TargetAppList;
             this.DomainShareId          = entityFlowInstance.DomainShareId;
+            this.TargetPartitionId      = entityFlowInstance.TargetPartitionId;
+            this.ReturnNewEntity        = entityFlowInstance.ReturnNewEntity;
             this.EntityId               = entityFlowInstance.EntityId;
             this.UpdateEntityKey        = entityFlowInstance.UpdateEntityKey;
             // The source flow is duplicated, so a null SourceEntityFlow depends on how the

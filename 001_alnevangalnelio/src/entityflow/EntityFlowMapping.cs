@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using System.Xml.Serialization;
 
-using alnevan.galnelio.memory;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.app;
 using alnevan.galnelio.entityflow.loader;

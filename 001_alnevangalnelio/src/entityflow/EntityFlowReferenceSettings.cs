@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 
 using alnevan.galnelio.entity;
 using alnevan.galnelio.app;
-using alnevan.galnelio.memory;
 using alnevan.galnelio.entityflow.loader;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.hub;
@@ -83,6 +82,8 @@ namespace alnevan.galnelio.entityflow
             this.SupressReferenceLinking = entityFlowReferenceSettings.SupressReferenceLinking;
             this.UseParentAsInitiatingDocument = entityFlowReferenceSettings.UseParentAsInitiatingDocument;
             this.InitiatingDocumentViewName = entityFlowReferenceSettings.InitiatingDocumentViewName;
+            this.IncludeInitiatingReference = entityFlowReferenceSettings.IncludeInitiatingReference;
+            this.IncludeDestinationReference = entityFlowReferenceSettings.IncludeDestinationReference;
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using alnevan.galnelio.entity;
-using alnevan.galnelio.memory;
 using alnevan.galnelio.hub;
 using alnevan.galnelio.message;
 
@@ -87,12 +86,12 @@ namespace alnevan.galnelio.entityflow
         }
 
         /// <summary>
-        /// StatusMessages starts null here but empty after copying, so callers must check it on new
-        /// states.
+        /// ErrorMessages and StatusMessages start empty.
         /// </summary>
         public EntityFlowState()
         {
             this.ErrorMessages = new List<string>();
+            this.StatusMessages = new List<NotificationMessage>();
         }
 
         /// <summary>

@@ -91,8 +91,8 @@ namespace alnevan.galnelio.entityflow
                 
             }
 
-            // A TargetEntities wrapper takes precedence; the single TargetEntity child is read
-            // only when no wrapper exists, so a state carrying both loads just the list.
+            // The TargetEntities wrapper and the single TargetEntity child are both read, as
+            // both are written.
             var targetEntitiesElement = entityFlowStateElement.Descendants("TargetEntities").FirstOrDefault();
             if (targetEntitiesElement != null)
             {
@@ -104,7 +104,6 @@ namespace alnevan.galnelio.entityflow
                     newEntityFlowState.TargetEntities.Add(entityLoader.CreateFromXml(targetEntity));
                 }
             }
-            else
             {
                 var targetEntityElement = entityFlowStateElement.Element("TargetEntity");
                 if (targetEntityElement != null)
@@ -165,8 +164,8 @@ namespace alnevan.galnelio.entityflow
                 entityFlowStateElement.Add(targetEntityElement);
             }
 
-            // An empty TargetEntities list writes no wrapper, which on reading lets a single
-            // TargetEntity take its place.
+            // An empty TargetEntities list writes no wrapper, and reading then leaves the list
+            // as it was.
             if (entityFlowState.TargetEntities != null && entityFlowState.TargetEntities.Count > 0)
             {
                 var targetEntitiesElement = new XElement("TargetEntities");

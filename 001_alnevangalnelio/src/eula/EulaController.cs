@@ -1,7 +1,6 @@
 using alnevan.galnelio.common;
 using alnevan.galnelio.command;
 using alnevan.galnelio.controller;
-using alnevan.galnelio.controller.model;
 using alnevan.galnelio.eula.loader;
 using alnevan.galnelio.service.execute;
 using alnevan.galnelio.utility;

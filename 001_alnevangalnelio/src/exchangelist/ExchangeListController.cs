@@ -1,9 +1,7 @@
 using alnevan.galnelio.common;
 using alnevan.galnelio.command;
 using alnevan.galnelio.controller;
-using alnevan.galnelio.controller.model;
 using alnevan.galnelio.@file;
-using alnevan.galnelio.@file.exchangelist;
 using alnevan.galnelio.@file.loader;
 using alnevan.galnelio.service.execute;
 using System.Collections.Generic;

@@ -2,8 +2,6 @@ using System.Linq;
 using System.Xml.Linq;
 
 using alnevan.galnelio.loader;
-using alnevan.galnelio.exceptions;
-using alnevan.galnelio.log;
 
 using alnevan.galnelio.utility;
 using alnevan.galnelio.data;

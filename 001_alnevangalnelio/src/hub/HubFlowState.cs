@@ -60,6 +60,7 @@ namespace alnevan.galnelio.hub
         /// </summary>
         public HubFlowState StepEvent(StepEvent stepEvent)
         {
+            _stepEvent = stepEvent;
             Properties.Properties("StepEvent", stepEvent.Properties);
             return this;
         }

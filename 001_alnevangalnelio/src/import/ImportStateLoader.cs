@@ -55,6 +55,7 @@ namespace alnevan.galnelio.import
             newImportState.Total = importStateElement.GetInt("Total");
             newImportState.PassedValidation = importStateElement.GetBool("PassedValidation");
             newImportState.MergedFileLink = importStateElement.GetString("MergedFileLink");
+            newImportState.DiagnosticErrorMessage = importStateElement.GetString(ImportStateXml.DiagnosticErrorMessage);
 
             // Descendants searches the whole subtree, so a nested "ErrorMessages" or "Error"
             // element anywhere below is also picked up.
@@ -86,6 +87,7 @@ namespace alnevan.galnelio.import
             importStateElement.SetValue("Total", importState.Total);
             importStateElement.SetValue("PassedValidation", importState.PassedValidation);
             importStateElement.SetValue("MergedFileLink", importState.MergedFileLink);
+            importStateElement.SetValue(ImportStateXml.DiagnosticErrorMessage, importState.DiagnosticErrorMessage);
 
             // The "ErrorMessages" element is always written, even when empty.
             var errorMessageList = new XElement("ErrorMessages");

@@ -6,7 +6,6 @@ using alnevan.galnelio.license.loader;
 using alnevan.galnelio.common;
 using alnevan.galnelio.service.execute;
 using alnevan.galnelio.command;
-using alnevan.galnelio.model;
 
 namespace alnevan.galnelio.license
 {

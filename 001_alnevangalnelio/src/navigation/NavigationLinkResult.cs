@@ -2,18 +2,6 @@ namespace alnevan.galnelio.navigation
 {
 	public class NavigationLinkResult : NavigationLinkRequest
 	{
-		private string _link;
-
-		/// <summary>
-		/// The new modifier hides the base Link, so which value is read depends on the static type
-		/// of the reference. Base-typed code reads the inherited property, not this one.
-		/// </summary>
-		public new string Link
-		{
-			get { return _link; }
-			set { _link = value; }
-		}
-
 	    public NavigationLinkResult()
 	    {
 	    }
@@ -23,13 +11,9 @@ namespace alnevan.galnelio.navigation
 	    {
 	    }
 
-	    /// <summary>
-	    /// Only the hiding Link is copied here; DomainKey, EntityId and the base Link keep their
-	    /// defaults.
-	    /// </summary>
 	    public NavigationLinkResult(NavigationLinkResult nlr)
+            : base(nlr)
 	    {
-	        Link = nlr.Link;
 	    }
 	}
 }

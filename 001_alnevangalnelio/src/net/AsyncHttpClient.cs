@@ -30,7 +30,7 @@ namespace alnevan.galnelio.net
 		/// The HTTP client.
 		/// Specified as static to enable resource sharing.
 		/// </summary>
-		private static HttpClient _httpClient;
+		private static System.Net.Http.HttpClient _httpClient;
 
 		/// <summary>
 		/// Gets or sets the threading.
@@ -188,14 +188,14 @@ namespace alnevan.galnelio.net
 		/// Gets the HTTP client.
 		/// </summary>
 		/// <returns></returns>
-		private HttpClient getHttpClient()
+		private System.Net.Http.HttpClient getHttpClient()
 		{
 			// The client is static and created on first use, so the handler, threading mode and
 			// timeout of the first instance to post apply to every later instance. The check is
 			// not locked, so concurrent first calls may each create a client.
 			if (_httpClient == null)
 			{
-				_httpClient = new HttpClient(new ErrorProviderHandler(_clientHandler, this.Threading == ThreadingType.Synchronous));
+				_httpClient = new System.Net.Http.HttpClient(new ErrorProviderHandler(_clientHandler, this.Threading == ThreadingType.Synchronous));
 				// Timeout is read as whole seconds. For example, 30 gives a 30-second limit.
 				_httpClient.Timeout = new TimeSpan(0, 0, 0, Timeout);
 			}

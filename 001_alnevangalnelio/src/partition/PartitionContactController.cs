@@ -14,16 +14,16 @@ namespace alnevan.galnelio.partition
 
         /// <summary>
         /// Saves the contact's membership as an entity of this definition. The key carries only the
-        /// partition id, and Role, Status and CollaborationOption go as Text8 attributes.
+        /// partition id, and Role, Status and CollaborationOption go as Text attributes.
         /// </summary>
         public void SavePartitionContact(PartitionContact partitionContact, SaveResultHandler saveResultHandler)
         {
             Entity entity = new Entity();
             entity.Key.PartitionId = partitionContact.PartitionId;
             entity.EntityDef = "alnevan_Core.alnevan_PartitionContact";
-            entity.AddAttribute("Role", EntityAttributeDataType.AttributeTypeText8, partitionContact.Role);
-            entity.AddAttribute("Status", EntityAttributeDataType.AttributeTypeText8, partitionContact.Status);
-            entity.AddAttribute("CollaborationOption", EntityAttributeDataType.AttributeTypeText8, partitionContact.CollaborationOption);
+            entity.AddAttribute("Role", EntityAttributeDataType.Text, partitionContact.Role);
+            entity.AddAttribute("Status", EntityAttributeDataType.Text, partitionContact.Status);
+            entity.AddAttribute("CollaborationOption", EntityAttributeDataType.Text, partitionContact.CollaborationOption);
 
             var entitySet = new EntitySet();
             // The contact is linked by a one-entity set whose entity carries only the domain
@@ -32,7 +32,7 @@ namespace alnevan.galnelio.partition
             entitySet.Entities.Add(entityContact);
             // Kept equal to the single entity added above.
             entitySet.TotalRecords++; 
-            entity.AddAttribute("Contact", EntityAttributeDataType.AttributeTypeEntitySet, entitySet);
+            entity.AddAttribute("Contact", EntityAttributeDataType.Entity, entitySet);
 
             EntityController entityController = new EntityController(Settings, State);
             entityController.SaveEntity(entity, saveResultHandler);

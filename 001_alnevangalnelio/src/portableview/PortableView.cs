@@ -26,6 +26,7 @@ namespace alnevan.galnelio.portableview
         /// Makes a deep copy; logo options always keep their keys, whatever copyKeys says.
         /// </summary>
         public PortableView(PortableView portableView, bool copyKeys)
+            : base(portableView)
         {
             Key = copyKeys && portableView.Key != null ? portableView.Key : new EntityKey();
 
@@ -40,6 +41,7 @@ namespace alnevan.galnelio.portableview
             AppName = portableView.AppName;
             DefaultTemplate = portableView.DefaultTemplate;
             DefaultLogoOption = portableView.DefaultLogoOption;
+            Disabled = portableView.Disabled;
 
             if(portableView.LogoOption != null)
                 LogoOption = new LogoOption(portableView.LogoOption, true);

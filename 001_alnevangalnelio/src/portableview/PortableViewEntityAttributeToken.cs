@@ -27,8 +27,6 @@ namespace alnevan.galnelio.portableview
         // Copy constructor
         public PortableViewEntityAttributeToken(PortableViewEntityAttributeToken token)
         {
-            // EntityDefName and EntityDefLabel are not copied here, so a copy leaves both null
-            // even when the source has them set.
             this.AppName = token.AppName;
             this.PortableViewName = token.PortableViewName;
             this.RelativeAttributeToken = token.RelativeAttributeToken;
@@ -38,6 +36,8 @@ namespace alnevan.galnelio.portableview
             this.DataTypeString = token.DataTypeString;
             this.Path = token.Path;
             this.Level = token.Level;
+            this.EntityDefName = token.EntityDefName;
+            this.EntityDefLabel = token.EntityDefLabel;
         }
 
         public string AppName

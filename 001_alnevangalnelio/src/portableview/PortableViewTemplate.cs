@@ -37,12 +37,19 @@ namespace alnevan.galnelio.portableview
         }
 
         /// <summary>
-        /// Only the key carries over, and only when copyKeys is set and the source key is not null;
-        /// otherwise a fresh key is made. Label, type, data, view names and AppName are left unset.
+        /// The key carries over only when copyKeys is set and the source key is not null;
+        /// otherwise a fresh key is made. TemplateData is the same FileItem as the source's.
         /// </summary>
         public PortableViewTemplate(PortableViewTemplate template, bool copyKeys)
+            : base(template)
         {
             this.Key = copyKeys && template.Key != null ? template.Key : new EntityKey();
+            this.Label = template.Label;
+            this.TemplateType = template.TemplateType;
+            this.TemplateData = template.TemplateData;
+            this.PortableViewName = template.PortableViewName;
+            this.PortableViewLabel = template.PortableViewLabel;
+            this.AppName = template.AppName;
         }
 
 

@@ -87,7 +87,9 @@ namespace alnevan.galnelio.property
 
             if (_constructed)
             {
-                // Each child node of Properties becomes one item, in stored order.
+                // Each child node of Properties becomes one item, in stored order; items of
+                // replaced Properties are dropped first.
+                _backing.Clear();
                 foreach (PropertyCollection node in Properties)
                 {
                     T item = _create(node);

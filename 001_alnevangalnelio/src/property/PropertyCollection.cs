@@ -337,7 +337,7 @@ namespace alnevan.galnelio.property
       return guid;
     }
 
-    public Guid? GuidOrDefault(string name, Guid? defaultValue)
+    public Guid? GuidOrDefault(string name, Guid? defaultValue = null)
     {
       Guid? guid = defaultValue;
       string value;
@@ -403,7 +403,7 @@ namespace alnevan.galnelio.property
       return intValue;
     }
 
-    public int? IntOrDefault(string name, int? defaultValue)
+    public int? IntOrDefault(string name, int? defaultValue = null)
     {
       int? intValue = defaultValue;
       string value;
@@ -441,7 +441,7 @@ namespace alnevan.galnelio.property
       return doubleValue;
     }
 
-    public double? DoubleOrDefault(string name, double? defaultValue)
+    public double? DoubleOrDefault(string name, double? defaultValue = null)
     {
       double? doubleValue = defaultValue;
       string value;
@@ -475,7 +475,7 @@ namespace alnevan.galnelio.property
       return decimalValue;
     }
 
-    public decimal? DecimalOrDefault(string name, decimal? defaultValue)
+    public decimal? DecimalOrDefault(string name, decimal? defaultValue = null)
     {
       decimal? decimalValue = defaultValue;
       string value;
@@ -509,7 +509,7 @@ namespace alnevan.galnelio.property
       return boolValue;
     }
 
-    public bool? BoolOrDefault(string name, bool? defaultValue)
+    public bool? BoolOrDefault(string name, bool? defaultValue = null)
     {
       bool? boolValue = defaultValue;
       string value;
@@ -563,7 +563,7 @@ namespace alnevan.galnelio.property
       return dateValue;
     }
 
-    public DateTime? DateOrDefault(string name, DateTime? defaultValue)
+    public DateTime? DateOrDefault(string name, DateTime? defaultValue = null)
     {
       DateTime? date = defaultValue;
       string value;
@@ -603,7 +603,7 @@ namespace alnevan.galnelio.property
       return dateValue;
     }
 
-    public DateTime? DateTimeOrDefault(string name, DateTime? defaultValue)
+    public DateTime? DateTimeOrDefault(string name, DateTime? defaultValue = null)
     {
       DateTime? date = defaultValue;
       string value;
@@ -677,7 +677,7 @@ namespace alnevan.galnelio.property
       return doubleValue;
     }
 
-    public long? LongOrDefault(string name, long? defaultValue)
+    public long? LongOrDefault(string name, long? defaultValue = null)
     {
       long? doubleValue = defaultValue;
       string value;
@@ -711,7 +711,7 @@ namespace alnevan.galnelio.property
       return timeSpan;
     }
 
-    public TimeSpan? TimeSpanOrDefault(string name, TimeSpan? defaultValue)
+    public TimeSpan? TimeSpanOrDefault(string name, TimeSpan? defaultValue = null)
     {
       TimeSpan? timeSpan = defaultValue;
       string value;

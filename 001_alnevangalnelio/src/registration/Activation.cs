@@ -44,12 +44,6 @@ namespace alnevan.galnelio.registration
 		}
     }
 
-    public enum CompanyType
-    {
-		New,
-		Existing,
-    }
-
     public sealed class ActivationCompany
     {
 		public ActivationCompany()

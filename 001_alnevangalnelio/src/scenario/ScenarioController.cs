@@ -1,8 +1,5 @@
-using alnevan.galnelio.client;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.security;
 using alnevan.galnelio.session;
-using alnevan.galnelio.simulation;
 using alnevan.galnelio.utility;
 namespace alnevan.galnelio.scenario
 {

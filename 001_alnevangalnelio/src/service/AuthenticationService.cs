@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using alnevan.galnelio.common;
-using alnevan.galnelio.executiontracing;
 using alnevan.galnelio.hostservicelog;
 using alnevan.galnelio.logging;
 using alnevan.galnelio.net;
-using alnevan.galnelio.security;
 using alnevan.galnelio.service.@get;
 using alnevan.galnelio.service.execute;
 using alnevan.galnelio.service.save;
@@ -64,6 +62,7 @@ namespace alnevan.galnelio.service
 
         public void ExecuteRequest(ApiServiceRequest serviceRequest, ApiServiceResultHandler serviceResultHandler)
         {
+            PlatformService.onBeginPlatformServiceRequest(serviceRequest);
             Dictionary<string, string> querystringParms = new Dictionary<string, string>();
             // The wrapped request XML is posted as the RequestXml field, with packing allowed.
             querystringParms.Add("RequestXml", serviceRequest.ToXml(true));

@@ -1,5 +1,4 @@
 using System;
-using alnevan.galnelio.executiontracing;
 using alnevan.galnelio.net;
 
 namespace alnevan.galnelio.service

@@ -1,5 +1,4 @@
 using alnevan.galnelio.context;
-using alnevan.galnelio.entity.save;
 using alnevan.galnelio.loader;
 using Newtonsoft.Json;
 

@@ -1,10 +1,8 @@
 using System;
 using alnevan.galnelio.common;
-using alnevan.galnelio.common.configuration;
 using alnevan.galnelio.controller;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.service;
-using alnevan.galnelio.volume;
 using alnevan.galnelio.service.execute;
 using alnevan.galnelio.command;
 using alnevan.galnelio.domain;

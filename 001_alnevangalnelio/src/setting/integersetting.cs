@@ -1,8 +1,7 @@
 namespace alnevan.galnelio.setting
 {
     /// <summary>
-    /// A named setting holding a long, stored as 64 bits even though SettingLoader reads it with
-    /// GetInt.
+    /// A named setting holding a long.
     /// </summary>
     public class IntegerSetting : Setting
     {

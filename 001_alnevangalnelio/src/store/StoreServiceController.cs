@@ -5,7 +5,7 @@ using alnevan.galnelio.store.product;
 using alnevan.galnelio.store.cart;
 using alnevan.galnelio.store.billing;
 using alnevan.galnelio.store.checkout;
-using alnevan.galnelio.company;
+using alnevan.galnelio.store.company;
 using alnevan.galnelio.backend;
 using alnevan.galnelio.license;
 

@@ -180,10 +180,10 @@ namespace alnevan.galnelio.token
                     ParameterizedToken token = GetParameterizedToken(tokenString, source, tokenStart, tokenEnd);
                     string tokenValue = parameterizedReplaceTokenHandler(token);
 
-                    // Operator precedence groups this as (allow && value != null) || hasDot. A
-                    // token name with a '.' is therefore always replaced, whatever the flag says.
+                    // A token name with a '.' is replaced even by an empty value; a null value
+                    // never replaces.
                     bool replace = (!allowEmptyTokenValues && !string.IsNullOrEmpty(tokenValue)) ||
-                                   (allowEmptyTokenValues && tokenValue != null || tokenString.Split('.').Length > 1);
+                                   ((allowEmptyTokenValues || tokenString.Split('.').Length > 1) && tokenValue != null);
 
                     if (replace)
                     {
@@ -194,8 +194,6 @@ namespace alnevan.galnelio.token
                         }
 
                         replaced.Remove(tokenStart, tokenEnd - tokenStart);
-                        // The replace branch can be reached with a null value when the token
-                        // contains a dot, and then Length is read on that null value.
                         replaced.Insert(tokenStart, tokenValue);
 
                         // We need to bump the index by the number of characters in the replaced string extra

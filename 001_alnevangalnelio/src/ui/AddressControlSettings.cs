@@ -1,4 +1,3 @@
-using alnevan.galnelio.resources;
 
 namespace alnevan.galnelio.ui
 {

@@ -1,6 +1,5 @@
 using System;
 using alnevan.galnelio.common;
-using alnevan.galnelio.resources;
 
 namespace alnevan.galnelio.ui
 {

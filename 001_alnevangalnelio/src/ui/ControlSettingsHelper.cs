@@ -1,6 +1,5 @@
 using alnevan.galnelio.ui;
 using alnevan.galnelio.common;
-using alnevan.galnelio.localization;
 
 namespace alnevan.galnelio.ui
 {
@@ -31,6 +30,12 @@ namespace alnevan.galnelio.ui
             // the concrete type of the input. The first matching test wins, so if one listed type
             // ever derives from another, the derived type must be tested before its base or it
             // will be copied as the base and lose its extra settings.
+            // ActionFlyoutControlSettings derives from ActionControlSettings, so it is tested first.
+            if (controlSettings is alnevan.galnelio.account.preferences.ActionFlyoutControlSettings)
+            {
+                return new alnevan.galnelio.account.preferences.ActionFlyoutControlSettings(controlSettings as alnevan.galnelio.account.preferences.ActionFlyoutControlSettings);
+            }
+
             if (controlSettings is ActionControlSettings)
             {
                 return new ActionControlSettings(controlSettings as ActionControlSettings);
@@ -184,13 +189,8 @@ namespace alnevan.galnelio.ui
                 return new RadioListSettings(controlSettings as RadioListSettings);
             }
 
-			// Two types from other namespaces are handled here by their full names, so this helper
-			// must be able to reference both of those libraries.
-			if (controlSettings is alnevan.galnelio.account.preferences.ActionFlyoutControlSettings)
-			{
-				return new alnevan.galnelio.account.preferences.ActionFlyoutControlSettings(controlSettings as alnevan.galnelio.account.preferences.ActionFlyoutControlSettings);
-			}
-
+			// A type from another namespace is handled here by its full name, so this helper
+			// must be able to reference that library.
 			if (controlSettings is alnevan.galnelio.stamp.StampSettings)
 			{
 				return new alnevan.galnelio.stamp.StampSettings(controlSettings as alnevan.galnelio.stamp.StampSettings);

@@ -1,4 +1,3 @@
-using alnevan.galnelio.localization;
 
 namespace alnevan.galnelio.ui
 {

@@ -5,8 +5,6 @@ using alnevan.galnelio.ui.loader;
 using alnevan.galnelio.parameter;
 using alnevan.galnelio.appresource;
 using alnevan.galnelio.xml;
-using alnevan.parsing.common;
-using alnevan.galnelio.localization;
 
 namespace alnevan.galnelio.ui
 {

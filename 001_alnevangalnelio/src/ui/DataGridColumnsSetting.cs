@@ -1,8 +1,6 @@
 using System;
 using alnevan.galnelio.common;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.property;
-using alnevan.parsing.common;
 
 namespace alnevan.galnelio.ui
 {

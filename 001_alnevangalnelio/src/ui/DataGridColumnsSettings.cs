@@ -1,7 +1,5 @@
 using alnevan.galnelio.common;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.property;
-using alnevan.parsing.common;
 
 namespace alnevan.galnelio.ui
 {

@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using alnevan.galnelio.common;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.parameter;
-using alnevan.galnelio.query;
-using alnevan.galnelio.tenant;
-using alnevan.parsing.common;
-using alnevan.process.sql;
 
 namespace alnevan.galnelio.ui
 {

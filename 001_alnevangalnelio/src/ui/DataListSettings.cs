@@ -1,10 +1,8 @@
 using System.Linq;
 using alnevan.galnelio.common;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.parameter;
 using alnevan.galnelio.permission;
-using alnevan.parsing.common;
 
 namespace alnevan.galnelio.ui
 {

@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System.Collections.Generic;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.parameter;
 using alnevan.galnelio.permission;
 using alnevan.galnelio.common;
-using alnevan.parsing.common;
-using alnevan.galnelio.tenant;
-using alnevan.galnelio.query;
 
 namespace alnevan.galnelio.ui
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.condition;
 
 namespace alnevan.galnelio.ui

@@ -1,8 +1,6 @@
 using System.Linq;
 using alnevan.galnelio.common;
-using alnevan.galnelio.config;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.ui.loader;
 using alnevan.galnelio.appresource;

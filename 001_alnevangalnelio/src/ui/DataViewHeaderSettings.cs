@@ -1,5 +1,4 @@
 using alnevan.galnelio.common;
-using alnevan.galnelio.localization;
 
 namespace alnevan.galnelio.ui
 {

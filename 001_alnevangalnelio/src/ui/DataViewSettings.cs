@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using alnevan.galnelio.localization;
 
 namespace alnevan.galnelio.ui
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using alnevan.galnelio.property;
-using alnevan.galnelio.exceptions;
 
 namespace alnevan.galnelio.ui
 {

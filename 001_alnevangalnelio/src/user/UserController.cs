@@ -4,7 +4,6 @@ using alnevan.galnelio.command;
 using alnevan.galnelio.controller;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.service.execute;
-using alnevan.galnelio.service.query;
 namespace alnevan.galnelio.user
 {
     /// <summary>

@@ -6,7 +6,6 @@ using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using alnevan.galnelio.common;
-using alnevan.galnelio.resources;
 
 namespace alnevan.galnelio.utility
 {
@@ -255,14 +254,14 @@ namespace alnevan.galnelio.utility
     /// <returns></returns>
     public static int GetInt(this XAttribute attribute, int defaultValue)
     {
-      var val = defaultValue;
+      int val;
 
-      if (attribute != null)
+      if (attribute != null && int.TryParse(attribute.Value, out val))
       {
-        int.TryParse(attribute.Value, out val);
+        return val;
       }
 
-      return val;
+      return defaultValue;
     }
 
     /// <summary>

@@ -1,5 +1,7 @@
 using System;
 using alnevan.galnelio.entity;
+using alnevan.galnelio.loader;
+using alnevan.galnelio.weather.loader;
 
 namespace alnevan.galnelio.weather
 {
@@ -7,6 +9,7 @@ namespace alnevan.galnelio.weather
 	/// A single weather observation stored against an entity. Most readings come in paired Celsius
 	/// and Fahrenheit fields that are stored separately, and nothing keeps each pair consistent.
 	/// </summary>
+	[Loader(typeof(WeatherConditionsLoader))]
 	public class WeatherConditions
 	{
 		private EntityKey _key;

@@ -191,9 +191,8 @@ namespace alnevan.galnelio.file.loader
             }
             if (fileItem.MarkupFile != null)
             {
-                // The markup file is written under the default "File" element name, while the
-                // reader looks for "MarkupFile".
-                fileXml.Add(new FileItemLoader().CreateXml(fileItem.MarkupFile));
+                // Written under "MarkupFile", the name the reader looks for.
+                fileXml.Add(new FileItemLoader().CreateXml(fileItem.MarkupFile, "MarkupFile"));
             }
         }
     }

@@ -1,15 +1,7 @@
-using alnevan.galnelio.cache;
-using alnevan.galnelio.connector;
-using alnevan.galnelio.dtc;
-using alnevan.galnelio.legacyConfig;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.message;
-using alnevan.galnelio.adhoc;
-using alnevan.galnelio.schema;
-using alnevan.galnelio.startup;
 using alnevan.galnelio.utility;
 using System.ServiceModel;
-using alnevan.galnelio.platform;
 namespace alnevan.galnelio.address.loader
 {
   /// <summary>

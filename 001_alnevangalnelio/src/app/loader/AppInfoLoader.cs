@@ -246,9 +246,9 @@ namespace alnevan.galnelio.app.loader
 
             if (appInfo.LicenseRequirements != null)
             {
-                // Licence requirements with empty AllLicenses and AnyLicenses lists produce no
-                // element.
-                if (appInfo.LicenseRequirements.AllLicenses.Count > 0 || appInfo.LicenseRequirements.AnyLicenses.Count > 0)
+                // Licence requirements with empty AllLicenses, AnyLicenses and NoneOfLicenses lists
+                // produce no element.
+                if (appInfo.LicenseRequirements.AllLicenses.Count > 0 || appInfo.LicenseRequirements.AnyLicenses.Count > 0 || appInfo.LicenseRequirements.NoneOfLicenses.Count > 0)
                 {
                     LicenseRequirementLoader loader = new LicenseRequirementLoader();
                     appInfoXml.Add(loader.CreateXml(appInfo.LicenseRequirements));

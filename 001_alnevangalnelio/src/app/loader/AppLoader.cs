@@ -17,8 +17,6 @@ using alnevan.galnelio.license.loader;
 using alnevan.galnelio.culture;
 using alnevan.galnelio.culture.loader;
 using alnevan.galnelio.group;
-using alnevan.galnelio.group.agent;
-using alnevan.galnelio.product;
 using alnevan.galnelio.appservice;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.app.deployment;
@@ -35,7 +33,7 @@ namespace alnevan.galnelio.app.loader
     /// Default constructor
     /// </summary>
     public AppLoader()
-      : base(ApplicationInstanceBase.Xml_App, ApplicationInstanceBase.Xml_Apps)
+      : base(AppXml.App, AppXml.Apps)
     { }    
 
     /// <summary>
@@ -70,58 +68,58 @@ namespace alnevan.galnelio.app.loader
     protected override void createFromXml(XElement appXml, App app)
     {
       // Ref
-      app.Ref = appXml.GetString(ApplicationInstanceBase.Xml_Ref);
+      app.Ref = appXml.GetString(AppXml.Ref);
 
       // Redundant, but need this for history at this time
-      app.Extends = appXml.GetString(ApplicationInstanceBase.Xml_Extends);
+      app.Extends = appXml.GetString(AppXml.Extends);
 
       // Name
-      app.Name = appXml.GetString(ApplicationInstanceBase.Xml_Name);
+      app.Name = appXml.GetString(AppXml.Name);
 
       // AppScope
-      app.AppScope = EnumHelper<AppScope>.Parse(appXml.GetString(ApplicationInstanceBase.Xml_AppScope), AppScope.Default);
+      app.AppScope = EnumHelper<AppScope>.Parse(appXml.GetString(AppXml.AppScope), AppScope.Default);
 
       // Version
-      app.Version = appXml.GetLong(ApplicationInstanceBase.Xml_Version);
+      app.Version = appXml.GetLong(AppXml.Version);
 
       // VersionLabel
-      app.VersionLabel = appXml.GetString(ApplicationInstanceBase.Xml_VersionLabel);
+      app.VersionLabel = appXml.GetString(AppXml.VersionLabel);
 
       // Description
-      app.Description = appXml.GetString(ApplicationInstanceBase.Xml_Description);
+      app.Description = appXml.GetString(AppXml.Description);
 
       // Menu
-      app.Menu = appXml.GetString(ApplicationInstanceBase.Xml_Menu);
+      app.Menu = appXml.GetString(AppXml.Menu);
 
       // Label
-      app.Label = appXml.GetString(ApplicationInstanceBase.Xml_Label);
+      app.Label = appXml.GetString(AppXml.Label);
 
       // ParentMenuNode 
-      app.ParentMenuNode = appXml.GetString(ApplicationInstanceBase.Xml_ParentMenuNode);
+      app.ParentMenuNode = appXml.GetString(AppXml.ParentMenuNode);
 
       // PermissionApp
-      app.PermissionApp = appXml.GetString(ApplicationInstanceBase.Xml_PermissionApp);
+      app.PermissionApp = appXml.GetString(AppXml.PermissionApp);
       
       // PermissionMode
-      app.PermissionMode = appXml.GetEnum<AppPermissionMode>(ApplicationInstanceBase.Xml_PermissionMode, AppPermissionMode.GrantByDefault);
+      app.PermissionMode = appXml.GetEnum<AppPermissionMode>(AppXml.PermissionMode, AppPermissionMode.GrantByDefault);
 
       // IsConfigurable
-      app.IsConfigurable = appXml.GetBool(ApplicationInstanceBase.Xml_IsConfigurable);
+      app.IsConfigurable = appXml.GetBool(AppXml.IsConfigurable);
 
       // IsEnabledOnInstall
-      app.IsEnabledOnInstall = appXml.GetBool(ApplicationInstanceBase.Xml_IsEnabledOnInstall, true);
+      app.IsEnabledOnInstall = appXml.GetBool(AppXml.IsEnabledOnInstall, true);
 
       // IsShareable
       app.IsShareable = appXml.GetBool("IsShareable");
 
       // CultureCode
-      app.CultureCode = appXml.GetString(ApplicationInstanceBase.Xml_CultureCode);
+      app.CultureCode = appXml.GetString(AppXml.CultureCode);
 
       //DefinitionSource
-      app.DefinitionSource = appXml.GetString(ApplicationInstanceBase.Xml_DefinitionSource);
+      app.DefinitionSource = appXml.GetString(AppXml.DefinitionSource);
 
       // App Publishing
-      XElement appPublishingXml = appXml.Element(ApplicationInstanceBase.Xml_AppPublishing);
+      XElement appPublishingXml = appXml.Element(AppXml.AppPublishing);
       // AppPublishing stays at whatever the App constructor set when the element is absent.
       if (appPublishingXml != null)
       {
@@ -133,10 +131,10 @@ namespace alnevan.galnelio.app.loader
       ScriptSettingsLoader platformScriptLoader = new ScriptSettingsLoader();
       // Unlike the optional sections, the script loader is always called and decides itself what
       // an absent PlatformScript yields.
-      app.PlatformScript = platformScriptLoader.CreateFromParentXml(appXml, ApplicationInstanceBase.Xml_PlatformScript);
+      app.PlatformScript = platformScriptLoader.CreateFromParentXml(appXml, AppXml.PlatformScript);
 
       // License Requirements
-      XElement licenseRequirementsXml = appXml.Element(ApplicationInstanceBase.Xml_LicenseRequirements);
+      XElement licenseRequirementsXml = appXml.Element(AppXml.LicenseRequirements);
       // LicenseRequirements is only replaced when the element exists; on write an empty
       // requirement set is omitted, so both sides treat empty and absent alike.
       if (licenseRequirementsXml != null)
@@ -145,8 +143,15 @@ namespace alnevan.galnelio.app.loader
         app.LicenseRequirements = licenseRequirementLoader.CreateFromXml(licenseRequirementsXml);
       }
 
+      // App Extension
+      XElement appExtensionXml = appXml.Element(AppXml.AppExtension);
+      if (appExtensionXml != null)
+      {
+        app.AppExtension = CreateFromXml(appExtensionXml);
+      }
+
       // AppHostTypes
-      XElement appHostTypesXml = appXml.Element(ApplicationInstanceBase.Xml_AppHostTypes);
+      XElement appHostTypesXml = appXml.Element(AppXml.AppHostTypes);
       if (appHostTypesXml != null)
       {
         // Each resource collection is replaced wholesale from its wrapper element rather than
@@ -156,22 +161,22 @@ namespace alnevan.galnelio.app.loader
       }
 
       // ScriptImports
-      XElement scriptImportsXml = appXml.Element(ApplicationInstanceBase.Xml_ScriptImports);
+      XElement scriptImportsXml = appXml.Element(AppXml.ScriptImports);
       if (scriptImportsXml != null)
       {
         // Only Import children are read; each becomes a ScriptImport carrying just its Ref.
-        foreach (XElement scriptImportXml in scriptImportsXml.Elements(ApplicationInstanceBase.Xml_Import))
+        foreach (XElement scriptImportXml in scriptImportsXml.Elements(AppXml.Import))
         {
           app.ScriptImports.Add(new ScriptImport()
           {
             // Ref
-            Ref = scriptImportXml.GetString(ApplicationInstanceBase.Xml_Ref)
+            Ref = scriptImportXml.GetString(AppXml.Ref)
           });
         }
       }
 
       // AppRoles
-      XElement appRolesXml = appXml.Element(ApplicationInstanceBase.Xml_Roles);
+      XElement appRolesXml = appXml.Element(AppXml.Roles);
       if (appRolesXml != null)
       {
         AppResourceCollectionLoader<AppRole> appRoleLoader = new AppResourceCollectionLoader<AppRole>();
@@ -179,7 +184,7 @@ namespace alnevan.galnelio.app.loader
       }
 
       // AppOperations
-      XElement appOperationsXml = appXml.Element(ApplicationInstanceBase.Xml_Operations);
+      XElement appOperationsXml = appXml.Element(AppXml.Operations);
       if (appOperationsXml != null)
       {
         AppResourceCollectionLoader<AppOperation> appOperationLoader = new AppResourceCollectionLoader<AppOperation>();
@@ -187,7 +192,7 @@ namespace alnevan.galnelio.app.loader
       }
 
       // Groups
-      XElement groupsXml = appXml.Element(ApplicationInstanceBase.Xml_Groups);
+      XElement groupsXml = appXml.Element(AppXml.Groups);
       if (groupsXml != null)
       {
         AppResourceCollectionLoader<Group> groupLoader = new AppResourceCollectionLoader<Group>();
@@ -195,7 +200,7 @@ namespace alnevan.galnelio.app.loader
       }
 
       // AppServices
-      XElement appServicesXml = appXml.Element(ApplicationInstanceBase.Xml_AppServices);
+      XElement appServicesXml = appXml.Element(AppXml.AppServices);
       if (appServicesXml != null)
       {
         AppResourceCollectionLoader<AppService> appServiceLoader = new AppResourceCollectionLoader<AppService>();
@@ -276,55 +281,55 @@ namespace alnevan.galnelio.app.loader
     protected override void createXml(App app, XElement appXml)
     {
       // Appref
-      appXml.SetValue(ApplicationInstanceBase.Xml_Ref, app.Ref);
+      appXml.SetValue(AppXml.Ref, app.Ref);
 
       // Redundant, but needed for history
-      appXml.SetValue(ApplicationInstanceBase.Xml_Extends, app.Extends);
+      appXml.SetValue(AppXml.Extends, app.Extends);
 
       // App name
-      appXml.SetValue(ApplicationInstanceBase.Xml_Name, app.Name);
+      appXml.SetValue(AppXml.Name, app.Name);
 
       // AppScope
-      appXml.SetValue(ApplicationInstanceBase.Xml_AppScope, app.AppScope.ToString());
+      appXml.SetValue(AppXml.AppScope, app.AppScope.ToString());
 
       // Version
-      appXml.SetValue(ApplicationInstanceBase.Xml_Version, app.Version, 0L);
+      appXml.SetValue(AppXml.Version, app.Version, 0L);
 
       // VersionLabel
-      appXml.SetValue(ApplicationInstanceBase.Xml_VersionLabel, app.VersionLabel);
+      appXml.SetValue(AppXml.VersionLabel, app.VersionLabel);
 
       // Description
-      appXml.SetValue(ApplicationInstanceBase.Xml_Description, app.Description);
+      appXml.SetValue(AppXml.Description, app.Description);
 
       // Menu
-      appXml.SetValue(ApplicationInstanceBase.Xml_Menu, app.Menu);
+      appXml.SetValue(AppXml.Menu, app.Menu);
 
       // Label
-      appXml.SetValue(ApplicationInstanceBase.Xml_Label, app.Label);
+      appXml.SetValue(AppXml.Label, app.Label);
 
       // ParentMenuNode 
-      appXml.SetValue(ApplicationInstanceBase.Xml_ParentMenuNode, app.ParentMenuNode);
+      appXml.SetValue(AppXml.ParentMenuNode, app.ParentMenuNode);
 
       // PermissionApp
-      appXml.SetValue(ApplicationInstanceBase.Xml_PermissionApp, app.PermissionApp);
+      appXml.SetValue(AppXml.PermissionApp, app.PermissionApp);
 
       // PermissionMode
-      appXml.SetValue(ApplicationInstanceBase.Xml_PermissionMode, app.PermissionMode.ToString());
+      appXml.SetValue(AppXml.PermissionMode, app.PermissionMode.ToString());
 
       // IsConfigurable
-      appXml.SetValue(ApplicationInstanceBase.Xml_IsConfigurable, app.IsConfigurable, false);
+      appXml.SetValue(AppXml.IsConfigurable, app.IsConfigurable, false);
 
       // IsEnabledOnInstall
-      appXml.SetValue(ApplicationInstanceBase.Xml_IsEnabledOnInstall, app.IsEnabledOnInstall, true);
+      appXml.SetValue(AppXml.IsEnabledOnInstall, app.IsEnabledOnInstall, true);
 
       // IsShareable
       appXml.SetValue("IsShareable", app.IsShareable, false);
 
       // CultureCode
-      appXml.SetValue(ApplicationInstanceBase.Xml_CultureCode, app.CultureCode);
+      appXml.SetValue(AppXml.CultureCode, app.CultureCode);
 
       // DefinitionSource
-      appXml.SetValue(ApplicationInstanceBase.Xml_DefinitionSource, app.DefinitionSource);
+      appXml.SetValue(AppXml.DefinitionSource, app.DefinitionSource);
 
       // App Publishing
       if (app.AppPublishing != null)
@@ -338,9 +343,9 @@ namespace alnevan.galnelio.app.loader
       // License Requirements
       if (app.LicenseRequirements != null)
       {
-        // Requirements with neither All nor Any licenses are skipped, so an empty object is not
+        // Requirements with no All, Any or NoneOf licenses are skipped, so an empty object is not
         // serialized.
-        if ((app.LicenseRequirements.AllLicenses.Count() > 0) || (app.LicenseRequirements.AnyLicenses.Count() > 0))
+        if ((app.LicenseRequirements.AllLicenses.Count() > 0) || (app.LicenseRequirements.AnyLicenses.Count() > 0) || (app.LicenseRequirements.NoneOfLicenses.Count() > 0))
         {
           LicenseRequirementLoader licenseRequirementsLoader = new LicenseRequirementLoader();
           appXml.Add(licenseRequirementsLoader.CreateXml(app.LicenseRequirements));
@@ -351,14 +356,14 @@ namespace alnevan.galnelio.app.loader
       if (app.AppExtension != null)
       {
         // AppExtension is written under the element name AppExtension with this same loader.
-        appXml.Add(CreateXml(app.AppExtension, "AppExtension"));
+        appXml.Add(CreateXml(app.AppExtension, AppXml.AppExtension));
       }
 
       // PlatformScript
       ScriptSettingsLoader platformScriptLoader = new ScriptSettingsLoader();
       // CreateInParentXml is always called; the script loader decides whether anything is emitted
       // for a null or empty setting.
-      platformScriptLoader.CreateInParentXml(appXml, ApplicationInstanceBase.Xml_PlatformScript, app.PlatformScript);
+      platformScriptLoader.CreateInParentXml(appXml, AppXml.PlatformScript, app.PlatformScript);
 
       // AppHostTypes
       if ((app.AppHostTypes != null) && (app.AppHostTypes.Any()))
@@ -371,12 +376,12 @@ namespace alnevan.galnelio.app.loader
       if ((app.ScriptImports != null) && (app.ScriptImports.Any()))
       {
         // Each import is written as an Import element with a Ref attribute directly.
-        XElement scriptImportsXml = new XElement(ApplicationInstanceBase.Xml_ScriptImports);
+        XElement scriptImportsXml = new XElement(AppXml.ScriptImports);
         foreach (ScriptImport scriptImport in app.ScriptImports)
         {
           scriptImportsXml.Add(new XElement(
-            ApplicationInstanceBase.Xml_Import, new XAttribute(
-            ApplicationInstanceBase.Xml_Ref, scriptImport.Ref)));
+            AppXml.Import, new XAttribute(
+            AppXml.Ref, scriptImport.Ref)));
         }
 
         appXml.Add(scriptImportsXml);

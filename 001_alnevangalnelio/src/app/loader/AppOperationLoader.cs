@@ -13,7 +13,7 @@ namespace alnevan.galnelio.app.loader
     /// <summary>
     /// Default constructor
     /// </summary>
-    public AppOperationLoader() : base(ApplicationInstanceBase.Xml_Operation, ApplicationInstanceBase.Xml_Operations) { }
+    public AppOperationLoader() : base(AppOperationXml.Operation, AppOperationXml.Operations) { }
 
     /// <summary>
     /// Retrieves a AppOperation object based on the specified XML document.
@@ -24,15 +24,15 @@ namespace alnevan.galnelio.app.loader
       // any of the same name.
       base.createFromXml(operationXml, operation);
       // AppName
-      operation.AppName = operationXml.GetString(ApplicationInstanceBase.Xml_AppName);
+      operation.AppName = operationXml.GetString(AppOperationXml.AppName);
       // Command
-      operation.Command = operationXml.GetEnum<AppOperationCommand>(ApplicationInstanceBase.Xml_Command, AppOperationCommand.Unknown);
+      operation.Command = operationXml.GetEnum<AppOperationCommand>(AppOperationXml.Command, AppOperationCommand.Unknown);
       // Description
-      operation.Description = operationXml.GetString(ApplicationInstanceBase.Xml_Description);
+      operation.Description = operationXml.GetString(AppOperationXml.Description);
       // Label
-      operation.Label = operationXml.GetString(ApplicationInstanceBase.Xml_Label);
+      operation.Label = operationXml.GetString(AppOperationXml.Label);
       // Ref
-      operation.Ref = operationXml.GetString(ApplicationInstanceBase.Xml_Ref);
+      operation.Ref = operationXml.GetString(AppOperationXml.Ref);
     }
 
     /// <summary>
@@ -44,15 +44,15 @@ namespace alnevan.galnelio.app.loader
       // for shared names.
       base.createXml(operation, operationXml);
       // AppName
-      operationXml.SetValue(ApplicationInstanceBase.Xml_AppName, operation.AppName);
+      operationXml.SetValue(AppOperationXml.AppName, operation.AppName);
       // Command
-      if (operation.Command != AppOperationCommand.Unknown) operationXml.SetValue(ApplicationInstanceBase.Xml_Command, operation.Command.ToString());
+      if (operation.Command != AppOperationCommand.Unknown) operationXml.SetValue(AppOperationXml.Command, operation.Command.ToString());
       // Description
-      operationXml.SetValue(ApplicationInstanceBase.Xml_Description, operation.Description);
+      operationXml.SetValue(AppOperationXml.Description, operation.Description);
       // Label
-      operationXml.SetValue(ApplicationInstanceBase.Xml_Label, operation.Label);
+      operationXml.SetValue(AppOperationXml.Label, operation.Label);
       // Ref
-      operationXml.SetValue(ApplicationInstanceBase.Xml_Ref, operation.Ref);
+      operationXml.SetValue(AppOperationXml.Ref, operation.Ref);
     }
   }
 

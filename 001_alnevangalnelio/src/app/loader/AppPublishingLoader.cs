@@ -33,31 +33,30 @@ namespace alnevan.galnelio.app.loader
       appPublishing.VisibilityType = appPublishingXml.GetEnum<VisibilityType>("VisibilityType", VisibilityType.Private);
 
       // IsAvailable
-      appPublishing.IsAvailable = appPublishingXml.GetBool(AppPublishing.Xml_IsAvailable);
+      appPublishing.IsAvailable = appPublishingXml.GetBool(AppPublishingXml.IsAvailable);
 
       // AvailabilityText
-      appPublishing.AvailabilityText = appPublishingXml.GetString(AppPublishing.Xml_AvailabilityText);
+      appPublishing.AvailabilityText = appPublishingXml.GetString(AppPublishingXml.AvailabilityText);
 
       // SSA
-      appPublishing.SupportsStandalone = appPublishingXml.GetBool(AppPublishing.Xml_SupportsStandalone);
+      appPublishing.SupportsStandalone = appPublishingXml.GetBool(AppPublishingXml.SupportsStandalone);
 
       // A missing UnitPrice reads as the GetDecimal default, matching the zero default that
       // suppresses it on write.
-      appPublishing.UnitPrice = appPublishingXml.GetDecimal(AppPublishing.Xml_UnitPrice);
-      // RenewalPeriod defaults to 12 when absent, but createXml omits it only when it is 0, so a
-      // stored 0 is dropped and reads back as 12.
-      appPublishing.RenewalPeriod = appPublishingXml.GetLong(AppPublishing.Xml_RenewalPeriod, 12);
-      appPublishing.PublisherKey = appPublishingXml.GetString(AppPublishing.Xml_PublisherKey);
+      appPublishing.UnitPrice = appPublishingXml.GetDecimal(AppPublishingXml.UnitPrice);
+      // RenewalPeriod defaults to 12 when absent; createXml omits it only when it is 12.
+      appPublishing.RenewalPeriod = appPublishingXml.GetLong(AppPublishingXml.RenewalPeriod, 12);
+      appPublishing.PublisherKey = appPublishingXml.GetString(AppPublishingXml.PublisherKey);
       // PriceType and ReleaseStatus default to Renewal and Alpha; ReleaseStatus is omitted on
       // write when Alpha, so it round-trips.
-      appPublishing.PriceType = appPublishingXml.GetEnum<ProductPriceType>(AppPublishing.Xml_PriceType, ProductPriceType.Renewal);
-      appPublishing.DisplayOrder = appPublishingXml.GetLong(AppPublishing.Xml_DisplayOrder);
-      appPublishing.TestStatus = appPublishingXml.GetString(AppPublishing.Xml_TestStatus);
-      appPublishing.ReleaseStatus = appPublishingXml.GetEnum<ReleaseStatus>(AppPublishing.Xml_ReleaseStatus, ReleaseStatus.Alpha);
-      appPublishing.Tag = appPublishingXml.GetString(AppPublishing.Xml_Tag);
+      appPublishing.PriceType = appPublishingXml.GetEnum<ProductPriceType>(AppPublishingXml.PriceType, ProductPriceType.Renewal);
+      appPublishing.DisplayOrder = appPublishingXml.GetLong(AppPublishingXml.DisplayOrder);
+      appPublishing.TestStatus = appPublishingXml.GetString(AppPublishingXml.TestStatus);
+      appPublishing.ReleaseStatus = appPublishingXml.GetEnum<ReleaseStatus>(AppPublishingXml.ReleaseStatus, ReleaseStatus.Alpha);
+      appPublishing.Tag = appPublishingXml.GetString(AppPublishingXml.Tag);
 
       // ProductInfo
-      XElement productInfoXml = appPublishingXml.Element(AppPublishing.Xml_ProductInfo);
+      XElement productInfoXml = appPublishingXml.Element(AppPublishingXml.ProductInfo);
       if (productInfoXml != null)
       {
         // ProductInfo is loaded with the same Session as this loader.
@@ -66,18 +65,18 @@ namespace alnevan.galnelio.app.loader
       }
 
       // PricingTiers
-      XElement pricingTiersXml = appPublishingXml.Element(AppPublishing.Xml_PricingTiers);
+      XElement pricingTiersXml = appPublishingXml.Element(AppPublishingXml.PricingTiers);
       if (pricingTiersXml != null)
       {
         // Tiers are appended in document order; no sorting or duplicate check on MinimumQuantity
         // is done here.
-        foreach (XElement pricingTierXml in pricingTiersXml.Elements(AppPublishing.Xml_PricingTier))
+        foreach (XElement pricingTierXml in pricingTiersXml.Elements(AppPublishingXml.PricingTier))
         {
           // Each tier attribute falls back to the helper default when absent; zero values are not
           // written, so they read back as the default.
-          long minimumQuantity = pricingTierXml.GetLong(AppPublishing.Xml_MinimumQuantity);
-          decimal unitPrice = pricingTierXml.GetDecimal(AppPublishing.Xml_UnitPrice);
-          decimal renewalPrice = pricingTierXml.GetDecimal(AppPublishing.Xml_RenewalPrice);
+          long minimumQuantity = pricingTierXml.GetLong(AppPublishingXml.MinimumQuantity);
+          decimal unitPrice = pricingTierXml.GetDecimal(AppPublishingXml.UnitPrice);
+          decimal renewalPrice = pricingTierXml.GetDecimal(AppPublishingXml.RenewalPrice);
 
           ProductPricingTier pricingTier = new ProductPricingTier()
           {
@@ -90,18 +89,18 @@ namespace alnevan.galnelio.app.loader
         }
       }
 
-      XElement pricingOptionsXml = appPublishingXml.Element(AppPublishing.Xml_PricingOptions);
+      XElement pricingOptionsXml = appPublishingXml.Element(AppPublishingXml.PricingOptions);
       if (pricingOptionsXml != null)
       {
         // The headers are read even when there are no option entries; on write the whole block is
         // omitted unless at least one option exists, so headers alone do not survive.
-        appPublishing.PricingOptions.LabelHeader = pricingOptionsXml.GetString(AppPublishing.Xml_LabelHeader);
-        appPublishing.PricingOptions.PriceHeader = pricingOptionsXml.GetString(AppPublishing.Xml_PriceHeader);
-        foreach (XElement pricingOptionXml in pricingOptionsXml.Elements(AppPublishing.Xml_PricingOption))
+        appPublishing.PricingOptions.LabelHeader = pricingOptionsXml.GetString(AppPublishingXml.LabelHeader);
+        appPublishing.PricingOptions.PriceHeader = pricingOptionsXml.GetString(AppPublishingXml.PriceHeader);
+        foreach (XElement pricingOptionXml in pricingOptionsXml.Elements(AppPublishingXml.PricingOption))
         {
-          string label = pricingOptionXml.GetString(AppPublishing.Xml_Label);
-          string value = pricingOptionXml.GetString(AppPublishing.Xml_Value);
-          decimal unitPrice = pricingOptionXml.GetDecimal(AppPublishing.Xml_UnitPrice);
+          string label = pricingOptionXml.GetString(AppPublishingXml.Label);
+          string value = pricingOptionXml.GetString(AppPublishingXml.Value);
+          decimal unitPrice = pricingOptionXml.GetDecimal(AppPublishingXml.UnitPrice);
 
           ProductPricingOption pricingOption = new ProductPricingOption()
           { 
@@ -117,7 +116,7 @@ namespace alnevan.galnelio.app.loader
       }
       
       // Cultures
-      XElement culturesXml = appPublishingXml.Element(AppPublishing.Xml_Cultures);
+      XElement culturesXml = appPublishingXml.Element(AppPublishingXml.Cultures);
       if (culturesXml != null)
       {
         CultureLoader cultureLoader = new CultureLoader();
@@ -126,11 +125,11 @@ namespace alnevan.galnelio.app.loader
       }
 
       // License Requirements
-      XElement licensingXml = appPublishingXml.Element(AppPublishing.Xml_Licensing);
+      XElement licensingXml = appPublishingXml.Element(AppPublishingXml.Licensing);
       if (licensingXml != null)
       {
         AppLicensingLoader appLicensingLoader = new AppLicensingLoader();
-        // Licensing is read from the element named by Xml_Licensing, which must match the name
+        // Licensing is read from the element named by AppPublishingXml.Licensing, which must match the name
         // passed to CreateXml on write.
         appPublishing.Licensing = appLicensingLoader.CreateFromXml(licensingXml);
       }
@@ -148,37 +147,37 @@ namespace alnevan.galnelio.app.loader
       appPublishingXml.SetValue("VisibilityType", appPublishing.VisibilityType.ToString());
 
       // IsAvailable
-      appPublishingXml.SetValue(AppPublishing.Xml_IsAvailable, appPublishing.IsAvailable, false);
+      appPublishingXml.SetValue(AppPublishingXml.IsAvailable, appPublishing.IsAvailable, false);
 
       // AvailabilityText
-      appPublishingXml.SetValue(AppPublishing.Xml_AvailabilityText, appPublishing.AvailabilityText);
+      appPublishingXml.SetValue(AppPublishingXml.AvailabilityText, appPublishing.AvailabilityText);
 
       // SSA
-      appPublishingXml.SetValue(AppPublishing.Xml_SupportsStandalone, appPublishing.SupportsStandalone, false);
+      appPublishingXml.SetValue(AppPublishingXml.SupportsStandalone, appPublishing.SupportsStandalone, false);
 
       // UnitPrice
-      appPublishingXml.SetValue(AppPublishing.Xml_UnitPrice, appPublishing.UnitPrice, decimal.Zero);
+      appPublishingXml.SetValue(AppPublishingXml.UnitPrice, appPublishing.UnitPrice, decimal.Zero);
 
       // PriceType
-      appPublishingXml.SetValue(AppPublishing.Xml_PriceType, appPublishing.PriceType.ToString());
+      appPublishingXml.SetValue(AppPublishingXml.PriceType, appPublishing.PriceType.ToString());
 
       // RenewalPeriod 
-      appPublishingXml.SetValue(AppPublishing.Xml_RenewalPeriod, appPublishing.RenewalPeriod, 0L);
+      appPublishingXml.SetValue(AppPublishingXml.RenewalPeriod, appPublishing.RenewalPeriod, 12L);
 
       // PublisherKey 
-      appPublishingXml.SetValue(AppPublishing.Xml_PublisherKey, appPublishing.PublisherKey);
+      appPublishingXml.SetValue(AppPublishingXml.PublisherKey, appPublishing.PublisherKey);
 
       // DisplayOrder 
-      appPublishingXml.SetValue(AppPublishing.Xml_DisplayOrder, appPublishing.DisplayOrder, 0L);
+      appPublishingXml.SetValue(AppPublishingXml.DisplayOrder, appPublishing.DisplayOrder, 0L);
 
       // TestStatus 
-      appPublishingXml.SetValue(AppPublishing.Xml_TestStatus, appPublishing.TestStatus);
+      appPublishingXml.SetValue(AppPublishingXml.TestStatus, appPublishing.TestStatus);
 
       // ReleaseStatus
-      appPublishingXml.SetValue(AppPublishing.Xml_ReleaseStatus, appPublishing.ReleaseStatus, ReleaseStatus.Alpha);
+      appPublishingXml.SetValue(AppPublishingXml.ReleaseStatus, appPublishing.ReleaseStatus, ReleaseStatus.Alpha);
 
       // Tag 
-      appPublishingXml.SetValue(AppPublishing.Xml_Tag, appPublishing.Tag);
+      appPublishingXml.SetValue(AppPublishingXml.Tag, appPublishing.Tag);
 
       // ProductInfo
       if (appPublishing.Info != null)
@@ -191,15 +190,15 @@ namespace alnevan.galnelio.app.loader
       if ((appPublishing.PricingTiers != null) && (appPublishing.PricingTiers.Any()))
       {
         // The PricingTiers wrapper is written only when there is at least one tier.
-        XElement pricingTiersXml = new XElement(AppPublishing.Xml_PricingTiers);
+        XElement pricingTiersXml = new XElement(AppPublishingXml.PricingTiers);
 
         foreach (ProductPricingTier pricingTier in appPublishing.PricingTiers)
         {
-          XElement pricingTierXml = new XElement(AppPublishing.Xml_PricingTier);
+          XElement pricingTierXml = new XElement(AppPublishingXml.PricingTier);
           
-          pricingTierXml.SetValue(AppPublishing.Xml_MinimumQuantity, pricingTier.MinimumQuantity, 0L);
-          pricingTierXml.SetValue(AppPublishing.Xml_UnitPrice, pricingTier.UnitPrice, decimal.Zero);
-          pricingTierXml.SetValue(AppPublishing.Xml_RenewalPrice, pricingTier.RenewalPrice, decimal.Zero);
+          pricingTierXml.SetValue(AppPublishingXml.MinimumQuantity, pricingTier.MinimumQuantity, 0L);
+          pricingTierXml.SetValue(AppPublishingXml.UnitPrice, pricingTier.UnitPrice, decimal.Zero);
+          pricingTierXml.SetValue(AppPublishingXml.RenewalPrice, pricingTier.RenewalPrice, decimal.Zero);
 
           pricingTiersXml.Add(pricingTierXml);
         }
@@ -210,17 +209,17 @@ namespace alnevan.galnelio.app.loader
       // Options must be non-null here, since only PricingOptions itself is null-checked.
       if ((appPublishing.PricingOptions != null) && (appPublishing.PricingOptions.Options.Any()))
       {
-        XElement pricingOptionsXml = new XElement(AppPublishing.Xml_PricingOptions);
-        pricingOptionsXml.SetValue(AppPublishing.Xml_LabelHeader, appPublishing.PricingOptions.LabelHeader);
-        pricingOptionsXml.SetValue(AppPublishing.Xml_PriceHeader, appPublishing.PricingOptions.PriceHeader);
+        XElement pricingOptionsXml = new XElement(AppPublishingXml.PricingOptions);
+        pricingOptionsXml.SetValue(AppPublishingXml.LabelHeader, appPublishing.PricingOptions.LabelHeader);
+        pricingOptionsXml.SetValue(AppPublishingXml.PriceHeader, appPublishing.PricingOptions.PriceHeader);
 
         foreach (ProductPricingOption pricingOption in appPublishing.PricingOptions.Options)
         {
-          XElement pricingOptionXml = new XElement(AppPublishing.Xml_PricingOption);
+          XElement pricingOptionXml = new XElement(AppPublishingXml.PricingOption);
 
-          pricingOptionXml.SetValue(AppPublishing.Xml_Label, pricingOption.Label);
-          pricingOptionXml.SetValue(AppPublishing.Xml_Value, pricingOption.Value);
-          pricingOptionXml.SetValue(AppPublishing.Xml_UnitPrice, pricingOption.UnitPrice, decimal.Zero);
+          pricingOptionXml.SetValue(AppPublishingXml.Label, pricingOption.Label);
+          pricingOptionXml.SetValue(AppPublishingXml.Value, pricingOption.Value);
+          pricingOptionXml.SetValue(AppPublishingXml.UnitPrice, pricingOption.UnitPrice, decimal.Zero);
 
           pricingOptionsXml.Add(pricingOptionXml);
         }
@@ -243,7 +242,7 @@ namespace alnevan.galnelio.app.loader
         AppLicensingLoader appLicensingLoader = new AppLicensingLoader();
         // The explicit element name overrides the loader's default Licensing name so it matches
         // what createFromXml looks up.
-        appPublishingXml.Add(appLicensingLoader.CreateXml(appPublishing.Licensing, AppPublishing.Xml_Licensing));
+        appPublishingXml.Add(appLicensingLoader.CreateXml(appPublishing.Licensing, AppPublishingXml.Licensing));
       }
     }
   }

@@ -36,5 +36,6 @@ namespace alnevan.galnelio.app.loader {
         public const string PriceHeader = "PriceHeader";
         public const string Value = "Value";
         public const string Licensing = "Licensing";
+        public const string ProductInfo = "ProductInfo";
     }
 }

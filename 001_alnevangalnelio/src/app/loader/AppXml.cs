@@ -81,6 +81,7 @@ namespace alnevan.galnelio.app.loader {
         public const string Group = "Group";
         public const string Groups = "Groups";
         public const string Images = "Images";
+        public const string Import = "Import";
         public const string Image = "Image";
         public const string InflowDefs = "InflowDefs";
         public const string OutflowDefs = "OutflowDefs";

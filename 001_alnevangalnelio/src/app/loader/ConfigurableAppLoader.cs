@@ -4,16 +4,10 @@ using System.Text;
 using System.Xml.Linq;
 using alnevan.galnelio.configuration.loader;
 using alnevan.galnelio.entity.loader;
-using alnevan.galnelio.enumeration.loader;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.projection;
 using alnevan.galnelio.session;
 using alnevan.galnelio.utility;
-using alnevan.galnelio.permissions.loader;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.reporting;
-using alnevan.galnelio.reporting.loader;
-using alnevan.galnelio.actionlog.loader;
 using alnevan.galnelio.configuration;
 using alnevan.galnelio.applist.loader;
 

@@ -3,14 +3,10 @@ using System.Text;
 using System.Xml.Linq;
 using alnevan.galnelio.app.loader;
 using alnevan.galnelio.configuration.loader;
-using alnevan.galnelio.delta;
 using alnevan.galnelio.domain.loader;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.entity.loader;
-using alnevan.galnelio.enumeration.loader;
-using alnevan.galnelio.filing;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.reporting.loader;
 using alnevan.galnelio.session;
 using alnevan.galnelio.utility;
 

@@ -1,7 +1,6 @@
 using System.Xml.Linq;
 using alnevan.galnelio.configuration.loader;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.reporting.loader;
 using alnevan.galnelio.session;
 
 namespace alnevan.galnelio.app.loader

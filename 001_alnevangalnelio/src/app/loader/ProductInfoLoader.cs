@@ -2,6 +2,7 @@ using alnevan.galnelio.loader;
 using alnevan.galnelio.session;
 using alnevan.galnelio.utility;
 using System.Xml.Linq;
+using alnevan.galnelio.store.product;
 
 namespace alnevan.galnelio.app.loader
 {

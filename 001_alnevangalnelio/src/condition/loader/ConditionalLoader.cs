@@ -34,7 +34,7 @@ namespace alnevan.galnelio.condition.loader
             conditional.ComparisonType = EnumHelper<ComparisonType>.Parse(conditionalXml.GetString("ComparisonType"), ComparisonType.Default);
             conditional.DateType = EnumHelper<DateType>.Parse(conditionalXml.GetString("DateType"), DateType.Default);
             conditional.DateOffsetType = EnumHelper<DateOffsetType>.Parse(conditionalXml.GetString("DateOffsetType"), DateOffsetType.Default);
-            if (conditional.Type == ConditionalType.AND || conditional.Type == ConditionalType.Or || conditional.Type == ConditionalType.Parentheses)
+            if (conditional.Type == ConditionalType.And || conditional.Type == ConditionalType.Or || conditional.Type == ConditionalType.Parentheses)
             {
                 foreach (XElement subConditionalXml in conditionalXml.Elements())
                 {
@@ -81,7 +81,7 @@ namespace alnevan.galnelio.condition.loader
             conditionalXml.SetValue("ComparisonType", conditional.ComparisonType);
             conditionalXml.SetValue("DateType", conditional.DateType);
             conditionalXml.SetValue("DateOffsetType", conditional.DateOffsetType);
-            if (conditional.Type == ConditionalType.AND || conditional.Type == ConditionalType.Or || conditional.Type == ConditionalType.Parentheses)
+            if (conditional.Type == ConditionalType.And || conditional.Type == ConditionalType.Or || conditional.Type == ConditionalType.Parentheses)
             {
                 foreach (Conditional subConditional in conditional.Conditionals)
                 {

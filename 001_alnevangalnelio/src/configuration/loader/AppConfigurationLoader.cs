@@ -61,9 +61,6 @@ namespace alnevan.galnelio.configuration.loader
             appConfiguration.Description = appConfigurationXml.GetString("Description");
             appConfiguration.Label = appConfigurationXml.GetString("Label");
 
-            // The reader looks for "CountDataSource", but createXml writes
-            // "CustomCountDataSource", so this value does not come back from XML written by this
-            // class.
             if (appConfigurationXml.Element("CountDataSource") != null)
             {
                 // The inner content is taken as it stands, so markup inside the element is kept in
@@ -215,10 +212,8 @@ namespace alnevan.galnelio.configuration.loader
             appConfigurationXml.SetValue("HideHubConfiguration", appConfiguration.HideHubConfiguration, false);
             appConfigurationXml.SetValue("HideFieldConfiguration", appConfiguration.HideFieldConfiguration, false);
             appConfigurationXml.SetValue("HasSorts", appConfiguration.HasSorts, false);
-            // With a default of false, a false AllowRootItems is left out of the XML, and the
-            // reader then turns the missing value into true; a false value does not survive a
-            // round trip.
-            appConfigurationXml.SetValue("AllowRootItems", appConfiguration.AllowRootItems, false);
+            // The default true matches the reader's, so only a false AllowRootItems is written.
+            appConfigurationXml.SetValue("AllowRootItems", appConfiguration.AllowRootItems, true);
             // An ItemCount of 0 is left out, and the reader's default of 0 restores it.
             appConfigurationXml.SetValue("ItemCount", appConfiguration.ItemCount, 0L);
             // The enum is written by name, matching the string parse in createFromXml.
@@ -228,7 +223,7 @@ namespace alnevan.galnelio.configuration.loader
             // whatever the reader leaves in place.
             if (!string.IsNullOrEmpty(appConfiguration.CustomCountDataSource))
             {
-                var customCountDataSourceElem = new XElement("CustomCountDataSource");
+                var customCountDataSourceElem = new XElement("CountDataSource");
                 customCountDataSourceElem.Value = appConfiguration.CustomCountDataSource;
                 appConfigurationXml.Add(customCountDataSourceElem);
             }

@@ -5,7 +5,6 @@ using alnevan.galnelio.entity;
 using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.utility;
 using alnevan.galnelio.loader;
-using alnevan.core;
 
 namespace alnevan.galnelio.configuration.loader
 {

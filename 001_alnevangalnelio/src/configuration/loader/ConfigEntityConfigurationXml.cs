@@ -2,7 +2,7 @@ namespace alnevan.galnelio.configuration.loader
 {
     /// <summary>
     /// Element names for config entity records. Several values repeat names found in
-    /// ConfigurationXml.
+    /// GalnelioXmlConstants.
     /// </summary>
     public static class ConfigEntityConfigurationXml
     {

@@ -2,7 +2,7 @@ namespace alnevan.galnelio.configuration.loader
 {
     /// <summary>
     /// Element names for partition configuration. Nested weather and box elements reuse the names
-    /// from ConfigurationXml.
+    /// from GalnelioXmlConstants.
     /// </summary>
     public static class PartitionConfigurationXml
     {

@@ -8,15 +8,12 @@ using alnevan.galnelio.company;
 using alnevan.galnelio.company.loader;
 using alnevan.galnelio.contact;
 using alnevan.galnelio.email;
-using alnevan.galnelio.entity.contracts;
 using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.file;
 using alnevan.galnelio.group;
 using alnevan.galnelio.group.loader;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.search;
 using alnevan.galnelio.session;
-using alnevan.galnelio.tenant.loader;
 using alnevan.galnelio.utility;
 
 namespace alnevan.galnelio.contact.loader
@@ -110,12 +107,12 @@ namespace alnevan.galnelio.contact.loader
             // same Custom names, so renaming either side breaks the round trip.
             var entity = new Entity("alnevan_PeopleManager.alnevan_Contact");
 
-            entity.AddAttribute(GalnelioConstants.Names.Custom.EmailAddress, EntityAttributeDataType.String, contact.EmailAddress);
+            entity.AddAttribute(GalnelioConstants.Names.Custom.EmailAddress, EntityAttributeDataType.Text, contact.EmailAddress);
 
-            entity.AddAttribute(GalnelioConstants.Names.Custom.FirstName, EntityAttributeDataType.String, contact.FirstName);
-            entity.AddAttribute(GalnelioConstants.Names.Custom.LastName, EntityAttributeDataType.String, contact.LastName);
-            entity.AddAttribute(GalnelioConstants.Names.Custom.CompanyContactLabel, EntityAttributeDataType.String, contact.CompanyContactLabel);
-            entity.AddAttribute(GalnelioConstants.Names.Custom.ContactCompanyLabel, EntityAttributeDataType.String, contact.ContactCompanyLabel);
+            entity.AddAttribute(GalnelioConstants.Names.Custom.FirstName, EntityAttributeDataType.Text, contact.FirstName);
+            entity.AddAttribute(GalnelioConstants.Names.Custom.LastName, EntityAttributeDataType.Text, contact.LastName);
+            entity.AddAttribute(GalnelioConstants.Names.Custom.CompanyContactLabel, EntityAttributeDataType.Text, contact.CompanyContactLabel);
+            entity.AddAttribute(GalnelioConstants.Names.Custom.ContactCompanyLabel, EntityAttributeDataType.Text, contact.ContactCompanyLabel);
             entity.AddAttribute(GalnelioConstants.Names.Custom.IsPersonal, EntityAttributeDataType.Boolean, contact.IsPersonal);
             entity.AddAttribute(GalnelioConstants.Names.Custom.IsPublished, EntityAttributeDataType.Boolean, contact.IsPublished);
 

@@ -20,7 +20,7 @@ namespace alnevan.galnelio.culture.loader
 			base.createFromXml(cultureListXml, cultureList);
 			// Values are taken from the first nested CultureList element if there is one,
 			// otherwise from this element. This accepts both wrapped and flat layouts.
-			var valuesXml = (cultureListXml.Descendants(CultureListXml.CultureList).FirstOrDefault() ?? cultureListXml).Elements(CultureListXml.ValueXml);
+			var valuesXml = (cultureListXml.Descendants(CultureListXml.CultureList).FirstOrDefault() ?? cultureListXml).Elements(CultureListXml.Value);
 			var valueLoader = new CultureListValueLoader();
 
 			foreach (XElement valueXml in valuesXml)
@@ -52,8 +52,7 @@ namespace alnevan.galnelio.culture.loader
 	public class CultureListValueLoader
 	{
 		/// <summary>
-		/// The element text is XML-decoded on read, but CreateXml writes the value without encoding
-		/// it.
+		/// The element text is XML-decoded on read, and CreateXml XML-encodes the value to match.
 		/// </summary>
 		public CultureListValue CreateFromXml(XElement cultureListValueXml)
 		{
@@ -69,7 +68,7 @@ namespace alnevan.galnelio.culture.loader
 
 		public XElement CreateXml(CultureListValue cultureListValue)
 		{
-			var valueXml = new XElement(CultureListXml.ValueXml, cultureListValue.Value);
+			var valueXml = new XElement(CultureListXml.Value, StringHelper.XmlEncode(cultureListValue.Value));
 			// KeyField is written only when it is non-empty, so on reading back it comes from a
 			// missing key.
 			if (!string.IsNullOrEmpty(cultureListValue.KeyField))

@@ -6,16 +6,13 @@ using System.Xml.Linq;
 using alnevan.galnelio.appresource;
 using alnevan.galnelio.condition;
 using alnevan.galnelio.condition.loader;
-using alnevan.galnelio.data.platform.query;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.entity.loader;
-using alnevan.galnelio.exceptions;
 using alnevan.galnelio.hub.query;
 using alnevan.galnelio.parameter.loader;
 using alnevan.galnelio.permission.loader;
 using alnevan.galnelio.property;
 using alnevan.galnelio.script.loader;
-using alnevan.galnelio.security;
 using alnevan.galnelio.service.get;
 using alnevan.galnelio.service.get.loader;
 using alnevan.galnelio.session;
@@ -209,7 +206,7 @@ namespace alnevan.galnelio.data.loader
             dataSourceXml.SetValue("SaveMode", EnumHelper<DataSourceSaveMode>.ToString(dataSource.SaveMode));
             dataSourceXml.SetValue("ChildPartitionMode", EnumHelper<DataSourceChildPartitionMode>.ToString(dataSource.ChildPartitionMode));
             dataSourceXml.SetValue("Access", EnumHelper<DataSourceAccessType>.ToString(dataSource.Access));
-            dataSourceXml.SetValue("Permission", dataSource.Permission);
+            if (dataSource.Permission != null) dataSourceXml.Add(new PermissionLoader().CreateXml(dataSource.Permission));
 
             dataSourceXml.SetValue("Description", dataSource.Description);
             dataSourceXml.SetValue("Label", dataSource.Label);

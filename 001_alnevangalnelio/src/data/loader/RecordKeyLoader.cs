@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using alnevan.galnelio.data.platform.query;
 using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.utility;
 

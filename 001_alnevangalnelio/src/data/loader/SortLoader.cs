@@ -27,7 +27,7 @@ namespace alnevan.galnelio.data.loader {
 
         public XElement CreateXml(Sort sort) {
             // Any direction other than Asc is written as DESC.
-            string direction = sort.Direction == SortOrder.Asc ? "ASC" : "DESC";
+            string direction = sort.Direction == Sort.SortOrder.Ascending ? "ASC" : "DESC";
 
             XElement selectXml = new XElement("Attribute");
             selectXml.SetValue("Name", sort.FieldName);

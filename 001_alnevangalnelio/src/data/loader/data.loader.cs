@@ -1,7 +1,6 @@
 using System;
 
 using alnevan.galnelio.entity;
-using alnevan.galnelio.exception;
 using alnevan.galnelio.option;
 using alnevan.galnelio.utility;
 

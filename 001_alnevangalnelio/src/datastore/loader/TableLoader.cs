@@ -14,7 +14,7 @@ namespace alnevan.galnelio.datastore.loader
 	/// </summary>
 	public class TableLoader : AppResourceLoaderBase<Table>
 	{
-		 public TableLoader() : base(TableXml.Table,TableXml.Tables)
+		 public TableLoader() : base(DataStoreXml.Table,DataStoreXml.Tables)
 		 {}
 
 		 /// <summary>
@@ -23,14 +23,14 @@ namespace alnevan.galnelio.datastore.loader
 		 protected override void createFromXml(XElement tableXml, Table table)
 		 {
 		 	base.createFromXml(tableXml, table);
-			table.EntityDefName = tableXml.GetString(TableXml.EntityDefName);
+			table.EntityDefName = tableXml.GetString(DataStoreXml.EntityDefName);
 			table.DataSourceName = tableXml.GetString("DataSourceName");
 			table.BatchSize = tableXml.GetInt("BatchSize");
-			XElement columnsXml = tableXml.Element(TableXml.Columns);
+			XElement columnsXml = tableXml.Element(DataStoreXml.Columns);
 			if (columnsXml != null)
 			{
 				ColumnLoader columnLoader = new ColumnLoader();
-				foreach (XElement columnXml in columnsXml.Elements(TableXml.Column))
+				foreach (XElement columnXml in columnsXml.Elements(DataStoreXml.Column))
 				{
 					Column column = columnLoader.CreateFromXml(columnXml);
 					// A column whose AttributeName and Template both match one already present is
@@ -46,14 +46,14 @@ namespace alnevan.galnelio.datastore.loader
 		 protected override void createXml(Table table, XElement tableXml)
 		 {
 		 	base.createXml(table, tableXml);
-			tableXml.SetValue(TableXml.EntityDefName, table.EntityDefName);
+			tableXml.SetValue(DataStoreXml.EntityDefName, table.EntityDefName);
 			tableXml.SetValue("DataSourceName", table.DataSourceName);
 			tableXml.SetValue("BatchSize", table.BatchSize);
 			// The Columns element is written only when at least one column exists, so an empty
 			// list and a null list save the same way.
 			if (table.Columns != null && table.Columns.Any())
 			{
-				XElement columnsXml = new XElement(TableXml.Columns);
+				XElement columnsXml = new XElement(DataStoreXml.Columns);
 				ColumnLoader columnLoader = new ColumnLoader();
 				foreach (Column column in table.Columns)
 				{										

@@ -1,10 +1,7 @@
 using alnevan.galnelio.data;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.utility;
-using alnevan.galnelio.exception;
 using alnevan.galnelio.option;
-using alnevan.galnelio.ioc;
-using alnevan.galnelio.execution;
 using alnevan.galnelio.message;
 using alnevan.galnelio.service;
 

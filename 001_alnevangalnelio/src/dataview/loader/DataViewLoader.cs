@@ -3,6 +3,7 @@ using alnevan.galnelio.data.loader;
 using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.ui;
 using alnevan.galnelio.ui.loader;
+using alnevan.galnelio.utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using alnevan.galnelio.data;
 using alnevan.galnelio.domain;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.exception;
-using alnevan.galnelio.execution;
 using alnevan.galnelio.option;
 using alnevan.galnelio.utility;
 using System;

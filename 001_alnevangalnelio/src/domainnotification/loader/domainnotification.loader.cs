@@ -1,7 +1,6 @@
 using alnevan.galnelio.data;
 using alnevan.galnelio.domainnotification;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.exception;
 using alnevan.galnelio.option;
 
 namespace alnevan.galnelio.domainnotification.loader

@@ -21,7 +21,7 @@ namespace alnevan.galnelio.entity.loader
             entityAttribute.Name = entityAttributeXml.GetString("Name");
             // A missing or unrecognised DataType falls back to String, and the value below is read
             // according to this type, so it must be set before Value.
-            entityAttribute.DataType = EnumHelper<EntityAttributeDataType>.Parse(entityAttributeXml.GetString("DataType"), EntityAttributeDataType.String);
+            entityAttribute.DataType = EnumHelper<EntityAttributeDataType>.Parse(entityAttributeXml.GetString("DataType"), EntityAttributeDataType.Text);
             entityAttribute.DataState = EnumHelper<DataState>.Parse(entityAttributeXml.GetString("DataState"), DataState.Default);
             entityAttribute.DataInputSource = EnumHelper<DataInputSource>.Parse(entityAttributeXml.GetString("DataInputSource"), DataInputSource.Default);
             entityAttribute.ReferenceType = EnumHelper<EntityReferenceType>.Parse(entityAttributeXml.GetString("ReferenceType", "Default"));

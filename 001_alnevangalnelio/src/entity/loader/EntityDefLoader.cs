@@ -5,7 +5,6 @@ using System.Xml.Linq;
 
 using alnevan.galnelio.common;
 using alnevan.galnelio.property;
-using alnevan.galnelio.property.definition;
 using alnevan.galnelio.script;
 using alnevan.galnelio.script.loader;
 using alnevan.galnelio.hook;
@@ -18,7 +17,6 @@ using alnevan.galnelio.permission.loader;
 using alnevan.galnelio.utility;
 using alnevan.galnelio.entity.loader;
 
-using alnevan.galnelio.dotnet.utility;
 using alnevan.galnelio.hook.loader;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.app.loader;

@@ -8,7 +8,6 @@ using alnevan.galnelio.entity.data;
 using alnevan.galnelio.common;
 using alnevan.galnelio.utility;
 
-using alnevan.galnelio.dotnet.utility;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.logging;

@@ -2,14 +2,10 @@ using System.Text;
 
 using alnevan.galnelio.entity.data;
 using alnevan.galnelio.session;
-using alnevan.galnelio.exception;
-using alnevan.galnelio.entity.exception;
 using alnevan.galnelio.common;
 using alnevan.galnelio.utility;
 
-using alnevan.galnelio.dotnet.utility;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.session.exception;
 using alnevan.galnelio.entity.loader;
 using System.Xml.Linq;
 

@@ -9,13 +9,11 @@ using alnevan.galnelio.entity;
 using alnevan.galnelio.entity.data;
 using alnevan.galnelio.utility;
 
-using alnevan.galnelio.dotnet.utility;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.session;
 using alnevan.galnelio.common;
 using alnevan.galnelio.threading;
-using alnevan.galnelio.entity.history;
 using alnevan.galnelio.property;
 
 namespace alnevan.galnelio.entity.loader {

@@ -2,7 +2,6 @@ using System.Text;
 
 using System.Xml.Linq;
 
-using alnevan.galnelio.dotnet.utility;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.utility;
 using alnevan.galnelio.entity;

@@ -20,6 +20,10 @@ namespace alnevan.galnelio.entity.loader
     {
         protected EntityAttributeLoader _attributeLoader;
 
+        public EntityLoader() : this(null)
+        {
+        }
+
         public EntityLoader(SessionInstance session) : base("Entity", "Entities", session)
         {
             _attributeLoader = new EntityAttributeLoader(session);

@@ -20,6 +20,10 @@ namespace alnevan.galnelio.entity.loader
     {
         public IEnumerable<EntityDef> EntityDefs { get; protected set; }
 
+        public EntitySetLoader() : this((SessionInstance)null)
+        {
+        }
+
         public EntitySetLoader(SessionInstance session)
             : base("EntitySet", "EntitySets", session)
         {

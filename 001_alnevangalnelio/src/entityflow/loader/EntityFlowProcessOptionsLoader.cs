@@ -81,11 +81,9 @@ namespace alnevan.galnelio.entityflow.loader
 
             if (appResource.References != null)
             {
-                var referenceElement = new EntityLoader(null).CreateXml(appResource.References);
-                // References are stored as XML text inside the References value, while
-                // createFromXml reads that element as an entity directly, so the two forms must be
-                // kept in mind when changing either side.
-                appResourceXml.SetValue("References", referenceElement.ToString(), null);
+                // Written as the References element itself, the form createFromXml reads.
+                var referenceElement = new EntityLoader(null).CreateXml(appResource.References, "References");
+                appResourceXml.Add(referenceElement);
             }
         }
 

@@ -35,7 +35,7 @@ namespace alnevan.galnelio.group.loader
             XElement groupMemberXml = new XElement("GroupMember");
 
             // GroupKey must be non-null here; the constructors always set one.
-            groupMemberXml.Add(new EntityKeyLoader().CreateXml(groupMember.GroupKey));
+            groupMemberXml.Add(new EntityKeyLoader().CreateXml(groupMember.GroupKey, "GroupKey"));
             groupMemberXml.SetAttributeValue("Id", groupMember.Id);
             groupMemberXml.SetAttributeValue("Type", groupMember.Type);
 

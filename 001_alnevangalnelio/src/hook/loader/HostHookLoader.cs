@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using alnevan.galnelio.blockscript.loader;
-using alnevan.galnelio.execution;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.session;
 using alnevan.galnelio.setting;

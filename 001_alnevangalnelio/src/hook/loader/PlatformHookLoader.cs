@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using alnevan.galnelio.blockscript.loader;
-using alnevan.galnelio.execution;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.setting;
 using alnevan.galnelio.setting.loader;

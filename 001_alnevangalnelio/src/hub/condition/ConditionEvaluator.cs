@@ -1,5 +1,4 @@
 using JetBrains.Annotations;
-using alnevan.galnelio.collections;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.hub.entity;
 using alnevan.galnelio.hub.formatter;
@@ -382,7 +381,7 @@ namespace alnevan.galnelio.hub.condition
         }
 
         /// <summary>
-        /// Order of precedence: current date, then value path on the right-hand record, then the
+        /// Order of precedence: current date, then date offset, then value path on the right-hand record, then the
         /// provider, then the stored value.
         /// </summary>
         static string getTypeConditionValue(TypeCondition typeCondition, ConditionEvaluatorContext context)
@@ -399,6 +398,14 @@ namespace alnevan.galnelio.hub.condition
                 {
                     return DateTime.UtcNow.ToShortDateTimeString();
                 }
+            }
+
+            if (typeCondition.DateOffset() != null)
+            {
+                // A relative date counts from the UTC date, as Current().Date() does.
+                var offset = typeCondition.DateOffset();
+                return DateTime.UtcNow.Date.AddYears(offset.Years() ?? 0).AddMonths(offset.Months() ?? 0)
+                    .AddDays(7 * (offset.Weeks() ?? 0) + (offset.Days() ?? 0)).ToShortDateString();
             }
 
             if (!string.IsNullOrEmpty(typeCondition.ValuePath()))
@@ -478,7 +485,7 @@ namespace alnevan.galnelio.hub.condition
         {
             var tasks = new List<EntityData>();
 
-            foreach (var task in context.EntityData.Entities("HubTask", includeHistory: true, includeShares: true))
+            foreach (var task in context.EntityData.Entities("HubTask", added: true, existing: true))
             {
                 var state = task.String("State");
                 // A null state or task definition filter accepts every task.
@@ -502,7 +509,7 @@ namespace alnevan.galnelio.hub.condition
                 tasks.Add(task);
             }
 
-            foreach (var tasks1 in context.EntityData.Entities("HubTasks", includeHistory: true, includeShares: true))
+            foreach (var tasks1 in context.EntityData.Entities("HubTasks", added: true, existing: true))
             {
                 var state = tasks1.String("State");
                 if (taskStatusCondition.State() != null && taskStatusCondition.State() != state)

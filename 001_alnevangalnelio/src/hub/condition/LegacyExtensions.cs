@@ -205,9 +205,10 @@ namespace alnevan.galnelio.hub.condition
                         }
                     }
                 } else if (c.Type == ConditionalType.And) {
-                    // The nested result is accepted only as an AllOfCondition, so a group that
-                    // reduces to a single condition, or to null when empty, is dropped with a log.
-                    var cond = ToCondition(c.Conditionals, sourceLabel, errorLogger) as AllOfCondition;
+                    // A group that reduces to a single condition is wrapped as an AllOfCondition;
+                    // one that reduces to null when empty is dropped with a log.
+                    var nested = ToCondition(c.Conditionals, sourceLabel, errorLogger);
+                    var cond = nested as AllOfCondition ?? (nested == null ? null : new AllOfCondition(new[] { nested }));
                     if (cond != null) {
                         // Flattens the group's children into the current list, which is equivalent
                         // because the outer result is also an AND.
@@ -218,7 +219,8 @@ namespace alnevan.galnelio.hub.condition
                 } else if (c.Type == ConditionalType.Or) {
                     // The nested rules are ORed with the condition built just before this group.
                     // For example, [A, Or(B, C)] becomes AnyOf(A, B, C).
-                    var cond = ToCondition(c.Conditionals, sourceLabel, errorLogger) as AllOfCondition;
+                    var nested = ToCondition(c.Conditionals, sourceLabel, errorLogger);
+                    var cond = nested as AllOfCondition ?? (nested == null ? null : new AllOfCondition(new[] { nested }));
                     if (cond != null) {
                         var tmpAnyOfs = new List<Condition>();
                         var last = conditions.LastOrDefault();

@@ -70,6 +70,7 @@ namespace alnevan.galnelio.hub.config
         /// </summary>
         public GetConfigEvent Info(HubConfigInfo info)
         {
+            this._hubConfigInfo = info;
             Properties.Properties(HubConfigInfo.Names.HubConfig, info.Properties);
             return this;
         }

@@ -1,7 +1,4 @@
-using alnevan.galnelio.format;
 using alnevan.galnelio.property;
-using alnevan.galnelio.snapshot;
-using alnevan.galnelio.sql;
 
 namespace alnevan.galnelio.hub.currency
 {

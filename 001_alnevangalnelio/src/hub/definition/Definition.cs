@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using alnevan.galnelio.collection;
-using alnevan.galnelio.extension;
-using alnevan.galnelio.format;
 using alnevan.galnelio.hub.condition;
 using alnevan.galnelio.hub.query.explicits;
 using alnevan.galnelio.hub.step;
-using alnevan.galnelio.hub.viewer;
 using alnevan.galnelio.property;
 using alnevan.galnelio.resourcebuilder;
-using alnevan.galnelio.util;
 
 namespace alnevan.galnelio.hub.definition
 {

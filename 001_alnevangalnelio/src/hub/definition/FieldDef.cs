@@ -104,11 +104,11 @@ namespace alnevan.galnelio.hub.definition
         }
 
         /// <summary>
-        /// Values that are missing or do not parse fall back to Unknown instead of throwing.
+        /// Values that are missing or do not parse fall back to Default instead of throwing.
         /// </summary>
         public EntityAttributeDataType DataType()
         {
-            return EnumHelper<EntityAttributeDataType>.Parse(Properties.String(Names.DataType), EntityAttributeDataType.Unknown);
+            return EnumHelper<EntityAttributeDataType>.Parse(Properties.String(Names.DataType), EntityAttributeDataType.Default);
         }
 
         /// <summary>

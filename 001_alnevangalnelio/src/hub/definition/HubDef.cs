@@ -12,6 +12,8 @@ using alnevan.galnelio.hub.query.sort;
 using alnevan.galnelio.property;
 using alnevan.galnelio.resourcebuilder;
 using alnevan.galnelio.data;
+using Form = alnevan.galnelio.hub.definition.form.Form;
+using Sort = alnevan.galnelio.hub.query.sort.Sort;
 
 namespace alnevan.galnelio.hub.definition
 {

@@ -1,8 +1,6 @@
 using System;
 using Newtonsoft.Json;
-using alnevan.galnelio.format;
 using alnevan.galnelio.property;
-using alnevan.galnelio.util;
 using alnevan.galnelio.collection;
 using alnevan.galnelio.hub.step;
 
@@ -110,7 +108,7 @@ namespace alnevan.galnelio.hub.directive
         public StepToEntry(PropertyCollection properties) : base(properties) { }
     }
 
-    public class MessageEntry : EntryOf<StoreEntry>
+    public class MessageEntry : EntryOf<MessageEntry>
     {
         private static class Names
         {

@@ -165,9 +165,9 @@ namespace alnevan.galnelio.hub.entity
             var states = States;
             var datas = EntityDatas;
 
-            if (attributeState == AttributeState.Existing)
+            if (attributeState == AttributeState.Unchanged)
             {
-                // For Existing, Removed items are left out of the copy. When nothing was removed,
+                // For Unchanged, Removed items are left out of the copy. When nothing was removed,
                 // every item state becomes Existing instead.
                 if (states.Any(s => s == EntityAttributeDataItemState.Removed))
                 {

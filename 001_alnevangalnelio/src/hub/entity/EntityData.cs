@@ -1914,7 +1914,7 @@ namespace alnevan.galnelio.hub.entity
 						// and parent id, only the listed indexes are kept. Indexes past the end
 						// are skipped.
 						if (ThreadContext<HubInstance>.Current.ItemsContext.ItemsPath == string.Join(".", parts, 0, partIndex + 1) &&
-							ThreadContext<HubInstance>.Current.ItemsContext.ParentId == this.Id())
+							ThreadContext<HubInstance>.Current.ItemsContext.ParentId == relativeTo.Id())
 						{
 							var candidateEntities = targets.ToArray();
 							targets = ThreadContext<HubInstance>.Current.ItemsContext.ItemIndexes.Where(index => index < candidateEntities.Length).Select(index => candidateEntities[index]);

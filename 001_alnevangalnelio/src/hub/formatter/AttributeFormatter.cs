@@ -31,6 +31,13 @@ namespace alnevan.galnelio.hub.formatter
 
         #region Constructor
         /// <summary>
+        /// No localization: booleans print as True/False and times are not converted.
+        /// </summary>
+        public AttributeFormatter() : this((ILocalize)null)
+        {
+        }
+
+        /// <summary>
         /// With this constructor, currency uses the fallback formatter and no time conversion is
         /// done.
         /// </summary>

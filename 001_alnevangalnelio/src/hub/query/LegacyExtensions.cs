@@ -2,6 +2,8 @@ using System.Linq;
 using alnevan.galnelio.data;
 using alnevan.galnelio.hub.condition;
 using alnevan.galnelio.hub.query.sort;
+using Sort = alnevan.galnelio.hub.query.sort.Sort;
+using SortDirection = alnevan.galnelio.hub.query.sort.SortDirection;
 
 namespace alnevan.galnelio.hub.query
 {
@@ -42,7 +44,7 @@ namespace alnevan.galnelio.hub.query
 			foreach (var sort in dataSource.Sort)
 			{
 				// Each legacy sort maps to a hub sort; anything not Ascending becomes Descending.
-				query.Sort(new Sort(translatePath(sort.FieldName), sort.Direction == alnevan.galnelio.data.SortDirection.Ascending ? SortDirection.Ascending : SortDirection.Descending));
+				query.Sort(new Sort(translatePath(sort.FieldName), sort.Direction == alnevan.galnelio.data.Sort.SortOrder.Ascending ? SortDirection.Ascending : SortDirection.Descending));
 			}
 
 			return query;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using alnevan.galnelio.collection;
-using alnevan.galnelio.hub.context;
 using alnevan.galnelio.property;
 using alnevan.galnelio.resourcebuilder;
 

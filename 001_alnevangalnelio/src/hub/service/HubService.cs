@@ -155,7 +155,7 @@ namespace alnevan.galnelio.hub.service
 					serviceCall.ControllerState = _controllerState;
 					processHubServiceResult(serviceRequest, serviceCall, duration, serviceRequest.ContentLength(), s =>
 					{
-						var result = new DataResult<ServiceCall<T>>(serviceCall); 
+						var result = new DataResult<ServiceCall<T>>((Result)serviceCall);
 						result.Result = serviceCall;
 						result.ControllerState = _controllerState;
 						resultHandler.Invoke(result);

@@ -10,7 +10,7 @@ namespace alnevan.galnelio.messaging.loader
     {
         public MessagingController(alnevan.galnelio.controller.ControllerSettings controllerSettings, alnevan.galnelio.controller.ControllerState state) : base(controllerSettings, state) { }
 
-        public void SendMessage(alnevan.galnelio.message.Message message, alnevan.galnelio.common.ResultHandler resultHandler)
+        public void SendMessage(alnevan.galnelio.messaging.Message message, alnevan.galnelio.common.ResultHandler resultHandler)
         {
             alnevan.galnelio.command.Command command = new alnevan.galnelio.command.Command(alnevan.galnelio.common.PlatformFeature.Menu, MessageCommand.Send);
             System.Xml.Linq.XElement messageXml = new MessageLoader().CreateXml(message);
@@ -29,7 +29,7 @@ namespace alnevan.galnelio.messaging.loader
         /// Reports recipients without an email address: none when the participant has one, the
         /// participant itself when it is a contact, and the server's answer for a group.
         /// </summary>
-        public void PerformNoEmailCheck(alnevan.galnelio.message.MessageParticipant messageParticipant, alnevan.galnelio.common.DataResultHandler<System.Collections.Generic.List<alnevan.galnelio.contact.Contact>> dataResultHandler)
+        public void PerformNoEmailCheck(alnevan.galnelio.messaging.MessageParticipant messageParticipant, alnevan.galnelio.common.DataResultHandler<System.Collections.Generic.List<alnevan.galnelio.contact.Contact>> dataResultHandler)
         {
             alnevan.galnelio.common.DataResult<System.Collections.Generic.List<alnevan.galnelio.contact.Contact>> dataResult = new alnevan.galnelio.common.DataResult<System.Collections.Generic.List<alnevan.galnelio.contact.Contact>>();
             // A participant with an address needs no check, so the result is reported without any
@@ -41,7 +41,7 @@ namespace alnevan.galnelio.messaging.loader
             }
             // A contact without an address is its own answer, built locally from its key and label
             // without a server round trip.
-            if (messageParticipant.ParticipantType == MessageParticipantType.Contact)
+            if (messageParticipant.ParticipantType == MessageParticipantType.LocalContact)
             {
                 dataResult = new alnevan.galnelio.common.DataResult<System.Collections.Generic.List<alnevan.galnelio.contact.Contact>>();
                 dataResult.Result = new System.Collections.Generic.List<alnevan.galnelio.contact.Contact>
@@ -82,7 +82,7 @@ namespace alnevan.galnelio.messaging.loader
         /// Asks the server for a group's members as an entity set; only group participants are
         /// sent.
         /// </summary>
-        public void ExpandMessageParticipantGroup(alnevan.galnelio.message.MessageParticipant messageParticipant, alnevan.galnelio.common.DataResultHandler<alnevan.galnelio.entity.EntitySet> dataResultHandler)
+        public void ExpandMessageParticipantGroup(alnevan.galnelio.messaging.MessageParticipant messageParticipant, alnevan.galnelio.common.DataResultHandler<alnevan.galnelio.entity.EntitySet> dataResultHandler)
         {
             alnevan.galnelio.common.DataResult<alnevan.galnelio.entity.EntitySet> dataResult = new alnevan.galnelio.common.DataResult<alnevan.galnelio.entity.EntitySet>();
             if (messageParticipant.ParticipantType == MessageParticipantType.Group)

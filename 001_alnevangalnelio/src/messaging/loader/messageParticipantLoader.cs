@@ -8,7 +8,6 @@ using alnevan.galnelio.session;
 using alnevan.galnelio.contact.loader;
 using alnevan.galnelio.contact;
 using alnevan.galnelio.email;
-using alnevan.galnelio.email.loader;
 using alnevan.galnelio.entity;
 
 namespace alnevan.galnelio.messaging.loader

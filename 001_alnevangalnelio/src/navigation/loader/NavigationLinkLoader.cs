@@ -37,9 +37,6 @@ namespace alnevan.galnelio.navigation.loader
 		/// <param name="navigationLinkRequest">The navigation link request.</param>
 		protected override void createFromXml(XElement navigationLinkRequestXml, T navigationLinkRequest)
 		{
-			// The loader fills the base request properties. When T is NavigationLinkResult, that
-			// type hides Link, so this write goes to the base Link because T is typed through the
-			// NavigationLinkRequest constraint.
 			navigationLinkRequest.DomainKey = navigationLinkRequestXml.GetString("DomainKey");
 			navigationLinkRequest.EntityId = navigationLinkRequestXml.GetLong("EntityId");
 			navigationLinkRequest.Link = navigationLinkRequestXml.GetString("Link");
@@ -54,8 +51,6 @@ namespace alnevan.galnelio.navigation.loader
 		{
 			navigationLinkRequestXml.SetValue("DomainKey", navigationLinkRequest.DomainKey);
 			navigationLinkRequestXml.SetValue("EntityId", navigationLinkRequest.EntityId);
-			// This writes the base Link. For results, the override writes the hiding Link
-			// afterwards under the same element name, so the result value replaces this one.
 			navigationLinkRequestXml.SetValue("Link", navigationLinkRequest.Link);
 		}
 	}
@@ -80,8 +75,6 @@ namespace alnevan.galnelio.navigation.loader
 		/// <param name="navigationLinkResult">The navigation link result.</param>
 		protected override void createFromXml(XElement navigationLinkResultXml, NavigationLinkResult navigationLinkResult)
 		{
-			// The base call fills the inherited properties, and the same "Link" element is then
-			// read again into the hiding Link property, so both hold the same value after loading.
 			base.createFromXml(navigationLinkResultXml, navigationLinkResult);
 			navigationLinkResult.Link = navigationLinkResultXml.GetString("Link");
 		}
@@ -93,8 +86,6 @@ namespace alnevan.galnelio.navigation.loader
 		/// <param name="navigationLinkResultXml">The navigation link result XML.</param>
 		protected override void createXml(NavigationLinkResult navigationLinkResult, XElement navigationLinkResultXml)
 		{
-			// Both the base and this override write "Link"; the order matters because this later
-			// write is the one that remains in the XML.
 			base.createXml(navigationLinkResult, navigationLinkResultXml);
 			navigationLinkResultXml.SetValue("Link", navigationLinkResult.Link);
 		}

@@ -14,7 +14,7 @@ namespace alnevan.galnelio.outflow.loader
     public class TargetLoader : alnevan.galnelio.loader.LoaderBase<Target>
     {
         public TargetLoader(SessionInstance session)
-            : base(Xml.Target, Xml.Targets)
+            : base(Xml.Target, Xml.Targets, session)
         {
         }
 

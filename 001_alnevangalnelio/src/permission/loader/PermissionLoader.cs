@@ -81,8 +81,8 @@ namespace alnevan.galnelio.permission.loader
         }
 
         /// <summary>
-        /// Writes the element under the permissionAction name, and nested chained permissions use
-        /// the same name.
+        /// Writes the element under the permissionAction name; nested chained permissions are
+        /// written as Permission elements, as the reader expects.
         /// </summary>
         public XElement CreateXml(Permission permission, string permissionAction = "Permission")
         {
@@ -104,14 +104,14 @@ namespace alnevan.galnelio.permission.loader
             if (permission.OperatorPermission != null && permission.Operator == PermissionOperator.And)
             {
                 var andXml = new XElement("And");
-                var subPerXml = this.CreateXml(permission.OperatorPermission, permissionAction);
+                var subPerXml = this.CreateXml(permission.OperatorPermission);
                 andXml.Add(subPerXml);
                 perXml.Add(andXml);
             }
             if (permission.OperatorPermission != null && permission.Operator == PermissionOperator.Or)
             {
                 var orXml = new XElement("Or");
-                var subPerXml = this.CreateXml(permission.OperatorPermission, permissionAction);
+                var subPerXml = this.CreateXml(permission.OperatorPermission);
                 orXml.Add(subPerXml);
                 perXml.Add(orXml);
             }

@@ -51,7 +51,7 @@ namespace alnevan.galnelio.reference.loader
 
             // The value is read as an int even though it is compared against a long
             // OriginalInstanceId, so values outside the int range would not round-trip.
-            reference.ReferenceOriginalInstanceId = referenceXml.GetInt("ReferenceOriginalInstanceId");
+            reference.ReferenceOriginalInstanceId = referenceXml.GetLong("ReferenceOriginalInstanceId");
 
             reference.IsChildReference = referenceXml.GetBool("IsChildReference");
 

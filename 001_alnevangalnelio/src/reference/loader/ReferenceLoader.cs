@@ -71,7 +71,7 @@ namespace alnevan.galnelio.reference.loader
 
             reference.IncludeMarkupOnSend = referenceXml.GetBool("IncludeMarkupOnSend");
 
-            reference.OriginalInstanceId = referenceXml.GetInt("OriginalInstanceId");
+            reference.OriginalInstanceId = referenceXml.GetLong("OriginalInstanceId");
 
             reference.SourceLastUpdated = referenceXml.GetDateTime("SourceLastUpdated");
 
@@ -130,8 +130,8 @@ namespace alnevan.galnelio.reference.loader
             // append duplicates.
             reference.Items.Clear();
             var compositeItemsElement = referenceXml.Element("CompositeReferenceItems");
-            // This passes the list element even when it is absent. An empty or missing list is
-            // left to CreateListFromXml.
+            // A missing list element leaves the items empty.
+            if (compositeItemsElement != null)
             foreach (var compItem in _itemLoader.CreateListFromXml(compositeItemsElement))
             {
                 reference.Items.Add(compItem);

@@ -203,8 +203,7 @@ namespace alnevan.galnelio.report.loader
             reportXml.SetValue("PartitionId", report.Key.PartitionId);
             reportXml.SetValue("PartitionName", report.PartitionName);
             reportXml.SetValue("IsAuthor", report.IsAuthor);
-            // Assumes SourceKey is non-null; a report built by CreateFromEntity gets no SourceKey
-            // assignment here.
+            // SourceKey is never null here: a new Report starts with an empty one.
             reportXml.SetValue("SourceId", report.SourceKey.Id);
             reportXml.SetValue("Label", report.Label);
             reportXml.SetValue("AppName", report.AppName);

@@ -1,6 +1,5 @@
 using System;
 
-using alnevan.galnelio.debug;
 using alnevan.galnelio.hub.definition;
 
 namespace alnevan.galnelio.resourcebuilder.director

@@ -17,9 +17,11 @@ namespace alnevan.galnelio.scheduling.loader
 
         protected override void createFromXml(XElement scheduleXml, Schedule schedule)
         {
-            if (schedule.Key != null)
+            var keyXml = scheduleXml.Element("Key");
+
+            if (keyXml != null)
             {
-                scheduleXml.Add(new EntityKeyLoader(base.Session).CreateXml(schedule.Key));
+                schedule.Key = new EntityKeyLoader(base.Session).CreateFromXml(keyXml);
             }
 
             schedule.From = scheduleXml.GetDateTime("From");
@@ -40,11 +42,9 @@ namespace alnevan.galnelio.scheduling.loader
 
         protected override void createXml(Schedule schedule, XElement scheduleXml)
         {
-            var keyXml = scheduleXml.Element("Key");
-
-            if (keyXml != null)
+            if (schedule.Key != null)
             {
-                var key = new EntityKeyLoader(base.Session).CreateFromXml(keyXml);
+                scheduleXml.Add(new EntityKeyLoader(base.Session).CreateXml(schedule.Key));
             }
 
             // Element names here must match those in createFromXml, including Offset for the hour

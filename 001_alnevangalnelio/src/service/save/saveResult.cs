@@ -1,4 +1,6 @@
 using alnevan.galnelio.common;
+using alnevan.galnelio.entity;
+using alnevan.galnelio.hub.directive;
 
 namespace alnevan.galnelio.service.save {
 
@@ -15,4 +17,25 @@ namespace alnevan.galnelio.service.save {
     /// Callback that receives the result of a Save request.
     /// </summary>
     public delegate void SaveResultHandler(SaveResult saveResult);
+
+    /// <summary>
+    /// Result of one Save: the saved entity set and the directive entries the server sent back.
+    /// </summary>
+    public class SaveResult : Result
+    {
+        public EntitySet EntitySet { get; set; }
+
+        public EntryCollection Entries { get; set; }
+
+        public SaveResult()
+        {
+            EntitySet = new EntitySet();
+        }
+
+        public SaveResult(Result result)
+            : base(result)
+        {
+            EntitySet = new EntitySet();
+        }
+    }
 }

@@ -3,7 +3,6 @@ using System.Xml.Linq;
 
 using alnevan.galnelio.domain;
 using alnevan.galnelio.domain.loader;
-using alnevan.galnelio.pdr.extension;
 using alnevan.galnelio.service;
 using alnevan.galnelio.service.@get;
 using alnevan.galnelio.service.execute;

@@ -198,9 +198,7 @@ namespace alnevan.galnelio.setting.loader
         private void createFromXml(XElement integerSettingXml, IntegerSetting integerSetting)
         {
             integerSetting.Name = integerSettingXml.GetString("Name");
-            // The value is read as an int even though it is stored as a long, so a value above int
-            // range written by createXml may not read back.
-            integerSetting.Value = integerSettingXml.GetInt("Value");
+            integerSetting.Value = integerSettingXml.GetLong("Value");
         }
 
         //---------------------------------------------------------------------

@@ -143,8 +143,8 @@ namespace alnevan.galnelio.share.loader
             shareElement.SetValue("PermissionGroupId", share.PermissionGroupId);
             shareElement.SetValue("ParticipantAppListLabel", share.ParticipantAppListLabel);
             shareElement.SetValue("ParticipantCompanyLabel", share.ParticipantCompanyLabel);
-            // ShareGroupId is not written here, so it does not survive a round trip through this
-            // method.
+            // ShareGroupId is a child element, the shape createFromXml reads.
+            shareElement.Add(new XElement("ShareGroupId", share.ShareGroupId));
             if (share.GroupKeys != null) 
                 shareElement.Add(new EntityKeyLoader().CreateListXml(share.GroupKeys, "GroupKeys", "Key"));
 

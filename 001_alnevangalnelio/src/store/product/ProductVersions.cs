@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace alnevan.galnelio.store.product
 {
     [CollectionDataContract]
-    public class ProductVersions : List<Product>
+    public class ProductVersions : List<ProductVersion>
     {
         public ProductVersions() : base()
         {

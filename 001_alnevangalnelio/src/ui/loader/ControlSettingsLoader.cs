@@ -102,6 +102,12 @@ namespace alnevan.galnelio.ui.loader
             // The checks run top to bottom and the first match wins, so a settings type that
             // derives from another listed type must be tested before its base or it is written
             // with the base loader.
+            // Fully qualified because ActionFlyoutControlSettings comes from the account
+            // preferences namespace.
+            if (controlSettings is alnevan.galnelio.account.preferences.ActionFlyoutControlSettings)
+            {
+                return new ActionFlyoutControlSettingsLoader().CreateXml(controlSettings as alnevan.galnelio.account.preferences.ActionFlyoutControlSettings);
+            }
             if (controlSettings is ActionControlSettings)
             {
                 return new ActionControlSettingsLoader().CreateXml(controlSettings as ActionControlSettings);
@@ -217,12 +223,6 @@ namespace alnevan.galnelio.ui.loader
             if (controlSettings is RadioListSettings)
             {
                 return new RadioListSettingsLoader().CreateXml(controlSettings as RadioListSettings);
-            }
-            // Fully qualified because ActionFlyoutControlSettings comes from the account
-            // preferences namespace.
-            if (controlSettings is alnevan.galnelio.account.preferences.ActionFlyoutControlSettings)
-            {
-                return new ActionFlyoutControlSettingsLoader().CreateXml(controlSettings as alnevan.galnelio.account.preferences.ActionFlyoutControlSettings);
             }
             if (controlSettings is alnevan.galnelio.stamp.StampSettings)
             {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using alnevan.galnelio.appresource;
-using alnevan.galnelio.entityaction.loader;
 using alnevan.galnelio.script.loader;
 using alnevan.galnelio.utility;
 

@@ -34,7 +34,7 @@ namespace alnevan.galnelio.ui.loader
       }
 
       var loader = new ParameterCollectionLoader();
-      reuse.Parameters = loader.CreateFromParentXml(reuseXml, ParameterCollectionXml.Parameters);
+      reuse.Parameters = loader.CreateFromParentXml(reuseXml, ParameterXml.Parameters);
     }
 
     protected override void createXml(Reuse reuse, XElement reuseXml)
@@ -49,7 +49,7 @@ namespace alnevan.galnelio.ui.loader
       }
 
       var loader = new ParameterCollectionLoader();
-      loader.CreateInParentXml(reuseXml, ParameterCollectionXml.Parameters, reuse.Parameters);
+      loader.CreateInParentXml(reuseXml, ParameterXml.Parameters, reuse.Parameters);
     }
   }
 }

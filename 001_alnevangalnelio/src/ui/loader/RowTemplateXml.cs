@@ -9,5 +9,6 @@ namespace alnevan.galnelio.ui.loader
         public const string RowTemplates = "RowTemplates";
         public const string Name = "Name";
         public const string IsEditable = "IsEditable";
+        public const string Controls = "Controls";
     }
 }

@@ -8,10 +8,10 @@ namespace alnevan.galnelio.ui.loader
   public class VideoPreviewSettingsLoader : LoaderBase<VideoPreviewSettings>
   {
     /// <summary>
-    /// The element name comes from AppResourceXml, and the same name serves as both the element and
+    /// The element name comes from VideoPreviewSettingsXml, and the same name serves as both the element and
     /// the list name.
     /// </summary>
-    public VideoPreviewSettingsLoader() : base(AppResourceXml.VideoPreviewSettings, AppResourceXml.VideoPreviewSettings) { }
+    public VideoPreviewSettingsLoader() : base(VideoPreviewSettingsXml.VideoPreviewSettings, VideoPreviewSettingsXml.VideoPreviewSettings) { }
 
     protected override void createFromXml(XElement appResourceXml, VideoPreviewSettings appResource)
     {

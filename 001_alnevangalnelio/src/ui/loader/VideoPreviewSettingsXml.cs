@@ -1,12 +1,9 @@
 using alnevan.galnelio.permission;
 using alnevan.galnelio.permission.loader;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.ui.attribute;
-using alnevan.galnelio.ui.attribute.loader;       
 using alnevan.galnelio.script;                    
 using alnevan.galnelio.blockscript;
 using alnevan.galnelio.script.loader;             
-using alnevan.galnelio.resource;
 
 namespace alnevan.galnelio.ui.loader
 {       

@@ -1,18 +1,14 @@
 using System.Xml.Linq;
 using System.Linq;
-using alnevan.galnelio.resource;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.utility;                  
 using alnevan.galnelio.data;                     
 using alnevan.galnelio.data.loader;
-using alnevan.galnelio.attribute;                
 using alnevan.galnelio.hook;                     
 using alnevan.galnelio.hook.loader;              
 using alnevan.galnelio.script;                   
 using alnevan.galnelio.script.loader;
 using alnevan.galnelio.appresource;              
-using alnevan.galnelio.appresource.resource;     
-using alnevan.galnelio.appresource.resource.loader;
 
 namespace alnevan.galnelio.ui.loader
 {

@@ -9,13 +9,12 @@ using alnevan.galnelio.script.loader;
 using alnevan.galnelio.permission;
 using alnevan.galnelio.permission.loader;
 using alnevan.galnelio.appresource;
-using alnevan.galnelio.appresource.resource.loader;
-using alnevan.galnelio.appresource.loader;   
 using alnevan.galnelio.data;
 using alnevan.galnelio.data.loader;
 using alnevan.galnelio.hook;                 
 using alnevan.galnelio.hook.loader;
 using alnevan.galnelio.script;            
+using alnevan.galnelio.loader;
 using System.Collections.Generic;
 
 
@@ -132,8 +131,8 @@ namespace alnevan.galnelio.ui.loader
             view.Id.Label = viewXml.GetString("Label");
 
 
-            // Several flags here default to true when absent; createXml writes them against
-            // different defaults, so a round trip can change them.
+            // Several flags here default to true when absent; createXml writes them against the
+            // same defaults.
             view.IsWindow = viewXml.GetBool("IsWindow", true);
             view.Title = viewXml.GetString("Title");
             view.ConfigurationEnabled = viewXml.GetBool("ConfigurationEnabled");
@@ -206,20 +205,16 @@ namespace alnevan.galnelio.ui.loader
             // This replaces the HeaderStyle set at line 317.
             view.HeaderStyle = _styleLoader.CreateFromParentXml(viewXml, "HeaderStyle");
             view.Style = _styleLoader.CreateFromParentXml(viewXml, "Style");
-            // The data source is looked up under DataSourceName, while createXml writes it as a
-            // DataSource element.
             view.DataSource = _dataSourceLoader.CreateFromParentXml(viewXml, "DataSourceName");
             view.Menu = _menuLoader.CreateFromParentXml(viewXml, "Menu");
             view.ModalMenu = _menuLoader.CreateFromParentXml(viewXml, "ModalMenu");
 
             #region Titles
 
-            // The parsed view menus are not assigned to the view, so ViewMenus written by
-            // createXml are not restored here.
             XElement viewMenusXml = viewXml.Element("ViewMenus");
             if (viewMenusXml != null)
             {
-                _viewMenuLoader.CreateListFromXml(viewMenusXml);
+                view.ViewMenus = _viewMenuLoader.CreateListFromXml(viewMenusXml).ToList();
             }
 
             //titles
@@ -333,28 +328,21 @@ namespace alnevan.galnelio.ui.loader
             viewXml.SetValue("ShowTitle", view.ShowTitle, true);
             viewXml.SetValue("IsCloseable", view.IsCloseable, false);
             viewXml.SetValue("IsMobileReady", view.IsMobileReady, false);
-            // Permission is written once here as a value and again as a child element below when
-            // not null.
-            viewXml.SetValue("Permission", view.Permission);            
             viewXml.SetValue("AppName", view.AppName);
             viewXml.SetValue("Type", view.Type.ToString());
             viewXml.SetValue("Ref", view.Ref);
             viewXml.SetValue("Description", view.Id.Description);
             viewXml.SetValue("Label", view.Id.Label);          
-            // Written against a false default though read with a true default, so false here is
-            // omitted and reads back as true.
-            viewXml.SetValue("IsWindow", view.IsWindow, false);
+            viewXml.SetValue("IsWindow", view.IsWindow, true);
             viewXml.SetValue("Title", view.Title);
-            viewXml.SetValue("Style", view.Style);
             viewXml.SetValue("ConfigurationEnabled", view.ConfigurationEnabled, false);
             viewXml.SetValue("IsActionable", view.IsActionable, true);
-            // The same mismatch: false is omitted on write but a missing value reads as true.
-            viewXml.SetValue("IsAnchorable", view.IsAnchorable, false);
-            viewXml.SetValue("IsCollapsable", view.IsCollapsable, false);
-            viewXml.SetValue("IsExpandable", view.IsExpandable, false);
-            viewXml.SetValue("IsMovable", view.IsMovable, false);
+            viewXml.SetValue("IsAnchorable", view.IsAnchorable, true);
+            viewXml.SetValue("IsCollapsable", view.IsCollapsable, true);
+            viewXml.SetValue("IsExpandable", view.IsExpandable, true);
+            viewXml.SetValue("IsMovable", view.IsMovable, true);
             viewXml.SetValue("IsReadonly", view.IsReadonly, false);
-            viewXml.SetValue("IsResizable", view.IsResizable, false);
+            viewXml.SetValue("IsResizable", view.IsResizable, true);
             viewXml.SetValue("ShowGridLines", view.ShowGridLines, false);
             viewXml.SetValue("ModelClass", view.ModelClass);
             viewXml.SetValue("ViewClass", view.ViewClass);
@@ -449,8 +437,7 @@ namespace alnevan.galnelio.ui.loader
 
             if (view.DataSource != null)
             {
-                // Written as a DataSource element, though the reader looks for DataSourceName.
-                viewXml.Add(_dataSourceLoader.CreateXml(view.DataSource, "DataSource"));
+                viewXml.Add(_dataSourceLoader.CreateXml(view.DataSource, "DataSourceName"));
             }
 
             if (view.Menu != null)

@@ -43,21 +43,21 @@ namespace alnevan.galnelio.ui.loader
         {
             var viewResult = new ViewResult();
 
-            viewResult.DomainKey = viewResultXml.GetString(XmlTypesGalnelio.DomainKey, null);
+            viewResult.DomainKey = viewResultXml.GetString(ViewResultXml.DomainKey, null);
 
             // The profile key is only constructed when the element is present, so an absent
             // element leaves DomainProfileKey null rather than wrapping a null string.
-            String xmlValue = viewResultXml.GetString(XmlTypesGalnelio.DomainProfileKey, null);
+            String xmlValue = viewResultXml.GetString(ViewResultXml.DomainProfileKey, null);
 
             if (xmlValue != null)
             {
                 viewResult.DomainProfileKey = new alnevan.galnelio.domain.DomainProfileKey(xmlValue);
             }
 
-            viewResult.DomainCode = viewResultXml.GetString(XmlTypesGalnelio.DomainCode, null);
-            viewResult.PartitionId = viewResultXml.GetString(XmlTypesGalnelio.PartitionId, null);
+            viewResult.DomainCode = viewResultXml.GetString(ViewResultXml.DomainCode, null);
+            viewResult.PartitionId = viewResultXml.GetString(ViewResultXml.PartitionId, null);
 
-            XElement viewXml = viewResultXml.Element(XmlTypesGalnelio.View);
+            XElement viewXml = viewResultXml.Element(ViewResultXml.View);
 
             if (viewXml != null)
             {
@@ -67,39 +67,39 @@ namespace alnevan.galnelio.ui.loader
                 viewResult.View = view;
             }
 
-            var dataSourcesXml = viewResultXml.Element(XmlTypesGalnelio.DataSources);
+            var dataSourcesXml = viewResultXml.Element(ViewResultXml.DataSources);
             if (dataSourcesXml != null)
             {
-                foreach (var dsXml in dataSourcesXml.Elements(XmlTypesGalnelio.DataSource))
+                foreach (var dsXml in dataSourcesXml.Elements(ViewResultXml.DataSource))
                 {
                     DataSource ds = _dataSourceLoader.CreateFromXml(dsXml);
                     viewResult.DataSources.Add(ds);
                 }
             }
 
-            var compiledScriptsXml = viewResultXml.Element(XmlTypesGalnelio.CompiledScripts);
+            var compiledScriptsXml = viewResultXml.Element(ViewResultXml.CompiledScripts);
             if (compiledScriptsXml != null)
             {
-                foreach (var csXml in compiledScriptsXml.Elements(XmlTypesGalnelio.CompiledScript))
+                foreach (var csXml in compiledScriptsXml.Elements(ViewResultXml.CompiledScript))
                 {
                     alnevan.galnelio.script.CompiledScript cs = _compiledScriptLoader.CreateFromXml(csXml);
                     viewResult.CompiledScripts.Add(cs);
                 }
             }
 
-            var sourceEntityXml = viewResultXml.Element(XmlTypesGalnelio.SourceEntity);
+            var sourceEntityXml = viewResultXml.Element(ViewResultXml.SourceEntity);
             if (sourceEntityXml != null)
             {
                 // The entity sits one level down inside SourceEntity, matching the wrapper that
                 // CreateXml writes; a SourceEntity element without an Entity child is ignored.
-                var entityXml = sourceEntityXml.Element(XmlTypesGalnelio.Entity);
+                var entityXml = sourceEntityXml.Element(ViewResultXml.Entity);
                 if (entityXml != null)
                 {
                     viewResult.SourceEntity = _entityLoader.CreateFromXml(entityXml);
                 }
             }
 
-            var blockScriptsXml = viewResultXml.Element(XmlTypesGalnelio.BlockScripts);
+            var blockScriptsXml = viewResultXml.Element(ViewResultXml.BlockScripts);
             if (blockScriptsXml != null)
             {
                 // BlockScripts is replaced, not appended to, so any list set by the ViewResult
@@ -107,29 +107,29 @@ namespace alnevan.galnelio.ui.loader
                 viewResult.BlockScripts = _blockScriptLoader.CreateListFromXml(blockScriptsXml).ToList();
             }
 
-            var workflowContextXml = viewResultXml.Element(XmlTypesGalnelio.WorkflowContext);
+            var workflowContextXml = viewResultXml.Element(ViewResultXml.WorkflowContext);
             if (workflowContextXml != null)
             {
                 viewResult.WorkflowContext = _workflowContextLoader.CreateFromXml(workflowContextXml);
             }
 
-            var dataSourceAutoNumbersXml = viewResultXml.Element(XmlTypesGalnelio.DataSourceAutoNumbers);
+            var dataSourceAutoNumbersXml = viewResultXml.Element(ViewResultXml.DataSourceAutoNumbers);
             if (dataSourceAutoNumbersXml != null)
             {
                 viewResult.DataSourceAutoNumbers = _dataSourceSelectAutoNumberLoader.CreateListFromXml(dataSourceAutoNumbersXml).ToList();
             }
 
-            var keyedEntitySetsXml = viewResultXml.Element(XmlTypesGalnelio.KeyedEntitySets);
+            var keyedEntitySetsXml = viewResultXml.Element(ViewResultXml.ViewEntities);
             if (keyedEntitySetsXml != null)
             {
                 KeyedEntitySetLoader keyedEntitySetLoader = new KeyedEntitySetLoader();
                 viewResult.ViewEntities = keyedEntitySetLoader.CreateListFromXml(keyedEntitySetsXml).ToList();
             }
 
-            var projectCurrencies = viewResultXml.Element(XmlTypesGalnelio.ProjectCurrency);
+            var projectCurrencies = viewResultXml.Element(ViewResultXml.ProjectCurrency);
             if (projectCurrencies != null)
             {
-                var projectCurrencyDefinitionXml = projectCurrencies.Element(XmlTypesCurrency.CurrencyDefinition);
+                var projectCurrencyDefinitionXml = projectCurrencies.Element(ViewResultXml.CurrencyDefinition);
                 if (projectCurrencyDefinitionXml != null)
                 {
                     // The currency definition is read through a PropertyCollection with an empty
@@ -140,10 +140,10 @@ namespace alnevan.galnelio.ui.loader
                 }
             }
 
-            var domainCurrencies = viewResultXml.Element(XmlTypesGalnelio.DomainCurrency);
+            var domainCurrencies = viewResultXml.Element(ViewResultXml.DomainCurrency);
             if (domainCurrencies != null)
             {
-                var domainCurrencyDefinitionXml = domainCurrencies.Element(XmlTypesCurrency.CurrencyDefinition);
+                var domainCurrencyDefinitionXml = domainCurrencies.Element(ViewResultXml.CurrencyDefinition);
                 if (domainCurrencyDefinitionXml != null)
                 {
                     var currencyDefinition = new alnevan.galnelio.property.PropertyCollection(domainCurrencyDefinitionXml, "");
@@ -151,7 +151,7 @@ namespace alnevan.galnelio.ui.loader
                 }
             }
 
-            var currencyDefinitionsXml = viewResultXml.Element(XmlTypesGalnelio.CurrencyDefinitions);
+            var currencyDefinitionsXml = viewResultXml.Element(ViewResultXml.CurrencyDefinitions);
             if (currencyDefinitionsXml != null)
             {
                 // Unlike project and domain currency, the available currencies element is the
@@ -163,22 +163,22 @@ namespace alnevan.galnelio.ui.loader
 
             // Both flags are read unconditionally; CreateXml passes false as the default for them,
             // so an absent element is expected to come back as false.
-            viewResult.IsReadonly = XDocExtensions.GetBool(viewResultXml, XmlTypesGalnelio.IsReadonly);
+            viewResult.IsReadonly = XDocExtensions.GetBool(viewResultXml, ViewResultXml.IsReadonly);
 
-            viewResult.IsTask = XDocExtensions.GetBool(viewResultXml, XmlTypesGalnelio.IsTask);
+            viewResult.IsTask = XDocExtensions.GetBool(viewResultXml, ViewResultXml.IsTask);
 
             //Hub View Result loader code   
-            var hubViewResultXml = viewResultXml.Element(XmlTypesAppLib.HubViewResult);
+            var hubViewResultXml = viewResultXml.Element(ViewResultXml.HubViewResult);
 
             if (hubViewResultXml != null)
             {
                 // The Step value holds JSON, not XML, despite the variable name: a
                 // PackedServiceCall of StepEvent serialized with AsyncServiceCall.JsonSettings.
                 // The same settings must be used on both sides or the round trip will not match.
-                string stepEventXml = XDocExtensions.GetString(hubViewResultXml, XmlTypesAppLib.Step);
+                string stepEventXml = XDocExtensions.GetString(hubViewResultXml, ViewResultXml.Step);
                 AppListInfo listInfo = null;
 
-                string strListInfo = XDocExtensions.GetString(hubViewResultXml, XmlTypesAppLib.ListInfo);
+                string strListInfo = XDocExtensions.GetString(hubViewResultXml, ViewResultXml.ListInfo);
                 // ListInfo is optional and stays null when missing or empty, while HubInfo is
                 // always created, even with a null Definition, so HubViewResult.HubInfo is never
                 // null after loading.
@@ -187,7 +187,7 @@ namespace alnevan.galnelio.ui.loader
                     listInfo = new AppListInfo { Definition = strListInfo };
                 }
 
-                string strHubInfo = XDocExtensions.GetString(hubViewResultXml, XmlTypesAppLib.HubInfo);
+                string strHubInfo = XDocExtensions.GetString(hubViewResultXml, ViewResultXml.HubInfo);
                 HubInfo hubInfo = new HubInfo { Definition = strHubInfo };
 
                 // The packed call is unpacked into a ServiceCall so that the event and its entity
@@ -203,7 +203,7 @@ namespace alnevan.galnelio.ui.loader
                 };
             }
 
-            var lookupListsXml = viewResultXml.Element(XmlTypesGalnelio.LookupLists);
+            var lookupListsXml = viewResultXml.Element(ViewResultXml.LookupLists);
             if (lookupListsXml != null)
             {
                 var lookupLists = _lookupListLoader.CreateListFromXml(lookupListsXml);
@@ -221,24 +221,24 @@ namespace alnevan.galnelio.ui.loader
         /// </summary>
         public XElement CreateXml(ViewResult viewResult)
         {
-            XElement viewResultXml = new XElement(XmlTypesGalnelio.ViewResult);
+            XElement viewResultXml = new XElement(ViewResultXml.ViewResult);
 
             if (!String.IsNullOrEmpty(viewResult.DomainKey))
             {
-                viewResultXml.SetValue(XmlTypesGalnelio.DomainKey, viewResult.DomainKey);
+                viewResultXml.SetValue(ViewResultXml.DomainKey, viewResult.DomainKey);
             }
 
             if (viewResult.DomainProfileKey != null)
             {
-                viewResultXml.SetValue(XmlTypesGalnelio.DomainProfileKey, viewResult.DomainProfileKey.ToString());
+                viewResultXml.SetValue(ViewResultXml.DomainProfileKey, viewResult.DomainProfileKey.ToString());
             }
 
             // DomainCode is written even when null or empty, unlike DomainKey and PartitionId.
-            viewResultXml.SetValue(XmlTypesGalnelio.DomainCode, viewResult.DomainCode);
+            viewResultXml.SetValue(ViewResultXml.DomainCode, viewResult.DomainCode);
 
             if (!String.IsNullOrEmpty(viewResult.PartitionId))
             {
-                viewResultXml.SetValue(XmlTypesGalnelio.PartitionId, viewResult.PartitionId);
+                viewResultXml.SetValue(ViewResultXml.PartitionId, viewResult.PartitionId);
             }
 
             // View is always passed to the view loader, so a ViewResult without a View depends on
@@ -247,7 +247,7 @@ namespace alnevan.galnelio.ui.loader
 
             // The DataSources element is always written, even when there are no data sources, and
             // DataSources must not be null here.
-            var dataSourcesXml = new XElement(XmlTypesGalnelio.DataSources);
+            var dataSourcesXml = new XElement(ViewResultXml.DataSources);
 
             foreach (DataSource ds in viewResult.DataSources)
             {
@@ -266,14 +266,14 @@ namespace alnevan.galnelio.ui.loader
 
             if (viewResult.SourceEntity != null)
             {
-                XElement sourceEntityXml = new XElement(XmlTypesGalnelio.SourceEntity);
+                XElement sourceEntityXml = new XElement(ViewResultXml.SourceEntity);
                 sourceEntityXml.Add(_entityLoader.CreateXml(viewResult.SourceEntity));
                 viewResultXml.Add(sourceEntityXml);
             }
 
             if (viewResult.BlockScripts != null && viewResult.BlockScripts.Count > 0)
             {
-                XElement blockScriptsXml = _blockScriptLoader.CreateListXml(viewResult.BlockScripts, XmlTypesGalnelio.BlockScripts);
+                XElement blockScriptsXml = _blockScriptLoader.CreateListXml(viewResult.BlockScripts, ViewResultXml.BlockScripts);
 
                 viewResultXml.Add(blockScriptsXml);
             }
@@ -287,7 +287,7 @@ namespace alnevan.galnelio.ui.loader
             // list loads back as an empty list rather than null.
             if (viewResult.DataSourceAutoNumbers != null)
             {
-                viewResultXml.Add(_dataSourceSelectAutoNumberLoader.CreateListXml(viewResult.DataSourceAutoNumbers, XmlTypesGalnelio.DataSourceAutoNumbers));
+                viewResultXml.Add(_dataSourceSelectAutoNumberLoader.CreateListXml(viewResult.DataSourceAutoNumbers, ViewResultXml.DataSourceAutoNumbers));
             }
 
             if (viewResult.ViewEntities != null && viewResult.ViewEntities.Any())
@@ -298,7 +298,7 @@ namespace alnevan.galnelio.ui.loader
 
             if (viewResult.ProjectCurrency != null)
             {
-                XElement projectCurrenciesXml = new XElement(XmlTypesGalnelio.ProjectCurrency);
+                XElement projectCurrenciesXml = new XElement(ViewResultXml.ProjectCurrency);
                 XElement currencyDefinitionXml = viewResult.ProjectCurrency.Properties.CreateXml();
                 projectCurrenciesXml.Add(currencyDefinitionXml);
                 viewResultXml.Add(projectCurrenciesXml);
@@ -306,7 +306,7 @@ namespace alnevan.galnelio.ui.loader
 
             if (viewResult.DomainCurrency != null)
             {
-                XElement domainCurrenciesXml = new XElement(XmlTypesGalnelio.DomainCurrency);
+                XElement domainCurrenciesXml = new XElement(ViewResultXml.DomainCurrency);
                 XElement currencyDefinitionXml = viewResult.DomainCurrency.Properties.CreateXml();
                 domainCurrenciesXml.Add(currencyDefinitionXml);
                 viewResultXml.Add(domainCurrenciesXml);
@@ -320,8 +320,8 @@ namespace alnevan.galnelio.ui.loader
 
             // False is the default value passed in, so a false flag may be left out of the XML;
             // CreateFromXml reads an absent flag as false.
-            viewResultXml.SetValue(XmlTypesGalnelio.IsReadonly, viewResult.IsReadonly, false);
-            viewResultXml.SetValue(XmlTypesGalnelio.IsTask, viewResult.IsTask, false);
+            viewResultXml.SetValue(ViewResultXml.IsReadonly, viewResult.IsReadonly, false);
+            viewResultXml.SetValue(ViewResultXml.IsTask, viewResult.IsTask, false);
 
             //Hub View Result creator code
             if (viewResult.HubViewResult != null)
@@ -331,18 +331,18 @@ namespace alnevan.galnelio.ui.loader
                 ServiceCall<StepEvent> retval = new ServiceCall<StepEvent>();
                 retval.Event = viewResult.HubViewResult.Step;
                 retval.EntityDatas = viewResult.HubViewResult.EntityDatas;
-                XElement hubViewResultXml = new XElement(XmlTypesAppLib.HubViewResult);
+                XElement hubViewResultXml = new XElement(ViewResultXml.HubViewResult);
 
                 string stepEventXml = JsonConvert.SerializeObject(new PackedServiceCall<StepEvent>(retval), AsyncServiceCall.JsonSettings);
 
-                hubViewResultXml.SetValue(XmlTypesAppLib.Step, stepEventXml, null);
+                hubViewResultXml.SetValue(ViewResultXml.Step, stepEventXml, null);
                 // HubInfo is dereferenced without a check. Loaded results always have HubInfo set,
                 // but one built in code must set it before it is written.
-                hubViewResultXml.SetValue(XmlTypesAppLib.HubInfo, viewResult.HubViewResult.HubInfo.Definition, null);
+                hubViewResultXml.SetValue(ViewResultXml.HubInfo, viewResult.HubViewResult.HubInfo.Definition, null);
 
                 if (viewResult.HubViewResult.ListInfo != null)
                 {
-                    hubViewResultXml.SetValue(XmlTypesAppLib.ListInfo, viewResult.HubViewResult.ListInfo.Definition, null);
+                    hubViewResultXml.SetValue(ViewResultXml.ListInfo, viewResult.HubViewResult.ListInfo.Definition, null);
                 }
 
                 viewResultXml.Add(hubViewResultXml);

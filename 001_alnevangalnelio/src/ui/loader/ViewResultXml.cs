@@ -10,6 +10,12 @@ namespace alnevan.galnelio.ui.loader
         public const string DomainProfileKey = "DomainProfileKey";
         public const string DomainCode = "DomainCode";
         public const string PartitionId = "PartitionId";
+        public const string View = "View";
+        public const string DataSources = "DataSources";
+        public const string DataSource = "DataSource";
+        public const string CompiledScripts = "CompiledScripts";
+        public const string CompiledScript = "CompiledScript";
+        public const string Entity = "Entity";
         public const string SourceEntity = "SourceEntity";
         public const string BlockScripts = "BlockScripts";
         public const string WorkflowContext = "WorkflowContext";

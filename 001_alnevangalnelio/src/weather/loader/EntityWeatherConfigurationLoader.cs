@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml.Linq;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.log;
-using alnevan.galnelio.exceptions;
 
 using alnevan.galnelio.utility;
 
@@ -59,7 +57,7 @@ namespace alnevan.galnelio.weather.loader
                 WeatherConditionsLoader loader = new WeatherConditionsLoader();
                 foreach (WeatherConditions weatherConditions in entityWeatherConfiguration.WeatherConditions)
                 {
-                    weatherConditionsElement.Add(loader.CreateXml(weatherConditions));
+                    weatherConditionsElement.Add(loader.CreateXml(weatherConditions, "WeatherConfiguration"));
                 }
 
                 weatherConfigurationXml.Add(weatherConditionsElement);

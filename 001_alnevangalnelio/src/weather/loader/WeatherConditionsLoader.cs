@@ -1,6 +1,4 @@
-using alnevan.galnelio.exceptions;
 using alnevan.galnelio.loader;
-using alnevan.galnelio.log;
 using alnevan.galnelio.utility;
 using System;
 using System.Text;
@@ -9,10 +7,9 @@ using System.Xml.Linq;
 namespace alnevan.galnelio.weather.loader
 {
     /// <summary>
-    /// Registered as the loader for WeatherConditions; the base class is given the element names
+    /// The loader registered on WeatherConditions; the base class is given the element names
     /// for a single item and for a set.
     /// </summary>
-    [Loader(typeof(WeatherConditions))]
        public class WeatherConditionsLoader:LoaderBase<WeatherConditions>
     {
 

@@ -106,7 +106,7 @@ namespace alnevan.galnelio.workflow.loader
                 = workflowDefXml.GetString("InflowStartActionName");
 
             // Each child collection is optional. When its element is absent the property keeps
-            // whatever the WorkflowDef constructor gave it, so it may stay null.
+            // whatever the WorkflowDef constructor gave it.
             var actorsXml
                 = workflowDefXml.Element("Actors");
 
@@ -145,11 +145,10 @@ namespace alnevan.galnelio.workflow.loader
 
             if (null != actionsXml)
             {
-                // Unlike the other lists, no ToList is applied here, so Actions takes whatever
-                // sequence type CreateListFromXml returns.
                 workflowDef.Actions 
                     = _workflowActionLoader
-                        .CreateListFromXml(actionsXml);
+                        .CreateListFromXml(actionsXml)
+                        .ToList();
             }
 
             var maintenanceViewsXml

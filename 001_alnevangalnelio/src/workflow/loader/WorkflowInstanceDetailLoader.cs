@@ -127,14 +127,21 @@ namespace alnevan.galnelio.workflow.loader
             {
                 workflowInstanceDetailXml
                     .Add(_workflowDefLoader
-                             .CreateXml(workflowInstanceDetail.Definition));
+                             .CreateXml(workflowInstanceDetail.Definition,
+                                        "Definition"));
             }
 
             if (workflowInstanceDetail.Context != null)
             {
-                workflowInstanceDetailXml
-                    .Add(_workflowContextLoader
-                             .CreateXml(workflowInstanceDetail.Context));
+                // The context loader writes "WorkflowContext"; it is renamed to the "Context" read
+                // above.
+                var contextXml
+                    = _workflowContextLoader
+                          .CreateXml(workflowInstanceDetail.Context);
+
+                contextXml.Name = "Context";
+
+                workflowInstanceDetailXml.Add(contextXml);
             }
 
             workflowInstanceDetailXml

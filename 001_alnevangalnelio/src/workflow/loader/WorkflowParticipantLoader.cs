@@ -109,7 +109,7 @@ namespace alnevan.galnelio.workflow.loader
 
             if (null != workflowParticipant.CommunityContactKey)
             {
-                var communityContactKeyXml = new EntityKeyLoader().CreateXml(workflowParticipant.CommunityContactKey);
+                var communityContactKeyXml = new EntityKeyLoader().CreateXml(workflowParticipant.CommunityContactKey, "CommunityContactKey");
             
                 workflowParticipantXml.Add(communityContactKeyXml);
             }

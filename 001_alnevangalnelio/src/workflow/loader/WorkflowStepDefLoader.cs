@@ -6,7 +6,6 @@ using alnevan.galnelio.entity;
 using alnevan.galnelio.group;
 using alnevan.galnelio.group.loader;
 using alnevan.galnelio.hub.definition.legacy;
-using alnevan.galnelio.hub.definition.loader;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.property;
 using alnevan.galnelio.script.loader;
@@ -78,12 +77,12 @@ namespace alnevan.galnelio.workflow.loader
             // is decided by ScriptSettingsLoader.
             workflowStep.PlatformScript = scriptSettingsLoader.CreateFromParentXml(workflowStepXml, "PlatformScript");
 
-            // The element name holds a dot, and its properties are read with an empty prefix into
-            // a PropertyCollection.
+            // The element name holds a dot; its properties are read under the name "StepMigration",
+            // the name a new WorkflowStepDefMigration carries.
             XElement stepMigrationXml = workflowStepXml.Element("Step.StepMigration");
             if (stepMigrationXml != null)
             {
-                PropertyCollection stepMigrationProperties = new PropertyCollection(stepMigrationXml, "");
+                PropertyCollection stepMigrationProperties = new PropertyCollection(stepMigrationXml, "StepMigration");
                 workflowStep.StepMigration = new WorkflowStepDefMigration(stepMigrationProperties);
             }
         }
@@ -138,9 +137,9 @@ namespace alnevan.galnelio.workflow.loader
 
             if (workflowStep.StepMigration != null)
             {
-                // The properties XML is added as it is, so its root element name has to match the
-                // Step.StepMigration element that createFromXml looks for.
-                XElement stepMigrationProperties = workflowStep.StepMigration.Properties.CreateXml();
+                // Written with the "Step" prefix, giving the Step.StepMigration element that
+                // createFromXml looks for.
+                XElement stepMigrationProperties = workflowStep.StepMigration.Properties.CreateXml("Step");
                 workflowStepXml.Add(stepMigrationProperties);
             }
         }

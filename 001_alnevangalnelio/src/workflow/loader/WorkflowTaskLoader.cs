@@ -91,9 +91,9 @@ namespace alnevan.galnelio.workflow.loader
 
             // The labels are always added, even when null, while WorkflowForm is added only when
             // it is set.
-            entity.AddAttribute(resolveEntityAttributeName("ShortLabel"), EntityAttributeDataType.String, workflowTask.ShortLabel);
-            entity.AddAttribute(resolveEntityAttributeName("LongLabel"), EntityAttributeDataType.String, workflowTask.LongLabel);
-            entity.AddAttribute(resolveEntityAttributeName("DetailLabel"), EntityAttributeDataType.String, workflowTask.DetailLabel);
+            entity.AddAttribute(resolveEntityAttributeName("ShortLabel"), EntityAttributeDataType.Text, workflowTask.ShortLabel);
+            entity.AddAttribute(resolveEntityAttributeName("LongLabel"), EntityAttributeDataType.Text, workflowTask.LongLabel);
+            entity.AddAttribute(resolveEntityAttributeName("DetailLabel"), EntityAttributeDataType.Text, workflowTask.DetailLabel);
 
             if (workflowTask.WorkflowForm != null)
             {

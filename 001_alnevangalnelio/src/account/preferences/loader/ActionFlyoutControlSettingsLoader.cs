@@ -20,8 +20,7 @@ namespace alnevan.galnelio.account.preferences.loader
 
         protected override void createFromXml(XElement actionFlyoutSettingXml, ActionFlyoutControlSettings actionFlyoutSettings)
         {
-            // A missing ValidateOnSubmit reads as true, yet createXml leaves out false, so a saved
-            // false reads back as true.
+            // A missing ValidateOnSubmit reads as true; createXml leaves out only true.
             actionFlyoutSettings.ValidateOnSubmit = actionFlyoutSettingXml.GetBool("ValidateOnSubmit", true);
             // A missing DisplayType reads back as Default, which matches the value createXml
             // leaves out.
@@ -35,7 +34,7 @@ namespace alnevan.galnelio.account.preferences.loader
         protected override void createXml(ActionFlyoutControlSettings actionFlyoutSettings, XElement actionFlyoutSettingXml)
         {
             // Each value equal to its third argument is not written, so the XML stays short.
-            actionFlyoutSettingXml.SetValue("ValidateOnSubmit", actionFlyoutSettings.ValidateOnSubmit, false);
+            actionFlyoutSettingXml.SetValue("ValidateOnSubmit", actionFlyoutSettings.ValidateOnSubmit, true);
             actionFlyoutSettingXml.SetValue("DisplayType", actionFlyoutSettings.DisplayType.ToString(), "Default");
             actionFlyoutSettingXml.SetValue("PersistenceEnabled", actionFlyoutSettings.PersistenceEnabled, false);
             actionFlyoutSettingXml.SetValue("PersistenceScope", actionFlyoutSettings.PersistenceScope.ToString(), null);

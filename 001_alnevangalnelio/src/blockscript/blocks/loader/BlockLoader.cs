@@ -48,12 +48,13 @@ namespace alnevan.galnelio.blockscript.blocks.loader
             _blockLoaders.Add(IfEmptyLoader.IfEmptyXml.IfEmpty, new IfEmptyLoader());
             _blockLoaders.Add(ForIndexesLoader.ForIndexesXml.ForIndexes, new ForIndexesLoader());
             _blockLoaders.Add(GetParameterValueLoader.GetParameterValueXml.GetParameterValue, new GetParameterValueLoader());
-            _blockLoaders.Add(SetViewValueLoader.Xml.SetViewValue, new SetViewValueLoader());
+            _blockLoaders.Add(SetViewValueLoader.SetViewValueXml.SetViewValue, new SetViewValueLoader());
             _blockLoaders.Add(IfNotEmptyLoader.IfNotEmptyXml.IfNotEmpty, new IfNotEmptyLoader());
             _blockLoaders.Add(NativeLoader.Xml.Native, new NativeLoader());
-            _blockLoaders.Add(ExecuteWorkflowActionLoader.Xml.ExecuteWorkflowAction, new ExecuteWorkflowActionLoader());
+            _blockLoaders.Add(ExecuteWorkflowActionLoader.ExecuteWorkflowActionXml.ExecuteWorkflowAction, new ExecuteWorkflowActionLoader());
             _blockLoaders.Add(GroupCreateLoader.Xml.GroupCreate, new GroupCreateLoader());
             _blockLoaders.Add(GroupAppPermissionSetLoader.Xml.GroupAppPermissionSet, new GroupAppPermissionSetLoader());
+            _blockLoaders.Add(NopLoader.NopXml.Nop, new NopLoader());
         }
 
         public BlockLoader(string singularXmlName, string pluralXmlName) : base(singularXmlName, pluralXmlName)

@@ -1,4 +1,3 @@
-using alnevan.galnelio.blockscript.common;
 using alnevan.galnelio.blockscript.loader;
 using alnevan.galnelio.utility;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using alnevan.galnelio.blockscript.common;
 using System.Xml.Linq;
 
 namespace alnevan.galnelio.blockscript.blocks.loader

@@ -1,5 +1,4 @@
 using alnevan.galnelio.blockscript.blocks;
-using alnevan.galnelio.blockscript.common;
 using alnevan.galnelio.blockscript.loader;
 using alnevan.galnelio.utility;
 using System.Xml.Linq;

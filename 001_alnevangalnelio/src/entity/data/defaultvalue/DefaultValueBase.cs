@@ -1,7 +1,7 @@
 using alnevan.galnelio.entity.loader;
 
 namespace alnevan.galnelio.entity.data.defaultvalue {
-	public partial class DefaultValueBase {
+	public partial class DefaultValueBase : IDefaultValueBase {
 		private EntityAttributeDataType _dataType;
 		private string _cultureCode;
 		private bool _remove;
@@ -28,6 +28,13 @@ namespace alnevan.galnelio.entity.data.defaultvalue {
 		/// </summary>
 		public virtual bool IsEmpty() {
 			return Value() == null;
+		}
+
+		/// <summary>
+		/// The value the default gives; each default type overrides it.
+		/// </summary>
+		public virtual object Value() {
+			return null;
 		}
 
 		public bool Remove {

@@ -34,6 +34,10 @@ namespace alnevan.galnelio.entity.data.defaultvalue {
 				return new DefaultNumber(defaultValueBase as DefaultNumber);
 			}
 
+			if (defaultValueBase is DefaultCurrency) {
+				return new DefaultCurrency(defaultValueBase as DefaultCurrency);
+			}
+
 			// Types not listed here, and null input, both come back as null rather than raising an
 			// error.
 			return null;

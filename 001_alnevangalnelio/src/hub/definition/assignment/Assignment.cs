@@ -1,6 +1,5 @@
 using System;
 using alnevan.galnelio.condition;
-using alnevan.galnelio.hub.definition.condition;
 using alnevan.galnelio.hub.definition.mapping;
 using alnevan.galnelio.property;
 using alnevan.galnelio.utility;
@@ -176,8 +175,7 @@ namespace alnevan.galnelio.hub.definition.assignment
         #region Members
 
         /// <summary>
-        /// ToText is kept in this field and is set from the properties only in onPropertiesSet.
-        /// Calling ToText(x) only changes the field and does not write to Properties.
+        /// ToText is kept in this field and in Properties; onPropertiesSet rebuilds it from them.
         /// </summary>
         protected MappingToText _toText;
 
@@ -216,6 +214,7 @@ namespace alnevan.galnelio.hub.definition.assignment
         public Resolve ToText(MappingToText toText)
         {
             _toText = toText;
+            Properties.Properties(Names.ToText, toText?.Properties);
             return this;
         }
 
@@ -403,6 +402,8 @@ namespace alnevan.galnelio.hub.definition.assignment
                     return new Text(properties);
                 case Resolve.Names.Resolve:
                     return new Resolve(properties);
+                case Integer.Names.Integer:
+                    return new Integer(properties);
                 default:
                     throw new DefinitionException(
                         string.Format("Unknown assignment {0}", properties.PropertyName));
@@ -411,8 +412,7 @@ namespace alnevan.galnelio.hub.definition.assignment
     }
 
     /// <summary>
-    /// Holds a 64-bit value, but its element name, Integer, is not one of the names
-    /// createAssignment recognises.
+    /// Holds a 64-bit value under the element name Integer.
     /// </summary>
     public class Integer : Assignment
     {

@@ -18,7 +18,8 @@ namespace alnevan.galnelio.hub.definition.directive
         /// <summary>
         /// Dispatches on the stored property name, so the names here must match the names each
         /// directive passes to its base constructor. "MessageEvent" and "EventMessage" both map to
-        /// the same type. Any other name throws DefinitionException and aborts the load.
+        /// the same type, as do "RequestElectronicSignature" and "ElectronicSignature" (the name
+        /// that directive is built with). Any other name throws DefinitionException and aborts the load.
         /// </summary>
         private static Directive createDirective(PropertyCollection properties) {
             switch (properties.PropertyName) {
@@ -62,11 +63,18 @@ namespace alnevan.galnelio.hub.definition.directive
                 case "TransportTaskClose":
                     return new TransportTaskCloseDirective(properties);
                 case "RequestElectronicSignature":
+                case "ElectronicSignature":
                     return new RequestElectronicSignatureDirective(properties);
                 case "VoidElectronicSignature":
                     return new VoidElectronicSignatureDirective(properties);
                 case "PartitionMap":
                     return new PartitionMapDirective(properties);
+                case "Delete":
+                    return new DeleteDirective(properties);
+                case "Persist":
+                    return new PersistDirective(properties);
+                case "Validate":
+                    return new ValidateDirective(properties);
                 default:
                     throw new DefinitionException(String.Format("Unknown directive {0}", properties.PropertyName));
             }

@@ -66,11 +66,11 @@ namespace alnevan.galnelio.hub.definition.directive
         /// <summary>
         /// Null means the property was never set, which is kept apart from an explicit false.
         /// </summary>
-        public Boolean? DisablePersistence() {
+        public bool? DisablePersistence() {
             return Properties.BoolOrDefault(Names.DisablePersistence, null);
         }
 
-        public MapDirective DisablePersistence(Boolean? disablePersistence) {
+        public MapDirective DisablePersistence(bool? disablePersistence) {
             Properties.Bool(Names.DisablePersistence, disablePersistence);
             return this;
         }

@@ -100,20 +100,20 @@ namespace alnevan.galnelio.hub.definition.directive
         /// The "?? false" is redundant given the default, but it keeps the return a non-nullable
         /// Boolean.
         /// </summary>
-        public Boolean ToSource() {
+        public bool ToSource() {
             return Properties.BoolOrDefault(Names.ToSource, false) ?? false;
         }
 
-        public TransportDirective ToSource(Boolean toSource) {
+        public TransportDirective ToSource(bool toSource) {
             Properties.Bool(Names.ToSource, toSource);
             return this;
         }
 
-        public Boolean ToTarget() {
+        public bool ToTarget() {
             return Properties.BoolOrDefault(Names.ToTarget, false) ?? false;
         }
 
-        public TransportDirective ToTarget(Boolean toTarget) {
+        public TransportDirective ToTarget(bool toTarget) {
             Properties.Bool(Names.ToTarget, toTarget);
             return this;
         }
@@ -190,12 +190,12 @@ namespace alnevan.galnelio.hub.definition.directive
             return this;
         }
 
-        public Boolean PartitionMappingIsRequired()
+        public bool PartitionMappingIsRequired()
         {
             return Properties.BoolOrDefault(Names.PartitionMappingIsRequired, false) ?? false;
         }
 
-        public TransportDirective PartitionMappingIsRequired(Boolean isRequired)
+        public TransportDirective PartitionMappingIsRequired(bool isRequired)
         {
             Properties.Bool(Names.PartitionMappingIsRequired, isRequired);
             return this;

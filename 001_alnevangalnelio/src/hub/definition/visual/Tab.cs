@@ -1,6 +1,5 @@
  using alnevan.galnelio.hub.query;
 using alnevan.galnelio.hub.query.explicits;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.property;
 using alnevan.galnelio.ui;
 

@@ -1,5 +1,4 @@
 using System;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.property;
 using alnevan.galnelio.resourcebuilder;
 using alnevan.galnelio.collection;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using alnevan.galnelio.property;
 using alnevan.galnelio.hub.query;
-using alnevan.galnelio.localization;
 using alnevan.galnelio.hub.condition;
 using alnevan.galnelio.ui;
 

@@ -68,12 +68,12 @@ namespace alnevan.galnelio.hub.definition.visual
     /// <summary>
     /// Missing setting means inserting is allowed.
     /// </summary>
-    public Boolean Disabled()
+    public bool Disabled()
     {
       return Properties.BoolOrDefault(Names.Disabled, false).Value;
     }
 
-    public ItemsInsert Disabled(Boolean disabled)
+    public ItemsInsert Disabled(bool disabled)
     {
       Properties.Bool(Names.Disabled, disabled);
       return this;

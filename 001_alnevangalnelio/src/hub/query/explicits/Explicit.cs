@@ -14,8 +14,8 @@ namespace alnevan.galnelio.hub.query.explicits
         public Explicit(PropertyCollection properties) : base(properties) { }
 
         /// <summary>
-        /// Only "Data" and "Script" are recognised here; any other name, "Function" included,
-        /// throws NotImplementedException while a collection is read.
+        /// "Data", "Script" and "Function" are recognised here; any other name throws
+        /// NotImplementedException while a collection is read.
         /// </summary>
         internal static Explicit createExplicit(PropertyCollection properties)
         {
@@ -25,6 +25,8 @@ namespace alnevan.galnelio.hub.query.explicits
                     return new DataExplicit(properties);
                 case "Script":
                     return new ScriptExplicit(properties);
+                case "Function":
+                    return new FunctionExplicit(properties);
                 default:
                     throw new NotImplementedException(
                         string.Format("Unknown Explicit '{0}'", properties.PropertyName));

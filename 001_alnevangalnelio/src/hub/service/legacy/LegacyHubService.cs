@@ -68,7 +68,8 @@ namespace alnevan.galnelio.hub.service.legacy
 					serviceCall.ControllerState = _controllerState;
 					processHubServiceResult(serviceRequest, serviceCall, duration, serviceRequest.ContentLength(), s =>
 					{
-						var result = new DataResult<LegacyServiceCall<T>>(serviceCall);
+						var result = new DataResult<LegacyServiceCall<T>>((Result)serviceCall);
+						result.Result = serviceCall;
 						result.ControllerState = _controllerState;
 						resultHandler.Invoke(result);
 					});

@@ -4,6 +4,7 @@ using alnevan.galnelio.entity;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.script.loader;
 using alnevan.galnelio.utility;
+using OperationLoaderException = alnevan.galnelio.outflow.operation.OperationLoaderException;
 
 namespace alnevan.galnelio.inflow.operation.loader
 {

@@ -85,7 +85,7 @@ namespace alnevan.galnelio.scheduling.notification.loader
 
             if (notificationMessageScheduledItem.From != null)
             {
-                notificationMessageScheduledItemXml.Add(new MessageParticipantLoader().CreateXml(notificationMessageScheduledItem.From));
+                notificationMessageScheduledItemXml.Add(new MessageParticipantLoader().CreateXml(notificationMessageScheduledItem.From, "From"));
             }
 
             // An empty participant list writes no Participants element, so it reads back as

@@ -74,7 +74,7 @@ namespace alnevan.galnelio.service.execute.loader
             // HasContext gates writing, so empty context parameters add no element.
             if (executeRequest.ContextParameters != null && executeRequest.ContextParameters.HasContext)
             {
-                var contextParametersXml = _parameterCollectionLoader.CreateXml(executeRequest.ContextParameters, "ContextParameters");
+                var contextParametersXml = _contextParameterCollectionLoader.CreateXml(executeRequest.ContextParameters, "ContextParameters");
 
                 executeRequestXml.Add(contextParametersXml);
             }

@@ -186,5 +186,6 @@ namespace alnevan.galnelio.service.save.loader
         public const string Settings = "Settings";
         public const string WorkflowContext = "WorkflowContext";
         public const string DataSourceCriteria = "DataSourceCriteria";
+        public const string EntitySet = "EntitySet";
     }
 }

@@ -3,27 +3,19 @@ using System.Text;
 using System.Xml.Linq;
 using alnevan.galnelio.common;
 using alnevan.galnelio.context.loader;
-using alnevan.galnelio.currency.loader;
-using alnevan.galnelio.currency.money.loader;
-using alnevan.galnelio.currency.quantity.loader;
 using alnevan.galnelio.data;
 using alnevan.galnelio.data.loader;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.hub;
 using alnevan.galnelio.hub.directive;
-using alnevan.galnelio.lookup.loader;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.parameter.loader;
 using alnevan.galnelio.property;
-using alnevan.galnelio.result.loader;
 using alnevan.galnelio.service.save;
 using alnevan.galnelio.session;
-using alnevan.galnelio.session.object_cache;
-using alnevan.galnelio.session.registry;
 using alnevan.galnelio.setting;
 using alnevan.galnelio.setting.loader;
-using alnevan.galnelio.user.loader;
 using alnevan.galnelio.utility;
 
 namespace alnevan.galnelio.service.save.loader
@@ -36,7 +28,7 @@ namespace alnevan.galnelio.service.save.loader
     {
         #region Constructors
         public SaveResultLoader(SessionInstance session)
-            : base( "Save", "Saves")
+            : base( "Save", "Saves", session)
         {           
         }
         #endregion

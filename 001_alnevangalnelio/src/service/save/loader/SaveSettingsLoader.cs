@@ -8,7 +8,6 @@ namespace alnevan.galnelio.service.save.loader
     using data.loader;
     using entity.loader;
     using hub.directive;
-    using alnevan.galnelio.enums;
     using alnevan.galnelio.loader;
     using alnevan.galnelio.utility;
 

@@ -8,7 +8,6 @@ using alnevan.galnelio.hook;
 using alnevan.galnelio.hook.loader;
 using alnevan.galnelio.message.loader;
 using alnevan.galnelio.parameter.loader;
-using alnevan.galnelio.resource;
 using alnevan.galnelio.script.loader;
 using alnevan.galnelio.ui.loader;
 using alnevan.galnelio.utility;

@@ -43,6 +43,9 @@ namespace alnevan.Platform.Feature.BlockScript.Executor.ForIndexes
                     {
                         // Reset before each pass so the children run again from the first one.
                         _blockIndex = 0;
+                        // The children read the index of this pass from the output slot.
+                        if (!string.IsNullOrEmpty(_forIndexes.OutputCurrentIndex))
+                            blockExecutionContext.Scope.Slots[_forIndexes.OutputCurrentIndex] = new LongSlot { Value = _currentIndex };
                         _executeState = ForIndexesExecutionState.Run;
                     }
                     else

@@ -4,7 +4,7 @@ namespace alnevan.galnelio.configuration.loader
     /// Element and attribute names for configuration payloads. Constant names and values do not
     /// always match, so always check the value.
     /// </summary>
-    public static class ConfigurationXml
+    public static class GalnelioXmlConstants
     {
         public const string AllowRootItems = "AllowRootItems";
 
@@ -168,6 +168,25 @@ namespace alnevan.galnelio.configuration.loader
         public const string NotificationPartitionPath = "PartitionPath";
         public const string NotificationUserComments = "UserComments";
         public const string NotificationNewLine = "NewLine";
+
+        /// <summary>
+        /// The same names without the Notification prefix, as the notification loaders spell them.
+        /// </summary>
+        public const string MemberType = NotificationMemberType;
+        public const string ContactKey = NotificationContactKey;
+        public const string ContactName = NotificationContactName;
+        public const string ContactEmail = NotificationContactEmail;
+        public const string GroupName = NotificationGroupName;
+        public const string GroupDomainKey = NotificationGroupDomainKey;
+        public const string GroupLabel = NotificationGroupLabel;
+        public const string GroupPartitionId = NotificationGroupPartitionId;
+        public const string Operations = NotificationOperations;
+        public const string NotificationItem = NotificationConfigurationItem;
+        public const string NotificationItems = NotificationConfigurationItems;
+        public const string NotificationMessage = NotificationMessageConfiguration;
+        public const string Body = NotificationMessageBody;
+        public const string Subject = NotificationMessageSubject;
+        public const string TargetEntityId = NotificationTargetEntityId;
 
         public const string NotMetMessage = "NotMetMessage";
 

@@ -1,0 +1,10 @@
+namespace alnevan.galnelio.app
+{
+    /// <summary>
+    /// Kind of item an install delivery installs.
+    /// </summary>
+    public enum InstallType
+    {
+        App,
+    }
+}

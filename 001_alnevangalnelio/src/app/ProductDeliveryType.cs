@@ -1,0 +1,10 @@
+namespace alnevan.galnelio.app
+{
+    /// <summary>
+    /// How a product is delivered.
+    /// </summary>
+    public enum ProductDeliveryType
+    {
+        Default,
+    }
+}

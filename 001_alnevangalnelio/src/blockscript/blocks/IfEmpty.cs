@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using alnevan.galnelio.blockscript.blocks.loader;
+
+namespace alnevan.galnelio.blockscript.blocks
+{
+    public class IfEmpty : Block
+    {
+        public IfEmpty()
+        {
+            Then = new List<Block>();
+            Else = new List<Block>();
+        }
+
+        public string Input { get; set; }
+        public List<Block> Then { get; set; }
+        public List<Block> Else { get; set; }
+
+        public override string BlockName
+        {
+            get { return IfEmptyLoader.IfEmptyXml.IfEmpty; }
+        }
+    }
+}

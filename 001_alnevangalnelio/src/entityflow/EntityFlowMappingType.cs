@@ -1,0 +1,7 @@
+namespace alnevan.galnelio.entityflow
+{
+    public enum EntityFlowMappingType
+    {
+        Default
+    }
+}

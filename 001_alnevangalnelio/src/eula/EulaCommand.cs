@@ -1,0 +1,10 @@
+namespace alnevan.galnelio.eula
+{
+    /// <summary>
+    /// Commands of the EULA service.
+    /// </summary>
+    public enum EulaCommand
+    {
+        AcceptEula,
+    }
+}

@@ -1,0 +1,7 @@
+namespace alnevan.galnelio.exchangelist
+{
+    public enum ExchangeListCommand
+    {
+        GetExchangeEntityViews
+    }
+}

@@ -1,0 +1,7 @@
+namespace alnevan.galnelio.export
+{
+    public enum ExportCommand
+    {
+        Export
+    }
+}

@@ -1,0 +1,11 @@
+namespace alnevan.galnelio.font
+{
+	/// <summary>
+	/// Operations for fonts.
+	/// </summary>
+	public enum FontCommand
+	{
+		GetFontFamilyList,
+		GetFontSizeList
+	}
+}

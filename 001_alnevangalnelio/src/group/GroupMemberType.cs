@@ -1,0 +1,10 @@
+namespace alnevan.galnelio.group
+{
+    /// <summary>
+    /// Kind of member a group holds.
+    /// </summary>
+    public enum GroupMemberType
+    {
+        Unknown
+    }
+}

@@ -1,0 +1,7 @@
+namespace alnevan.galnelio.hook
+{
+    public enum HookMergeType
+    {
+        Default
+    }
+}
