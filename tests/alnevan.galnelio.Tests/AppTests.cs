@@ -3,10 +3,37 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using alnevan.galnelio.app;
+using alnevan.galnelio.app.deployment;
 using alnevan.galnelio.app.loader;
 using alnevan.galnelio.applist;
 using alnevan.galnelio.capability;
 using alnevan.galnelio.license;
+using alnevan.galnelio.command;
+using alnevan.galnelio.common;
+using alnevan.galnelio.configuration;
+using alnevan.galnelio.controller;
+using alnevan.galnelio.parameter;
+using alnevan.galnelio.service;
+using alnevan.galnelio.service.execute;
+using alnevan.galnelio.service.loader;
+using alnevan.galnelio.utility;
+using alnevan.platformserver;
+using alnevan.galnelio.app.launch;
+using alnevan.galnelio.appservice;
+using alnevan.galnelio.apprepository;
+using alnevan.galnelio.eula;
+using alnevan.galnelio.eula.loader;
+using alnevan.galnelio.license.loader;
+using alnevan.galnelio.publishing;
+using alnevan.galnelio.publishing.loader;
+using alnevan.galnelio.registration;
+using alnevan.galnelio.registration.config;
+using alnevan.galnelio.store;
+using alnevan.galnelio.feature;
+using alnevan.galnelio.publisher;
+using alnevan.galnelio.publisher.loader;
+using alnevan.galnelio.share;
+using alnevan.galnelio.share.loader;
 using Xunit;
 
 namespace alnevan.galnelio.Tests
@@ -50,7 +77,8 @@ namespace alnevan.galnelio.Tests
             var capability = new Capability { Name = SystemCapability.Core.ChildEntityDef.CapabilityName, Enabled = true };
             capability.Settings[SystemCapability.Core.ChildEntityDef.Setting.ParentAttributeName] = "Parent";
             app.Capabilities.Add(capability);
-            app.AppExtension = new App { Name = "CrmExtra", Extends = "Crm" };
+            app.Deployments = new AppDeploymentCollection("Deployments");
+            app.AppExtension = new App { Name = "CrmExtra", Extends = "Crm", Deployments = new AppDeploymentCollection("Deployments") };
             return app;
         }
 
@@ -82,5 +110,505 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("Parent", app.Capabilities.Single().Settings["ParentAttributeName"]);
             Assert.Equal("Crm", app.AppExtension.Extends);
         }
+        [Fact]
+        public void AppDeepCopyIsIndependentAndCopiesKeysOnlyWhenAsked()
+        {
+            var source = sampleApp();
+            source.AppHostType = "Mobile";
+            var loader = new AppLoader();
+
+            var withKeys = new App(source, true);
+            var withoutKeys = new App(source, false);
+
+            Assert.Equal(loader.CreateXml(source).ToString(), loader.CreateXml(withKeys).ToString());
+            Assert.Equal("Mobile", withKeys.AppHostType);
+            Assert.Equal(42, withKeys.AppLists.Single().Key.Id);
+            Assert.Equal(0, withoutKeys.AppLists.Single().Key.Id);
+            withKeys.Roles.Single().Label = "Changed";
+            withKeys.Capabilities.Single().Settings["ParentAttributeName"] = "Other";
+            withKeys.AppPublishing.Info.Points.Single().Title = "Slow";
+            Assert.Equal("Administrator", source.Roles.Single().Label);
+            Assert.Equal("Parent", source.Capabilities.Single().Settings["ParentAttributeName"]);
+            Assert.Equal("Fast", source.AppPublishing.Info.Points.Single().Title);
+        }
+        [Fact]
+        public void LicenceInfoXmlRoundTripKeepsBatchesAndUsers()
+        {
+            var expires = new DateTime(2027, 3, 1, 8, 30, 0);
+            var info = new ProductLicenseInfo { ProductName = "Crm", ProductLabel = "CRM", TotalLicenses = 10, AssignedLicenses = 4, AvailableLicenses = 6 };
+            info.LicenseBatches = new List<LicenseBatchInfo> { new LicenseBatchInfo { LicenseBatchId = 3, Expiration = expires, Purchased = 10, Issued = 4, Available = 6, PurchaserFirstName = "Ann" } };
+            info.UserLicenseInfos = new List<UserLicenseInfo> { new UserLicenseInfo { DomainUserId = 5, UserKey = "u-5", ProductName = "Crm", Expiration = expires, Status = UserLicenseStatus.Unassigned } };
+            var loader = new ProductLicenseInfoLoader(null);
+
+            var xml = loader.CreateXml(info);
+            var back = loader.CreateFromXml(xml);
+
+            Assert.Equal(xml.ToString(), loader.CreateXml(back).ToString());
+            Assert.Equal(6, back.AvailableLicenses);
+            Assert.Equal(expires, back.LicenseBatches.Single().Expiration);
+            Assert.Equal("u-5", back.UserLicenseInfos.Single().UserKey);
+        }
+
+        [Fact]
+        public void ShareParticipantAppListXmlRoundTripKeepsListAndShare()
+        {
+            var item = new ShareParticipantAppList();
+            item.AppList.Name = "Shared deals";
+            item.AppList.Type = alnevan.galnelio.appList.AppListType.Hosted;
+            item.AppList.HostDomainKey = "host";
+            item.Share = new Share { HostAppName = "Crm", ShareGroupId = 12, PermissionGroupId = 4, Key = new alnevan.galnelio.entity.EntityKey { Id = 9 } };
+            var loader = new ShareParticipantAppListLoader();
+
+            var xml = loader.CreateXml(item);
+            var back = loader.CreateFromXml(xml);
+
+            Assert.Equal(xml.ToString(), loader.CreateXml(back).ToString());
+            Assert.Equal(alnevan.galnelio.appList.AppListType.Hosted, back.AppList.Type);
+            Assert.Equal("host", back.AppList.HostDomainKey);
+            Assert.Equal(12, back.Share.ShareGroupId);
+            Assert.Equal(9, back.Share.Key.Id);
+        }
+
+        [Fact]
+        public void FeatureCollectionHoldsOneFeatureOfEachKind()
+        {
+            var features = new FeatureCollection("App.Features");
+            features.Set(new Hub().Def("Deals").HideLegacy(true));
+            Assert.Throws<PlatformException>(() => features.Set(new Hub()));
+
+            var read = new FeatureCollection(new alnevan.galnelio.property.PropertyCollection(features.Properties.CreateXml(), ""));
+            Assert.Equal("Deals", read.Get<Hub>().Def());
+            Assert.True(read.Get<Hub>().HideLegacy());
+
+            read.Replace(new Hub().Def("Tasks"));
+            Assert.Equal("Tasks", read.Single().Properties.String("Def"));
+            read.Remove<Hub>();
+            Assert.Null(read.Get<Hub>());
+            Assert.Throws<NotImplementedException>(() => new FeatureCollection(new alnevan.galnelio.property.PropertyCollection(XElement.Parse("<App.Features><Unknown /></App.Features>"), "")).ToList());
+        }
+
+        [Fact]
+        public void AppInfoPicksTheConfigurationOfAList()
+        {
+            var info = new AppInfo();
+            var root = new AppConfiguration { ListName = string.Empty };
+            var byName = new AppConfiguration { ListName = "Open" };
+            var byPartition = new AppConfiguration { ListName = "Other" };
+            byPartition.Key.PartitionId = 42;
+            info.Configurations.AddRange(new[] { root, byName, byPartition });
+            var keyed = new AppList { Name = "Keyed" };
+            keyed.Key.Id = 42;
+            info.Lists.Add(keyed);
+
+            Assert.Same(byPartition, info.GetConfigurationForList("Keyed"));
+            Assert.Same(byName, info.GetConfigurationForList("Open"));
+            Assert.Same(root, info.GetConfigurationForList("Missing"));
+            Assert.Same(root, info.RootConfiguration);
+            Assert.False(info.IsLimitedViewRole);
+            info.Roles.Add(new AppRole { Name = AppRole.VIEWONLYROLE });
+            Assert.True(info.IsLimitedViewRole);
+        }
+
+        [Fact]
+        public void AppAssemblyXmlRoundTripKeepsNestedAssembliesAndBytes()
+        {
+            var assembly = new AppAssembly { Name = "Crm.Ui", FileName = "Crm.Ui.dll", FileData = new byte[] { 0, 1, 254, 255 } };
+            assembly.ResourceAssemblies.Add(new AppAssembly { Name = "Crm.Ui.resources", Culture = "de", FileData = new byte[] { 7 } });
+            var loader = new AppAssemblyLoader();
+
+            var back = loader.CreateFromXml(loader.CreateXml(assembly));
+
+            Assert.Equal(new byte[] { 0, 1, 254, 255 }, back.FileData);
+            Assert.Equal("de", back.ResourceAssemblies.Single().Culture);
+            Assert.Equal(new byte[] { 7 }, back.ResourceAssemblies.Single().FileData);
+        }
+
+        [Fact]
+        public void PublisherXmlRoundTripKeepsContactAndAddress()
+        {
+            var publisher = new Publisher { Name = "acme", Label = "Acme", Key = "k-1", ContactEmail = "sales@acme.test", AddressStreet1 = "1 Main St" };
+            var loader = new PublisherLoader();
+
+            var xml = loader.CreateXml(publisher);
+            var back = loader.CreateFromXml(xml);
+
+            Assert.Equal(xml.ToString(), loader.CreateXml(back).ToString());
+            Assert.Equal("sales@acme.test", back.ContactEmail);
+            Assert.Equal("1 Main St", back.AddressStreet1);
+        }
+    }
+
+    public class AppTestsAppController : IClassFixture<PlatformServerFixture>
+    {
+        private readonly PlatformServerFixture _fixture;
+
+        public AppTestsAppController(PlatformServerFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        private PlatformServer Server { get { return _fixture.Server; } }
+
+        private AppController controller()
+        {
+            return new AppController(_fixture.Settings, null);
+        }
+
+        // The parameters of the last Execute of the command, as the server read them.
+        internal static ParameterCollection Sent(PlatformServer server, string commandName)
+        {
+            var recorded = server.Requests.Last(r => r.Commands.Contains(commandName));
+            var form = recorded.Body.Split('&').Select(p => p.Split('=')).ToDictionary(p => System.Net.WebUtility.UrlDecode(p[0]), p => System.Net.WebUtility.UrlDecode(p[1]));
+            ServiceOptions options;
+            return new ServiceRequestLoader().CreateFromXml(ServiceHelper.Unwrap(form["RequestXml"], out options)).Executes.Single(e => e.CommandName == commandName).Parameters;
+        }
+
+        [Fact]
+        public void GetDomainAppsInfo_ReadsAppsAndGroups()
+        {
+            var answer = new GetDomainAppsInfoResult();
+            answer.Apps.Add(new AppInfo { Name = "Crm", Label = "CRM", AppVersion = 4, EulaRequired = true, DomainUserMeetsLicenseRequirements = false });
+            answer.AppGroups.Add(new AppGroupInfo { Name = "Sales", Label = "Sales group" });
+            Server.SetCommandResult("App.GetDomainAppsInfo", new GetDomainAppsInfoResultLoader(null).CreateXml(answer).ToString());
+
+            var result = PlatformServerFixture.Wait<DataResult<GetDomainAppsInfoResult>>(done => controller().GetDomainAppsInfo(r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            var app = result.Result.Apps.Single();
+            Assert.Equal("CRM", app.Label);
+            Assert.Equal(4, app.AppVersion);
+            Assert.True(app.EulaRequired);
+            Assert.False(app.DomainUserMeetsLicenseRequirements);
+            Assert.Equal("Sales group", result.Result.AppGroups.Single().Label);
+        }
+
+        [Fact]
+        public void GetAppInfo_SendsRequestFlagsAndReadsTheApp()
+        {
+            var info = new AppInfo { Name = "Crm", Label = "CRM" };
+            info.LicenseRequirements = new LicenseRequirement();
+            info.LicenseRequirements.NoneOfLicenses.Add(new LicenseInfo { Name = "Basic" });
+            info.Lists.Add(new AppList { Name = "Open" });
+            Server.SetCommandResult("App.GetAppInfo", new AppInfoLoader(null).CreateXml(info).ToString());
+
+            var result = PlatformServerFixture.Wait<DataResult<AppInfo>>(done => controller().GetAppInfo(new AppInfoRequest { Name = "Crm", PartitionId = 7, IncludeUi = true }, r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            Assert.Equal("CRM", result.Result.Label);
+            Assert.Equal("Basic", result.Result.LicenseRequirements.NoneOfLicenses.Single().Name);
+            Assert.Equal("Open", result.Result.Lists.Single().Name);
+            var sent = Sent(Server, "App.GetAppInfo");
+            Assert.Equal("Crm", sent.GetParameterValue("AppName"));
+            Assert.Equal("7", sent.GetParameterValue("PartitionId"));
+            Assert.Equal("True", sent.GetParameterValue("IncludeUi"), StringComparer.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void RecentAppGroups_SaveSendsEncodedGroupsAndGetReadsThem()
+        {
+            var groups = new List<AppGroupInfo> { new AppGroupInfo { Name = "Sales", Label = "Sales", IsConfigurable = true } };
+            var saved = PlatformServerFixture.Wait<Result>(done => controller().SaveRecentAppGroups(groups, r => done(r)));
+            Assert.True(saved.CompletedWithoutErrors);
+            var sentXml = XElement.Parse(StringHelper.XmlDecode(Sent(Server, "App.SaveRecentAppGroups").GetParameterValue("AppGroupInfos")));
+
+            Server.SetCommandResult("App.GetRecentAppGroups", sentXml.ToString());
+            var result = PlatformServerFixture.Wait<DataResult<List<AppGroupInfo>>>(done => controller().GetRecentAppGroups(r => done(r)));
+
+            Assert.True(result.Result.Single().IsConfigurable);
+            Assert.Equal("Sales", result.Result.Single().Name);
+        }
+
+        [Fact]
+        public void InstallApps_SendsAppDefinitionsAsEncodedXml()
+        {
+            var request = new InstallAppsRequest { PartitionId = 3, SkipVersionChecks = true };
+            request.Apps.Add(new App { Name = "Crm", Version = 5 });
+
+            var result = PlatformServerFixture.Wait<Result>(done => controller().InstallApps(request, r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            var sent = Sent(Server, "App.InstallApps");
+            var apps = new AppLoader().CreateListFromXml(XElement.Parse(StringHelper.XmlDecode(sent.GetParameterValue("AppsXml")))).ToList();
+            Assert.Equal(5, apps.Single().Version);
+            Assert.Equal("3", sent.GetParameterValue("PartitionId"));
+        }
+
+        [Fact]
+        public void SetPartitionAppVisibility_SendsEachAppWithItsState()
+        {
+            var configurations = new[] { new AppConfiguration { AppName = "Crm", IsEnabled = true }, new AppConfiguration { AppName = "Tasks", IsEnabled = false } };
+            var result = PlatformServerFixture.Wait<Result>(done => controller().SetPartitionAppVisibility(configurations, 9, true, r => done(r)));
+            Assert.True(result.CompletedWithoutErrors);
+            var apps = XElement.Parse(Sent(Server, "App.SetPartitionAppVisibility").GetParameterValue("AppData")).Elements("App").ToList();
+            Assert.Equal(new[] { "Crm:true", "Tasks:false" }, apps.Select(a => a.Attribute("Name").Value + ":" + a.Attribute("IsEnabled").Value));
+
+            var lists = new[] { new PartitionAppVisibility { AppName = "Crm", IsEnabled = false, PartitionId = 12 } };
+            result = PlatformServerFixture.Wait<Result>(done => controller().SetPartitionAppListVisibility(lists, false, r => done(r)));
+            Assert.True(result.CompletedWithoutErrors);
+            var app = XElement.Parse(Sent(Server, "App.SetPartitionAppListVisibility").GetParameterValue("AppData")).Element("App");
+            Assert.Equal("12", app.Attribute("PartitionId").Value);
+        }
+
+        [Fact]
+        public void PartitionAppLists_ReadEnabledAndConfigurableApps()
+        {
+            Server.SetCommandResult("App.GetEnabledApps", "<EnabledApps><EnabledApp Name='Crm' Label='CRM' /></EnabledApps>");
+            Server.SetCommandResult("App.GetConfigurableApps", new alnevan.galnelio.app.loader.ConfigurableAppLoader().CreateListXml(new[] { new ConfigurableApp { AppName = "Crm", Label = "CRM", IsEnabled = true } }, "ConfigurableApps").ToString());
+
+            var enabled = PlatformServerFixture.Wait<DataResult<List<EnabledApp>>>(done => controller().GetAvailablePartitionApps(4, r => done(r)));
+            var configurable = PlatformServerFixture.Wait<DataResult<List<ConfigurableApp>>>(done => controller().GetConfigurableAppConfigurations(4, r => done(r)));
+
+            Assert.Equal("CRM", enabled.Result.Single().Label);
+            Assert.True(configurable.Result.Single().IsEnabled);
+            Assert.Equal("4", Sent(Server, "App.GetEnabledApps").GetParameterValue("PartitionId"));
+        }
+
+        [Fact]
+        public void Open_ReturnsTheAppToken()
+        {
+            Server.SetCommandResult("App.Open", "<OpenApp Token='tok-1' />");
+            var result = PlatformServerFixture.Wait<DataResult<OpenAppResult>>(done => controller().Open("Crm", 2, r => done(r)));
+            Assert.Equal("tok-1", result.Result.Token);
+        }
+    }
+
+    public class AppTestsServiceControllers : IClassFixture<PlatformServerFixture>
+    {
+        private readonly PlatformServerFixture _fixture;
+
+        public AppTestsServiceControllers(PlatformServerFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        private PlatformServer Server { get { return _fixture.Server; } }
+
+        [Fact]
+        public void GetLaunchInfo_ReadsContainersAndSendsHostType()
+        {
+            var answer = new LaunchContainerInfoCollection("LaunchContainerInfos");
+            answer.Add(new LaunchContainerInfo().Name("Main").Label("Main apps"));
+            Server.SetCommandResult("AppLaunch.GetLaunchInfo", answer.Properties.CreateXml().ToString());
+
+            var result = PlatformServerFixture.Wait<DataResult<LaunchContainerInfoCollection>>(done => new AppLaunchController(_fixture.Settings, null).GetLaunchInfo(5, "Mobile", r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            Assert.Equal("Main apps", result.Result.Single().Label());
+            var sent = AppTestsAppController.Sent(Server, "AppLaunch.GetLaunchInfo");
+            Assert.Equal("5", sent.GetParameterValue("PartitionId"));
+            Assert.Equal("Mobile", sent.GetParameterValue("AppHostType"));
+        }
+
+        [Fact]
+        public void AppServiceItems_GetAllAndSetUserSendTheItem()
+        {
+            var item = new AppServiceItem { AuthenticationUser = "svc", AppService = new AppService { Name = "Mail" } };
+            Server.SetCommandResult("AppService.GetAllItems", new alnevan.galnelio.appservice.loader.AppServiceItemLoader().CreateListXml(new[] { item }).ToString());
+            var controller = new AppServiceController(_fixture.Settings, null);
+
+            var items = PlatformServerFixture.Wait<DataResult<List<AppServiceItem>>>(done => controller.GetAllItems(r => done(r)));
+            var set = PlatformServerFixture.Wait<Result>(done => controller.SetUser(items.Result.Single(), 77, r => done(r)));
+
+            Assert.Equal("Mail", items.Result.Single().AppService.Name);
+            Assert.True(set.CompletedWithoutErrors);
+            var sent = AppTestsAppController.Sent(Server, "AppService.SetUser");
+            Assert.Equal("77", sent.GetParameterValue("DomainUserId"));
+            Assert.Equal("svc", XElement.Parse(StringHelper.XmlDecode(sent.GetParameterValue("AppServiceItem"))).Attribute("AuthenticationUser").Value);
+        }
+
+        [Fact]
+        public void LicenseCommands_AreRefusedByTheServer()
+        {
+            var controller = new LicenseController(_fixture.Settings, null);
+            Server.SetCommandResult("License.AssignLicense", "<AssignmentToken>granted</AssignmentToken>");
+
+            var assigned = PlatformServerFixture.Wait<DataResult<string>>(done => controller.AssignLicense(5, "user-5", 9, true, null, r => done(r)));
+            var info = PlatformServerFixture.Wait<DataResult<ProductLicenseInfo>>(done => controller.GetDomainProductLicenseInfo(new ProductLicenseInfoRequest { ProductName = "Crm" }, r => done(r)));
+            var revoked = PlatformServerFixture.Wait<Result>(done => controller.RevokeLicense("user-5", 3, r => done(r)));
+
+            Assert.True(assigned.HasErrors);
+            Assert.Null(assigned.Result);
+            Assert.True(info.HasErrors);
+            Assert.Null(info.Result);
+            Assert.True(revoked.HasErrors);
+        }
+
+        [Fact]
+        public void EulaAccepted_PostsTheEulaWithItsBodies()
+        {
+            var eula = new Eula { Name = "Platform", Version = 3 };
+            eula.Bodies.Add(new EulaBody { CultureCode = "en-US", Body = "<p>Terms & conditions</p>" });
+
+            var result = PlatformServerFixture.Wait<Result>(done => new EulaController(_fixture.Settings, null).EulaAccepted(eula, r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            var sent = XElement.Parse(StringHelper.XmlDecode(AppTestsAppController.Sent(Server, "AppEula.AcceptEula").GetParameterValue(EulaXml.Eula)));
+            var accepted = new EulaLoader().CreateFromXml(sent);
+            Assert.Equal(3, accepted.Version);
+            Assert.Equal("<p>Terms & conditions</p>", accepted.Bodies.Single().Body);
+            Assert.Equal("en-US", accepted.Bodies.Single().CultureCode);
+        }
+
+        [Fact]
+        public void Publish_SendsThePublishingRequest()
+        {
+            var request = new PublishingRequest { PartitionId = 8, PublishPartitionName = "Release", PublishAllItems = false };
+            request.ItemsToPublish.Add(new PublishItemConfiguration { Label = "Forms" });
+
+            var result = PlatformServerFixture.Wait<Result>(done => new PublishingController(_fixture.Settings, null).Publish(request, r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            var sent = new PublishingRequestLoader().CreateFromXml(XElement.Parse(StringHelper.XmlDecode(AppTestsAppController.Sent(Server, "Publishing.Publish").GetParameterValue("PublishRequest"))));
+            Assert.Equal(8, sent.PartitionId);
+            Assert.Equal("Release", sent.PublishPartitionName);
+            Assert.Equal("Forms", sent.ItemsToPublish.Single().Label);
+        }
+
+        [Fact]
+        public void StoreGetProducts_ReadsTheSerializedProducts()
+        {
+            var products = new List<alnevan.galnelio.store.product.ProductInfo>
+            {
+                new alnevan.galnelio.store.product.ProductInfo { Product = new alnevan.galnelio.store.product.Product { Name = "Crm", DisplayOrder = 2 } }
+            };
+            var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(List<alnevan.galnelio.store.product.ProductInfo>));
+            var text = new System.IO.StringWriter();
+            using (var writer = System.Xml.XmlWriter.Create(text, new System.Xml.XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                serializer.WriteObject(writer, products);
+            }
+            Server.SetCommandResult("Store.GetProducts", new XElement("Products", StringHelper.XmlEncode(text.ToString())).ToString());
+            var controller = new StoreController(_fixture.Settings, null);
+
+            var result = PlatformServerFixture.Wait<DataResult<List<alnevan.galnelio.store.product.ProductInfo>>>(done => controller.GetProducts(r => done(r)));
+            var install = PlatformServerFixture.Wait<Result>(done => controller.RequestInstall(result.Result.Single(), 4, r => done(r)));
+
+            Assert.Equal(2, result.Result.Single().Product.DisplayOrder);
+            Assert.True(install.CompletedWithoutErrors);
+            var sent = AppTestsAppController.Sent(Server, "Store.InstallApp");
+            Assert.Equal("Crm", sent.GetParameterValue("ProductName"));
+            Assert.Equal("4", sent.GetParameterValue("LicensesToProvision"));
+        }
+    }
+
+    public class AppTestsBackend : IClassFixture<PlatformServerFixture>
+    {
+        private readonly PlatformServerFixture _fixture;
+
+        public AppTestsBackend(PlatformServerFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        private PlatformServer Server { get { return _fixture.Server; } }
+
+        [Fact]
+        public void AppRepository_ListsAndGetsDefinitionsWithBasicAuth()
+        {
+            Server.SetJsonResult("AppRepository/Definitions", "{\"Definitions\":[{\"Name\":\"Crm\",\"Extends\":\"Base\"}]}");
+            Server.SetJsonResult("AppRepository/Definition", "{\"Name\":\"Crm\",\"Content\":\"<App Name='Crm' />\"}");
+            var controller = new AppRepositoryController(Server.BaseUri);
+
+            var definitions = controller.Definitions("dev", "pw");
+            var definition = controller.DefinitionAsync("dev", "pw", "Crm").Result;
+
+            Assert.Equal("Base", definitions.Definitions.Single().Extends);
+            Assert.Equal("<App Name='Crm' />", definition.Content);
+            var request = Server.Requests.Last(r => r.Path == "/AppRepository/Definition");
+            Assert.Equal("name=Crm", request.Query);
+            Assert.Equal("GET", request.Method);
+        }
+
+        [Fact]
+        public void StoreService_CheckoutIsUnpaidUnlessTheServerAnswers()
+        {
+            var controller = new StoreServiceController(Server.BaseUri);
+            var unpaid = Assert.ThrowsAny<Exception>(() => controller.CreateCart());
+            Assert.IsType<PlatformException>(unpaid is AggregateException ? unpaid.InnerException : unpaid);
+
+            Server.SetJsonResult("Store/GetCart", "{\"Identifier\":\"cart-1\"}");
+            var cart = controller.GetCart("cart-1", "en-US");
+            Assert.Equal("cart-1", cart.Identifier);
+            Assert.Contains(Server.Requests, r => r.Path == "/Store/GetCart" && r.Query == "identifier=cart-1&cultureCode=en-US");
+        }
+
+        [Fact]
+        public void RegistrationRun_OverTheNetworkStopsWhenActivationIsRefused()
+        {
+            var file = System.IO.Path.GetTempFileName();
+            try
+            {
+                configuration().SaveConfiguration(file);
+                var registration = new Registration(true, false) { Configuration = Configuration.GetConfiguration(file), ActivationServiceUrl = Server.BaseUri };
+                registration.Run();
+
+                Assert.False(registration.Complete);
+                Assert.Contains("An error occurred during registration", registration.CurrentStatus.ToString());
+                Assert.Contains(Server.Requests, r => r.Path == "/Activation/SaveActivation");
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void RegistrationRun_RegistersEachUserWithTheDomainLicences()
+        {
+            var service = new RecordingRegistrationService();
+            var registration = new Registration(service, true, true) { Configuration = configuration() };
+            var statuses = new List<string>();
+            registration.OnStatus += status => statuses.Add(status);
+
+            registration.Run();
+
+            Assert.True(registration.Complete);
+            Assert.Equal(2, service.Registered.Count);
+            var first = service.Registered[0];
+            Assert.Equal(HashHelper.GetMd5Hash("secret1"), first.Password);
+            Assert.Equal("Acme_Inc", first.Company.DomainKey);
+            Assert.Equal(CompanyType.Existing, first.Company.Type);
+            Assert.Equal(new[] { "Crm:5" }, first.Licenses.Select(l => l.ProductName + ":" + l.Count));
+            Assert.StartsWith("Creating new company Acme", statuses.First(s => s.Contains("company")));
+            Assert.Contains(statuses, s => s.StartsWith("Joining company Acme"));
+        }
+
+        private static Configuration configuration()
+        {
+            var configuration = new Configuration();
+            var domain = new alnevan.galnelio.registration.config.Domain { CompanyName = "Acme", CompanyIdentifier = "Acme Inc", Country = "US" };
+            domain.DomainUsers.Add(new DomainUser { FirstName = "Ann", LastName = "Lee", Password = "secret1", EmailAddress = "ann@acme.test", Language = "en" });
+            domain.DomainUsers.Add(new DomainUser { FirstName = "Bob", LastName = "Ray", Password = "secret2", EmailAddress = "bob@acme.test", Language = "en" });
+            domain.Products.Add(new alnevan.galnelio.registration.config.Product { ProductName = "Crm", Licenses = 5 });
+            configuration.Domains.Add(domain);
+            return configuration;
+        }
+
+        private class RecordingRegistrationService : IRegistrationService
+        {
+            public List<Activation> Registered = new List<Activation>();
+            private long _nextId;
+
+            public Activation SaveActivation(Activation activation)
+            {
+                activation.Id = ++_nextId;
+                return activation;
+            }
+
+            public void Register(Activation activation, bool synchronous)
+            {
+                Registered.Add(activation);
+            }
+
+            public void RunScenario(string domainKey, alnevan.galnelio.scenario.Scenario scenario, bool synchronous)
+            {
+            }
+
+            public List<ActivationStep> GetActivationSteps(long activationId, string cultureCode)
+            {
+                return new List<ActivationStep> { new ActivationStep { StatusMessage = "step " + activationId } };
+            }
+        }
     }
 }
+

@@ -16,6 +16,8 @@ using alnevan.galnelio.entity.loader.pack;
 using alnevan.galnelio.parameter;
 using alnevan.galnelio.service;
 using alnevan.galnelio.utility;
+using alnevan.galnelio.loader;
+using alnevan.galnelio.property;
 using alnevan.galnelio.common;
 using alnevan.galnelio.entity.data.state;
 using alnevan.galnelio.service.get;
@@ -131,6 +133,187 @@ namespace alnevan.galnelio.Tests
                 Assert.Equal("App.Orders", loaded.DataSourceName);
                 Assert.True(XNode.DeepEquals(xml, new EntitySetLoader().CreateXml(loaded)));
             }
+        }
+
+        private static readonly Dictionary<string, Func<XElement, XElement>> _roundTrips = new Dictionary<string, Func<XElement, XElement>>
+        {
+            { "<Key Instance=\"2\" InstanceId=\"7\" PartitionId=\"3\" Id=\"42\" DomainKey=\"d1\"><CommunityKey Instance=\"1\" InstanceId=\"1\" PartitionId=\"9\" Id=\"5\" DomainKey=\"c\" /></Key>",
+                x => { var l = new EntityKeyLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<EntityDefToken Name=\"T\" Path=\"Order.Name\" Token=\"{Name}\" Format=\"X\" />",
+                x => { var l = new EntityDefTokenLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<CalculatedSetting Id=\"4\" CalculationType=\"Formula\" Formula=\"a+b\"><DataSourceParameters><Parameter Name=\"p\" Value=\"1\" /></DataSourceParameters><CalculatedTriggers><CalculatedTrigger LinkAttributeName=\"L\" TriggerAttributeName=\"T\" TriggerEntityDefName=\"App.X\" TriggerType=\"ChildAttribute\" /></CalculatedTriggers></CalculatedSetting>",
+                x => { var l = new alnevan.galnelio.entity.data.calculated.loader.CalculatedSettingLoader(null); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<MoveEntity DomainKey=\"d\" EntityId=\"4\" TargetPartitionId=\"8\" />",
+                x => { var l = new MoveEntityLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<DependencyRelationship DependentPath=\"a.b\" DependencyProviderPath=\"c.d\" />",
+                x => { var l = new DependencyRelationshipLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<EntityHistoryEntry Action=\"Update\" CreatedDomainUserId=\"3\" Instance=\"2\"><EntityHistoryEntryDetails><EntityHistoryEntryDetail Attribute=\"Name\" IsLink=\"true\" LinkedEntityId=\"5\" NewValue=\"b\" PreviousValue=\"a\" /></EntityHistoryEntryDetails></EntityHistoryEntry>",
+                x => { var l = new EntityHistoryLoader(null); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<SaveToListConflictResult DestinationFileExists=\"true\" DestinationPartition=\"4\" FileName=\"a.pdf\" LockState=\"&lt;State Id=&quot;1&quot; CurrentState=&quot;Locked&quot; /&gt;\" />",
+                x => { var l = new SaveToListConflictResultLoader(null); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<DefaultEntitySetting DataSourceName=\"App.DS\" Type=\"DataSource\" InitialDefaultCount=\"2\" RemoveUnmodifiedInserts=\"true\"><DefaultEntity EntityDef=\"App.Order\"><Key PartitionId=\"3\" /></DefaultEntity></DefaultEntitySetting>",
+                x => { var l = new DefaultEntitySettingsLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<Reference ClientId=\"r1\" Description=\"d\" IncludeOnSend=\"true\" OriginalInstanceId=\"5000000000\" ReferenceType=\"Link\" IsComposite=\"true\" Id=\"9\"><Key PartitionId=\"3\" Id=\"8\" /><CompositeReferenceItems><CompositeReferenceItem ClientId=\"i1\" DisplayOrder=\"2\" IncludeInComposite=\"true\" ReferenceOriginalInstanceId=\"6000000000\" /></CompositeReferenceItems></Reference>",
+                x => { var l = new alnevan.galnelio.reference.loader.ReferenceLoader(null); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<ContextParameter AppName=\"App\" ViewName=\"V\" PartitionId=\"3\"><Parameter Name=\"x\" Value=\"1\" /></ContextParameter>",
+                x => { var l = new alnevan.galnelio.context.loader.ContextParameterCollectionLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<SearchResultCriteria SearchText=\"crane\" IncludeHighlights=\"true\" />",
+                x => { var l = new SearchResultCriteriaLoader(null); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<SearchResult MaxSearchScore=\"2.5\"><Highlights><Highlight AttributeLabel=\"Name\" AttributeName=\"Name\" SearchScore=\"1.5\"><Snippet>a &lt;b&gt;crane&lt;/b&gt;</Snippet></Highlight></Highlights></SearchResult>",
+                x => { var l = new alnevan.galnelio.entity.data.searchresult.loader.SearchResultLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<EntityFilter ExcludeNonRecyclables=\"true\" IsActive=\"false\" InactiveState=\"Purged\" />",
+                x => { var l = new EntityFilterLoader(null); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<LookupList Name=\"Colors\" Id=\"3\" AppName=\"App\" Label=\"Colors\"><LookupListValues><Value Value=\"r\" Label=\"Red\" DisplayOrder=\"1\" /><Value Value=\"g\" Label=\"Green\" DisplayOrder=\"2\" ParentValue=\"r\" /></LookupListValues></LookupList>",
+                x => { var l = new alnevan.galnelio.entity.data.lookup.loader.LookupListLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<Attribute Name=\"Lines\" MaxLevel=\"2\" Alias=\"L\"><Attributes><Attribute Name=\"Qty\" /></Attributes><Order><Attribute Name=\"Qty\" Direction=\"DESC\" /></Order></Attribute>",
+                x => { var l = new SelectLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<DataSourceSelectAutoNumber DataSourceName=\"App.DS\" FullSelectPath=\"Order.Number\"><DependencySelectPaths><DependencySelectPath DependentPath=\"a\" DependencyProviderPath=\"b\" /></DependencySelectPaths></DataSourceSelectAutoNumber>",
+                x => { var l = new DataSourceSelectAutoNumberLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<DataSource Name=\"App.Orders\" Label=\"Orders\"><Permission Name=\"ReadOrders\" /><In Match.From=\"Order.Id\" Match.To=\"Line.Order\" Match.EntityDef=\"App.Line\" /><From><Entity Name=\"App.Order\" Alias=\"Order\" /></From><Order><Attribute Name=\"Order.Name\" Direction=\"DESC\" /></Order><EntityDefDependencies><EntityDefDependency EntityDefName=\"App.Line\" /></EntityDefDependencies></DataSource>",
+                x => { var l = new DataSourceLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<DataView Name=\"Open\" Label=\"Open orders\" Type=\"Grid\" AppName=\"App\" IsDefault=\"true\"><DataSource Name=\"App.Orders\"><From><Entity Name=\"App.Order\" Alias=\"Order\" /></From></DataSource><DataViewColumns><DataViewColumn ColumnDef=\"Name\" Order=\"1\" /></DataViewColumns><Where><Attribute Name=\"Order.Open\"><IsTrue /></Attribute></Where><Order><Attribute Name=\"Order.Name\" Direction=\"DESC\" /></Order></DataView>",
+                x => { var l = new alnevan.galnelio.dataview.loader.DataViewLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<AttributeTemplate Name=\"Addr\"><Attributes><Attribute Name=\"Street\" DataType=\"Text\" Label=\"Street\" /></Attributes></AttributeTemplate>",
+                x => { var l = new AttributeTemplateLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<EntityView Name=\"V\" EntityDef=\"App.Order\" IsDefault=\"true\" Type=\"PortableView\" View=\"App.Form\" WeightedRank=\"3\"><Reports><Report Report=\"App.R\" /></Reports></EntityView>",
+                x => { var l = new EntityViewLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<Guard Name=\"OnlyOpen\"><Where><Attribute Name=\"Order.Open\"><IsTrue /></Attribute></Where><Error Code=\"6070\" Type=\"Lock\" /></Guard>",
+                x => { var l = new WorkflowGuardLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+        };
+
+        public static IEnumerable<object[]> RoundTripXml()
+        {
+            return _roundTrips.Keys.Select(k => new object[] { k });
+        }
+
+        /// <summary>
+        /// Every attribute and child element of expected is found in actual (children matched in
+        /// order by name); actual may hold more.
+        /// </summary>
+        private static void assertHolds(XElement expected, XElement actual, string path)
+        {
+            Assert.True(actual != null, "missing element " + path);
+            Assert.Equal(expected.Name, actual.Name);
+            foreach (var attribute in expected.Attributes())
+            {
+                Assert.True(actual.Attribute(attribute.Name) != null, "missing " + path + "@" + attribute.Name);
+                Assert.Equal(attribute.Value, actual.Attribute(attribute.Name).Value);
+            }
+            if (!expected.HasElements && !string.IsNullOrEmpty(expected.Value))
+            {
+                Assert.Equal(expected.Value, actual.Value);
+            }
+            foreach (var group in expected.Elements().GroupBy(e => e.Name))
+            {
+                var actualChildren = actual.Elements(group.Key).ToList();
+                var i = 0;
+                foreach (var child in group)
+                {
+                    assertHolds(child, i < actualChildren.Count ? actualChildren[i] : null, path + "/" + child.Name + "[" + i + "]");
+                    i++;
+                }
+            }
+        }
+
+        [Theory]
+        [MemberData(nameof(RoundTripXml))]
+        public void LoaderXml_ReadAndWrittenBack_KeepsItsData(string xml)
+        {
+            var input = XElement.Parse(xml);
+            var output = _roundTrips[xml](input);
+            assertHolds(input, output, input.Name.LocalName);
+            assertHolds(output, _roundTrips[xml](XElement.Parse(output.ToString())), input.Name.LocalName);
+        }
+
+        [Fact]
+        public void LoaderHelper_ConvertsEntitiesToXmlStringAndBack()
+        {
+            var entitySet = new EntitySet();
+            entitySet.AddEntity(sampleEntity());
+            var entitySetXml = LoaderHelper.CreateXmlString(null, entitySet);
+            assertSampleEntity(((EntitySet)LoaderHelper.CreateFromXmlString(null, entitySetXml)).Single());
+
+            var entityXml = LoaderHelper.CreateXmlString(null, sampleEntity());
+            Assert.StartsWith("<Entity", entityXml);
+            assertSampleEntity(((EntitySet)LoaderHelper.CreateFromXmlString(null, entityXml)).Single());
+
+            Assert.IsType<EntitySetLoader>(LoaderFactory.ResolveLoader<EntitySet>());
+            Assert.Throws<LoaderException>(() => LoaderFactory.ResolveLoader<Sort>());
+            Assert.Null(LoaderHelper.CreateXmlString(null, new Sort()));
+        }
+
+        [Fact]
+        public void PropertyCollectionXml_RoundTripsTypedValuesAndPackedEntities()
+        {
+            var properties = new PropertyCollection("Settings")
+                .String("Name", "a,b")
+                .Int("Count", 3)
+                .Bool("On", true)
+                .Long("Id", 5000000000L)
+                .Strings("Tags", new[] { "x,y", "" })
+                .EntityDatas("S", "P", new[] { new alnevan.galnelio.hub.entity.EntityData("App.Order").String("Name", "packed") });
+            properties.New("Child").String("Label", "child");
+
+            var loaded = new PropertyCollection(XElement.Parse(properties.CreateXml().ToString()));
+            Assert.Equal("a,b", loaded.String("Name"));
+            Assert.Equal(3, loaded.Int("Count"));
+            Assert.True(loaded.Bool("On"));
+            Assert.Equal(5000000000L, loaded.Long("Id"));
+            Assert.Null(loaded.IntOrDefault("Missing"));
+            Assert.Equal(new[] { "x,y", "" }, loaded.Strings("Tags").ToArray());
+            Assert.Equal("packed", loaded.EntityDatas("S", "P").Single().String("Name"));
+            Assert.Equal("child", loaded.Properties("Child").String("Label"));
+        }
+
+        [Fact]
+        public void PropertiedCollection_MovesItemsAndFollowsReplacedDefinition()
+        {
+            var list = new PropertiedCollection<Propertied>("Items");
+            var a = new Propertied("A");
+            var b = new Propertied("B");
+            var c = new Propertied("C");
+            list.AddRange(new[] { a, b, c });
+
+            Assert.True(list.Down(a));
+            Assert.False(list.Up(b));
+            list.MoveTo(c, 0);
+            Assert.Equal(new[] { "C", "B", "A" }, list.Select(p => p.Properties.PropertyName).ToArray());
+            Assert.Equal(new[] { "C", "B", "A" }, list.Properties.Select(p => p.PropertyName).ToArray());
+
+            var copy = new PropertiedCollection<Propertied>("Items");
+            copy.Definition = list.Definition;
+            copy.Definition = list.Definition;
+            Assert.Equal(new[] { "C", "B", "A" }, copy.Select(p => p.Properties.PropertyName).ToArray());
+            Assert.True(copy.Up(copy.Skip(1).First()));
+            Assert.Equal(new[] { "B", "C", "A" }, copy.Properties.Select(p => p.PropertyName).ToArray());
+        }
+
+        [Theory]
+        [InlineData("Name", EntityAttributeDataType.Text, false)]
+        [InlineData("Secret", EntityAttributeDataType.Text, true)]
+        [InlineData("Owner", EntityAttributeDataType.Text, false)]
+        [InlineData("Owner", EntityAttributeDataType.Entity, true)]
+        [InlineData("Lines", EntityAttributeDataType.Entity, false)]
+        public void SaveOptions_SkipsDeniedOrUnacceptedAttributes(string name, EntityAttributeDataType dataType, bool skipped)
+        {
+            var options = new alnevan.galnelio.save.SaveOptions { SkipAttributeOptions = new alnevan.galnelio.save.SkipAttributeOptions { DenyComplexAttributesUnlessAccepted = true } };
+            options.SkipAttributeOptions.DeniedSimpleAttributes.Add("Secret");
+            options.SkipAttributeOptions.AcceptedComplexAttributes.Add("Lines");
+            Assert.Equal(skipped, options.SkipAttribute(name, dataType));
+            Assert.False(new alnevan.galnelio.save.SaveOptions().SkipAttribute(name, dataType));
+        }
+
+        [Theory]
+        [InlineData("Name", "", "Name", "", "")]
+        [InlineData("Order.Name", "Order", "Name", "", "")]
+        [InlineData("Order.Customer.Name", "Order", "Customer", "", "Name")]
+        [InlineData("Order.Customer.Contact.Name", "Order", "Customer", "Contact", "Name")]
+        public void NamePath_ParsesAndFormatsPaths(string path, string entity, string attribute, string linkedEntity, string linkedAttribute)
+        {
+            var namePath = new NamePath(path);
+            Assert.Equal(new[] { entity, attribute, linkedEntity, linkedAttribute },
+                new[] { namePath.EntityName, namePath.AttributeName, namePath.LinkedEntityName, namePath.LinkedAttributeName });
+            Assert.Equal(path, namePath.ToString());
         }
 
         [Fact]

@@ -25,6 +25,7 @@ using alnevan.galnelio.location;
 using alnevan.galnelio.location.loader;
 using alnevan.galnelio.plangrid;
 using alnevan.galnelio.property;
+using alnevan.galnelio.session;
 using alnevan.galnelio.timezone;
 using alnevan.galnelio.timezone.loader;
 using alnevan.galnelio.weather;
@@ -33,8 +34,15 @@ using Xunit;
 
 namespace alnevan.galnelio.Tests
 {
-    public class MiscTests
+    public class MiscTests : IClassFixture<PlatformServerFixture>
     {
+        private readonly PlatformServerFixture _fixture;
+
+        public MiscTests(PlatformServerFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
         [Fact]
         public void CompressionRoundTripRestoresTheText()
         {
@@ -334,17 +342,6 @@ namespace alnevan.galnelio.Tests
             var loader = new environment.ConfigurationLoader();
             Assert.Equivalent(configuration, loader.CreateFromXml(XElement.Parse(loader.CreateXml(configuration).ToString())));
         }
-    }
-
-    public class MiscControllerTests : IClassFixture<PlatformServerFixture>
-    {
-        private readonly PlatformServerFixture _fixture;
-
-        public MiscControllerTests(PlatformServerFixture fixture)
-        {
-            _fixture = fixture;
-        }
-
         /// <summary>The body of the last request that carried the command.</summary>
         private string sent(string commandName)
         {
@@ -485,6 +482,21 @@ namespace alnevan.galnelio.Tests
 
             Assert.True(received.Wait(10000));
             Assert.Equal(("https://auth.example", 3, "7.1"), (result.Result.AuthenticationUrl, result.Result.ServiceVersion, result.Result.Build));
+        }
+
+        [Fact]
+        public void DeletedListControllerCallsTheHandlerWhenTheCommandFails()
+        {
+            using (var ended = new PlatformServerFixture())
+            {
+                PlatformServerFixture.Wait<Result>(done => new SessionController(ended.Settings, null).EndSession(r => done(r)));
+                DataResult<List<FileItem>> received = null;
+
+                new DeletedListController(ended.Settings, null).GetDeletedListItemViews(808, r => received = r);
+
+                Assert.NotNull(received);
+                Assert.False(received.CompletedWithoutErrors);
+            }
         }
     }
 }

@@ -258,6 +258,29 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void DomainController_ReadsDomainUserFromDataSource()
+        {
+            var dataSource = new alnevan.galnelio.data.DataSource("alnevan_UserManagement.alnevan_DomainUserData");
+            var user = new Entity("alnevan_UserManagement.alnevan_DomainUser");
+            user.AddAttribute("alnevan_DomainUser.Id", EntityAttributeDataType.Integer, 31L);
+            user.AddAttribute("alnevan_DomainUser.FirstName", EntityAttributeDataType.Text, "Gina");
+            user.AddAttribute("alnevan_DomainUser.IsActive", EntityAttributeDataType.Boolean, true);
+            var entitySet = new EntitySet();
+            entitySet.Entities.Add(user);
+            SaveResult saved = null;
+            new alnevan.galnelio.data.DataSourceController(settings(), null).Save(dataSource, new alnevan.galnelio.data.DataSourceCriteria(dataSource), entitySet, r => saved = r);
+
+            DataResult<DomainUser> result = null;
+            new DomainController(settings(), null).GetDomainUser(31, r => result = r);
+
+            Assert.True(saved.CompletedWithoutErrors);
+            Assert.Equal(31, result.Result.Id);
+            Assert.Equal("Gina", result.Result.FirstName);
+            Assert.True(result.Result.IsActive);
+            Assert.Contains(Server.Requests, r => r.DataSources.Contains(dataSource.Name) && r.Path == "/domain/execute");
+        }
+
+        [Fact]
         public void DomainProfileController_SavesLastProfile()
         {
             Result result = null;
@@ -385,6 +408,37 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("domainId=77", Server.Requests.Last(r => r.Path == "/Backend/GetDomainUsers").Query);
             var refused = Assert.ThrowsAny<Exception>(() => new ServiceCall(Server.BaseUri + "/Activation", "Check").Post<string>());
             Assert.IsType<PlatformException>(refused.GetBaseException());
+        }
+
+        private class Probe
+        {
+            public string DisplayName { get; set; }
+            public int Count { get; set; }
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task AsyncServiceCall_PostsJsonAndReadsReply()
+        {
+            Server.SetJsonResult("hub/Probe", "{\"displayName\":\"back\",\"count\":2}");
+
+            var reply = await new AsyncServiceCall(Server.BaseUri + "/hub", "Probe").Query("sessionToken", "t").Data(new Probe { DisplayName = "out", Count = 1 }).Post<Probe>();
+            var unpaid = await Assert.ThrowsAnyAsync<Exception>(() => new AsyncServiceCall(Server.BaseUri + "/Store", "Buy").Post<Probe>());
+
+            Assert.Equal("back", reply.DisplayName);
+            Assert.Equal(2, reply.Count);
+            var sentBody = Newtonsoft.Json.Linq.JObject.Parse(Server.Requests.Last(r => r.Path == "/hub/Probe").Body);
+            Assert.Equal("out", (string)sentBody["displayName"]);
+            Assert.Contains("Probe", (string)sentBody["$type"]);
+            Assert.IsType<ServiceException>(unpaid.GetBaseException());
+        }
+
+        [Fact]
+        public void ActionController_CallsActionServiceOverNetTcp()
+        {
+            // No net.tcp action service can be hosted here: the call must get as far as the wire.
+            var controller = new ActionController("net.tcp://127.0.0.1:" + PlatformServer.FreePort() + "/ActionService");
+
+            Assert.ThrowsAny<System.ServiceModel.CommunicationException>(() => controller.GetPublicDataRequest(Guid.NewGuid()));
         }
 
         [Fact]

@@ -191,7 +191,7 @@ namespace alnevan.galnelio.app
                 }
             }
 
-            // Deployments falls back to an empty collection named "App.Deployments" both when the
+            // Deployments falls back to an empty collection named "Deployments" (written as App.Deployments) both when the
             // source is null and when it is empty.
             if (app.Deployments != null && app.Deployments.Count() > 0)
             {
@@ -200,7 +200,7 @@ namespace alnevan.galnelio.app
             }
             else
             {
-                Deployments = new AppDeploymentCollection("App.Deployments");
+                Deployments = new AppDeploymentCollection("Deployments");
             }
 
             // Launch is rebuilt from the source's copied properties, or created empty, so it is

@@ -608,7 +608,7 @@ namespace alnevan.galnelio.app
             }
             // Deployments are rebuilt only from their property collection, not item by item. A
             // source that is null or has no entries gets a new collection with the name
-            // "App.Deployments", so a copy always ends up with a non-null Deployments.
+            // "Deployments" (written as App.Deployments), so a copy always ends up with a non-null Deployments.
             if (container.Deployments != null && container.Deployments.Count() > 0)
             {
                 PropertyCollection pc = new PropertyCollection(container.Deployments.Properties);
@@ -616,7 +616,7 @@ namespace alnevan.galnelio.app
             }
             else
             {
-                Deployments = new AppDeploymentCollection("App.Deployments");
+                Deployments = new AppDeploymentCollection("Deployments");
             }
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using alnevan.galnelio.capability.loader;
 using alnevan.galnelio.loader;
 
@@ -34,6 +35,11 @@ namespace alnevan.galnelio.capability
             set { _enabled = value; }
         }
 
+        /// <summary>
+        /// Written by CapabilityLoader; a dictionary has no XmlSerializer form, so serializers of
+        /// the types that hold capabilities leave it out.
+        /// </summary>
+        [XmlIgnore]
         public Dictionary<string, string> Settings
         {
             get { return _settings; }

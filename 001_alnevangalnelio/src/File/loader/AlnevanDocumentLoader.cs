@@ -67,7 +67,8 @@ namespace alnevan.galnelio.file.loader
             alnevanDocumentXml.SetValue("HubPath", alnevanDocument.HubPath);
             if (alnevanDocument.EntityKey != null)
             {
-                alnevanDocumentXml.Add(_entityKeyLoader.CreateXml(alnevanDocument.EntityKey));
+                // Written under "EntityKey", the name createFromXml looks for.
+                alnevanDocumentXml.Add(_entityKeyLoader.CreateXml(alnevanDocument.EntityKey, "EntityKey"));
             }
 
             if (alnevanDocument.Entity != null)

@@ -91,7 +91,11 @@ namespace alnevan.galnelio.file.loader
             if (alnevanFile.FileView != null)
             {
                 ViewResultLoader fileViewLoader = new ViewResultLoader();
-                alnevanFileXml.Add(fileViewLoader.CreateXml(alnevanFile.FileView));
+                // The view result loader writes "ViewResult"; it is renamed to the "FileView" read
+                // in createFromXml.
+                XElement fileViewXml = fileViewLoader.CreateXml(alnevanFile.FileView);
+                fileViewXml.Name = "FileView";
+                alnevanFileXml.Add(fileViewXml);
             }
             if (alnevanFile.PdfFile != null)
             {

@@ -51,9 +51,10 @@ namespace alnevan.galnelio.account.preferences
         }
 
         /// <summary>
-        /// Copies only the persistence fields; the base settings keep their defaults.
+        /// Copies the persistence fields and, through the base, the action settings.
         /// </summary>
         public ActionFlyoutControlSettings(ActionFlyoutControlSettings settings)
+            : base(settings)
         {
             PersistenceEnabled = settings.PersistenceEnabled;
             PersistenceScope = settings.PersistenceScope;

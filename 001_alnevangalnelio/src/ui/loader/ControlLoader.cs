@@ -685,7 +685,7 @@ namespace alnevan.galnelio.ui.loader
 
             if (control.Behaviors != null && control.Behaviors.Any())
             {
-                control.Behaviors.Properties.CreateXml();
+                xml.Add(control.Behaviors.Properties.CreateXml());
             }
 
             return xml;

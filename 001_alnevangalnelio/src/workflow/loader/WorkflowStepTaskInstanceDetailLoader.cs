@@ -61,7 +61,8 @@ namespace alnevan.galnelio.workflow.loader
         {
             if (detail.StepTask != null)
             {
-                detailXml.Add(_workflowStepTaskLoader.CreateXml(detail.StepTask));
+                // Written under Xml.StepTask, the name createFromXml looks for.
+                detailXml.Add(_workflowStepTaskLoader.CreateXml(detail.StepTask, Xml.StepTask));
             }
 
             // An empty participant list writes no element, so it reads back the same as a missing

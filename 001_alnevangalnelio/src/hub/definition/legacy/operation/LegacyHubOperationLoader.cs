@@ -61,6 +61,8 @@ namespace alnevan.galnelio.hub.definition.legacy.operation
         protected override void createXml(LegacyHubOperation operation,
             XElement operationXml)
         {
+            // Every kind of operation keeps its name, as createFromXml reads it for all of them.
+            operationXml.SetValue(Xml.Name, operation.Name);
 
             // Unlike the other branches, this is a separate if and not part of an else-if chain,
             // so the checks run one after another. Each operation still matches only one class
