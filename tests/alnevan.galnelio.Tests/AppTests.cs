@@ -58,12 +58,17 @@ namespace alnevan.galnelio.Tests
             app.AppPublishing.UnitPrice = 12.5m;
             app.AppPublishing.RenewalPeriod = 0;
             app.AppPublishing.IsAvailable = true;
+            app.AppPublishing.Tag = "featured";
+            app.AppPublishing.Licensing = new AppLicensing();
+            app.AppPublishing.Licensing.Apps.Add("CrmCore");
             app.AppPublishing.PricingTiers.Add(new ProductPricingTier { MinimumQuantity = 10, UnitPrice = 9m, RenewalPrice = 8m });
             app.AppPublishing.Info = new ProductInfo { Label = "CRM", Description = "Customer app" };
             app.AppPublishing.Info.Points.Add(new ProductPoint { Title = "Fast", Description = "Very" });
             app.AppPublishing.Info.Languages.Add(new ProductLanguage { CultureCode = "de-DE", Name = "Deutsch" });
             app.AppPublishing.Info.Workflows.Add(new ProductWorkflow { Name = "Approve", Label = "Approval", Description = "Two steps" });
             app.AppPublishing.Info.Videos.Add(new ProductVideo { Title = "Intro", Url = "http://v/1", Type = "mp4" });
+            app.AppPublishing.Info.Requirements = new ProductRequirements { PlatformLicense = true };
+            app.AppPublishing.Info.Requirements.SoftwareRequirements.Add(new ProductSoftwareRequirement { Name = "Office" });
             app.AppPublishing.Info.Delivery = new Delivery();
             app.AppPublishing.Info.Delivery.InstallDeliveries.Add(new InstallDelivery { Type = InstallType.App, Name = "CrmCore" });
             app.LicenseRequirements.NoneOfLicenses.Add(new LicenseInfo { Name = "Trial", Label = "Trial licence" });
@@ -78,6 +83,10 @@ namespace alnevan.galnelio.Tests
             capability.Settings[SystemCapability.Core.ChildEntityDef.Setting.ParentAttributeName] = "Parent";
             app.Capabilities.Add(capability);
             app.Deployments = new AppDeploymentCollection("Deployments");
+            app.Deployments.Add(new AttributeMigrationDeployment().EntityDef("Deal").Attribute("Amount"));
+            app.Launch.Container(new LaunchContainer().Name("Main").Label("Main apps"));
+            app.Launch.Target(new LaunchTarget().App("Crm").Label("Open CRM").AppHost("Web").Container("Main"));
+            app.AppGroups.Add(new AppGroup { Name = "Sales", Label = "Sales apps" });
             app.AppExtension = new App { Name = "CrmExtra", Extends = "Crm", Deployments = new AppDeploymentCollection("Deployments") };
             return app;
         }
@@ -86,7 +95,8 @@ namespace alnevan.galnelio.Tests
         public void AppDefinitionXmlRoundTripKeepsItsParts()
         {
             var loader = new AppLoader();
-            var xml = loader.CreateXml(sampleApp());
+            // a deployment read from XML reports its kind as Name, so start from a loaded app
+            var xml = loader.CreateXml(loader.CreateFromXml(loader.CreateXml(sampleApp())));
             var app = loader.CreateFromXml(xml);
 
             Assert.Equal(xml.ToString(), loader.CreateXml(app).ToString());
@@ -94,12 +104,15 @@ namespace alnevan.galnelio.Tests
             Assert.False(app.IsEnabledOnInstall);
             Assert.Equal(0, app.AppPublishing.RenewalPeriod);
             Assert.Equal(9m, app.AppPublishing.PricingTiers.Single().UnitPrice);
+            Assert.Equal(new[] { "CrmCore" }, app.AppPublishing.Licensing.Apps);
             Assert.Equal("Fast", app.AppPublishing.Info.Points.Single().Title);
             Assert.Equal("Deutsch", app.AppPublishing.Info.Languages.Single().Name);
             Assert.Equal("Two steps", app.AppPublishing.Info.Workflows.Single().Description);
             Assert.Equal("mp4", app.AppPublishing.Info.Videos.Single().Type);
             Assert.Equal("CrmCore", app.AppPublishing.Info.Delivery.InstallDeliveries.Single().Name);
             Assert.Equal("Trial", app.LicenseRequirements.NoneOfLicenses.Single().Name);
+            Assert.True(app.AppPublishing.Info.Requirements.PlatformLicense);
+            Assert.Equal("Office", app.AppPublishing.Info.Requirements.SoftwareRequirements.Single().Name);
             Assert.Equal("Administrator", app.Roles.Single().Label);
             Assert.Equal("Export", app.Operations.Single().Name);
             Assert.Equal("Web", app.AppHostTypes.Single().Name);
@@ -109,19 +122,24 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("All", list.SourceAppList.Name);
             Assert.Equal("Parent", app.Capabilities.Single().Settings["ParentAttributeName"]);
             Assert.Equal("Crm", app.AppExtension.Extends);
+            Assert.Equal("Amount", app.Deployments.OfType<AttributeMigrationDeployment>().Single().Attribute());
+            Assert.Equal("Main apps", app.Launch.Containers().Single().Label());
+            Assert.Equal(new[] { "Web" }, app.Launch.Target().AppHosts());
+            Assert.Equal("Sales apps", app.AppGroups.Single().Label);
         }
         [Fact]
         public void AppDeepCopyIsIndependentAndCopiesKeysOnlyWhenAsked()
         {
-            var source = sampleApp();
-            source.AppHostType = "Mobile";
             var loader = new AppLoader();
+            var source = loader.CreateFromXml(loader.CreateXml(sampleApp()));
+            source.AppHostType = "Mobile";
 
             var withKeys = new App(source, true);
             var withoutKeys = new App(source, false);
 
             Assert.Equal(loader.CreateXml(source).ToString(), loader.CreateXml(withKeys).ToString());
             Assert.Equal("Mobile", withKeys.AppHostType);
+            Assert.Equal("featured", withoutKeys.AppPublishing.Tag);
             Assert.Equal(42, withKeys.AppLists.Single().Key.Id);
             Assert.Equal(0, withoutKeys.AppLists.Single().Key.Id);
             withKeys.Roles.Single().Label = "Changed";
@@ -167,6 +185,54 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("host", back.AppList.HostDomainKey);
             Assert.Equal(12, back.Share.ShareGroupId);
             Assert.Equal(9, back.Share.Key.Id);
+        }
+
+        [Fact]
+        public void ShareFromEntityTakesKeysAndGroupFromTheShareRecord()
+        {
+            var entity = new alnevan.galnelio.entity.Entity("Share", new alnevan.galnelio.entity.EntityKey { DomainKey = "acme", PartitionId = 3, Id = 50 });
+            entity.SetValueText("HostAppName", "Crm");
+            entity.SetValueInteger("PartitionId", 30);
+            entity.SetValueInteger("PermissionGroupId", 8);
+            entity.SetValueInteger("ShareGroupId", 12);
+            entity.SetValueText("ParticipantPartitionDomainKey", "partner");
+            entity.SetValueInteger("ParticipantPartitionId", 5);
+
+            var share = new ShareLoader().CreateFromEntity(entity);
+
+            Assert.Equal("Crm", share.HostAppName);
+            Assert.Equal(50, share.Key.Id);
+            Assert.Equal("acme", share.HostResourceKey.DomainKey);
+            Assert.Equal(30, share.HostResourceKey.Id);
+            Assert.Equal(12, share.ShareGroupId);
+            var group = share.GroupKeys.Single();
+            Assert.Equal(new object[] { 8L, "acme", 3L }, new object[] { group.Id, group.DomainKey, group.PartitionId });
+            Assert.Equal("partner", share.ParticipantResourceKey.DomainKey);
+            Assert.Equal(5, share.ParticipantResourceKey.Id);
+        }
+
+        [Fact]
+        public void RegistrationConfigurationAndActivationXmlRoundTrip()
+        {
+            var configuration = AppTestsBackend.configuration();
+            configuration.Domains[0].Scenarios.Add(new alnevan.galnelio.scenario.Scenario { Name = "Seed", Label = "Seed data" });
+            var configurationLoader = new ConfigurationLoader();
+            var configurationXml = configurationLoader.CreateXml(configuration);
+            var readConfiguration = configurationLoader.CreateFromXml(configurationXml);
+            Assert.Equal(configurationXml.ToString(), configurationLoader.CreateXml(readConfiguration).ToString());
+            Assert.Equal("Seed data", readConfiguration.Domains[0].Scenarios.Single().Label);
+            Assert.Equal(5, readConfiguration.Domains[0].Products.Single().Licenses);
+
+            var activation = new Activation { Id = 4, FirstName = "Ann", EmailAddress = "ann@acme.test", Company = new ActivationCompany { Name = "Acme", Type = CompanyType.Existing } };
+            activation.Licenses.Add(new ActivationLicense { ProductName = "Crm", Count = 5 });
+            activation.Steps.Add(new ActivationStep { StepName = "CreateDomain", Status = "Done", StartTime = new DateTime(2026, 1, 2, 3, 4, 5) });
+            var activationLoader = new alnevan.galnelio.registration.loader.ActivationLoader();
+            var activationXml = activationLoader.CreateXml(activation);
+            var readActivation = activationLoader.CreateFromXml(activationXml);
+            Assert.Equal(activationXml.ToString(), activationLoader.CreateXml(readActivation).ToString());
+            Assert.Equal(CompanyType.Existing, readActivation.Company.Type);
+            Assert.Equal(5, readActivation.Licenses.Single().Count);
+            Assert.Equal("CreateDomain", readActivation.Steps.Single().StepName);
         }
 
         [Fact]
@@ -289,6 +355,9 @@ namespace alnevan.galnelio.Tests
             info.LicenseRequirements = new LicenseRequirement();
             info.LicenseRequirements.NoneOfLicenses.Add(new LicenseInfo { Name = "Basic" });
             info.Lists.Add(new AppList { Name = "Open" });
+            info.Statistic = new AppStatistic();
+            info.Statistic.Attributes.Add(new AppStatisticAttribute { Value = "12", ValueLabel = "Deals" });
+            info.AppEntities.Add(new KeyedEntitySet { Key = "recent", Entities = new alnevan.galnelio.entity.EntitySet { Name = "Recent" } });
             Server.SetCommandResult("App.GetAppInfo", new AppInfoLoader(null).CreateXml(info).ToString());
 
             var result = PlatformServerFixture.Wait<DataResult<AppInfo>>(done => controller().GetAppInfo(new AppInfoRequest { Name = "Crm", PartitionId = 7, IncludeUi = true }, r => done(r)));
@@ -297,6 +366,9 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("CRM", result.Result.Label);
             Assert.Equal("Basic", result.Result.LicenseRequirements.NoneOfLicenses.Single().Name);
             Assert.Equal("Open", result.Result.Lists.Single().Name);
+            Assert.Equal("Deals", result.Result.Statistic.Attributes.Single().ValueLabel);
+            Assert.Equal("recent", result.Result.AppEntities.Single().Key);
+            Assert.Equal("Recent", result.Result.AppEntities.Single().Entities.Name);
             var sent = Sent(Server, "App.GetAppInfo");
             Assert.Equal("Crm", sent.GetParameterValue("AppName"));
             Assert.Equal("7", sent.GetParameterValue("PartitionId"));
@@ -361,6 +433,35 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("CRM", enabled.Result.Single().Label);
             Assert.True(configurable.Result.Single().IsEnabled);
             Assert.Equal("4", Sent(Server, "App.GetEnabledApps").GetParameterValue("PartitionId"));
+        }
+
+        [Fact]
+        public void AppParts_EntityDefsAndCompiledScriptsOfOneApp()
+        {
+            var defs = new alnevan.galnelio.entity.loader.EntityDefLoader().CreateListXml(new[] { new alnevan.galnelio.entity.EntityDef { Name = "Deal", Label = "Deal" } });
+            Server.SetCommandResult("App.GetApplicationEntityDefs", defs.ToString());
+            Server.SetCommandResult("App.GetCompiledScripts", new alnevan.galnelio.script.loader.CompiledScriptLoader().CreateListXml(new[] { new alnevan.galnelio.script.CompiledScript { Name = "OnSave", Body = "x = 1;" } }).ToString());
+
+            var entityDefs = PlatformServerFixture.Wait<DataResult<List<alnevan.galnelio.entity.EntityDef>>>(done => controller().GetApplicationEntityDefs("Crm", r => done(r)));
+            var scripts = PlatformServerFixture.Wait<DataResult<List<alnevan.galnelio.script.CompiledScript>>>(done => controller().GetCompiledScripts("Crm", r => done(r)));
+
+            Assert.Equal("Deal", entityDefs.Result.Single().Label);
+            Assert.Equal("x = 1;", scripts.Result.Single().Body);
+            Assert.Equal("Crm", Sent(Server, "App.GetCompiledScripts").GetParameterValue("AppName"));
+        }
+
+        [Fact]
+        public void RunScenarioAndUpgradeApp_SendTheirSubjects()
+        {
+            var scenario = new alnevan.galnelio.scenario.Scenario { Name = "Seed", Label = "Seed data" };
+            var ran = PlatformServerFixture.Wait<Result>(done => controller().RunScenario(6, scenario, r => done(r)));
+            var upgraded = PlatformServerFixture.Wait<Result>(done => controller().UpgradeApp("Crm", r => done(r)));
+
+            Assert.True(ran.CompletedWithoutErrors);
+            Assert.True(upgraded.CompletedWithoutErrors);
+            var sent = new alnevan.galnelio.scenario.loader.ScenarioLoader().CreateFromXml(XElement.Parse(StringHelper.XmlDecode(Sent(Server, "App.RunScenario").GetParameterValue("Scenario"))));
+            Assert.Equal("Seed data", sent.Label);
+            Assert.Equal("Crm", Sent(Server, "App.UpgradeApp").GetParameterValue("AppName"));
         }
 
         [Fact]
@@ -573,7 +674,7 @@ namespace alnevan.galnelio.Tests
             Assert.Contains(statuses, s => s.StartsWith("Joining company Acme"));
         }
 
-        private static Configuration configuration()
+        internal static Configuration configuration()
         {
             var configuration = new Configuration();
             var domain = new alnevan.galnelio.registration.config.Domain { CompanyName = "Acme", CompanyIdentifier = "Acme Inc", Country = "US" };

@@ -179,6 +179,12 @@ namespace alnevan.galnelio.Tests
                 x => { var l = new EntityViewLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
             { "<Guard Name=\"OnlyOpen\"><Where><Attribute Name=\"Order.Open\"><IsTrue /></Attribute></Where><Error Code=\"6070\" Type=\"Lock\" /></Guard>",
                 x => { var l = new WorkflowGuardLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<EntityDefaultContext><SuggestedAutoNumbers><SuggestedAutoNumber EntityDefPath=\"Order.Number\"><Suggestions><Suggestion ClientId=\"c1\" Number=\"A-1\" /></Suggestions></SuggestedAutoNumber></SuggestedAutoNumbers><ParentEntity><Entity EntityDef=\"App.Order\"><Key PartitionId=\"3\" Id=\"42\" /></Entity></ParentEntity></EntityDefaultContext>",
+                x => { var l = new EntityDefaultContextLoader(null); return l.CreateXml(l.CreateFromXml(x), "EntityDefaultContext"); } },
+            { "<DataFields><DataField>Order.Name</DataField><DataField>Order.Total</DataField></DataFields>",
+                x => { var l = new DataFieldCollectionLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<ReportableDataSource Name=\"R\" AppName=\"App\" ListName=\"Orders\" ListType=\"Default\" ReportTitle=\"All orders\" Partition=\"3\" DataSourceSchema=\"&amp;lt;a/&amp;gt;\"><DataSource Name=\"App.Orders\" /><Criteria Page=\"2\" PageSize=\"10\" /></ReportableDataSource>",
+                x => { var l = new ReportableDataSourceLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
         };
 
         public static IEnumerable<object[]> RoundTripXml()
@@ -266,6 +272,27 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void CopyRules_RoundTripThroughTheirDefinition()
+        {
+            var copy = new alnevan.galnelio.entity.copy.Copy()
+                .SetValue(new alnevan.galnelio.entity.copy.setvalue.Date().Path("Order.Due").UseCurrent(true))
+                .SetValue(new alnevan.galnelio.entity.copy.setvalue.Text().Path("Order.Name").Value("copy"))
+                .Source(new alnevan.galnelio.entity.copy.source.Source().EntityDef("App.Order").CopyOutwardReferences(true)
+                    .SetValue(new alnevan.galnelio.entity.copy.setvalue.Empty()));
+
+            var loaded = new alnevan.galnelio.entity.copy.Copy(new PropertyCollection(XElement.Parse(copy.Definition)));
+
+            var setValues = loaded.SetValues().ToList();
+            Assert.True(((alnevan.galnelio.entity.copy.setvalue.Date)setValues[0]).UseCurrent());
+            Assert.Equal("Order.Due", setValues[0].Path());
+            Assert.Equal("copy", ((alnevan.galnelio.entity.copy.setvalue.Text)setValues[1]).Value());
+            var source = loaded.Sources().Single();
+            Assert.Equal("App.Order", source.EntityDef());
+            Assert.True(source.CopyOutwardReferences());
+            Assert.IsType<alnevan.galnelio.entity.copy.setvalue.Empty>(source.SetValues().Single());
+        }
+
+        [Fact]
         public void PropertiedCollection_MovesItemsAndFollowsReplacedDefinition()
         {
             var list = new PropertiedCollection<Propertied>("Items");
@@ -314,6 +341,56 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(new[] { entity, attribute, linkedEntity, linkedAttribute },
                 new[] { namePath.EntityName, namePath.AttributeName, namePath.LinkedEntityName, namePath.LinkedAttributeName });
             Assert.Equal(path, namePath.ToString());
+        }
+
+        [Fact]
+        public void ParameterCollection_MergesByItsRules()
+        {
+            var target = ParameterHelper.CreateParameters("a=1;b=;c=3");
+            var source = ParameterHelper.CreateParameters("a=9;b=8;d=7");
+
+            var merged = new ParameterCollection(target);
+            merged.Merge(source, false);
+            Assert.Equal("a=1;b=;c=3;d=7", ParameterHelper.CreateParameterString(merged));
+            var ifEmpty = new ParameterCollection(target);
+            ifEmpty.MergeIfEmpty(source);
+            Assert.Equal("a=1;b=8;c=3;d=7", ParameterHelper.CreateParameterString(ifEmpty));
+            var overwritten = new ParameterCollection(target);
+            overwritten.Merge(source, true);
+            Assert.Equal("9", overwritten.GetParameterValue("a"));
+
+            Assert.True(overwritten.HasIdenticalParameterTo(source, false));
+            Assert.False(overwritten.HasIdenticalParameterTo(source, true));
+            Assert.False(target.HasIdenticalParameterTo(source, false));
+        }
+
+        private class ListLogListener : alnevan.galnelio.common.ILogListener
+        {
+            public readonly List<string> Lines = new List<string>();
+
+            public void Write(LogLevel logLevel, DateTime time, string logName, string message)
+            {
+                Lines.Add(logLevel + " " + logName + " " + message);
+            }
+        }
+
+        [Fact]
+        public void Logger_FansEntriesOutToListeners()
+        {
+            var listener = new ListLogListener();
+            Logger.AddLogListener(listener);
+            try
+            {
+                Logger.Create("core").Warning("{0} of {1}", 1, 2);
+                Logger.Error("core", "{braces} kept");
+            }
+            finally
+            {
+                Logger.RemoveLogListener(listener);
+            }
+            Logger.Create("core").Information("after removal");
+
+            Assert.Equal(new[] { "Warning core 1 of 2", "Error core {braces} kept" }, listener.Lines.Where(l => l.Contains(" core ")).ToArray());
         }
 
         [Fact]
@@ -387,6 +464,30 @@ namespace alnevan.galnelio.Tests
             Assert.True(ConditionHelper.ConditionsMet(entity, conditions));
             entity.SetValueInteger("Count", 3);
             Assert.False(ConditionHelper.ConditionsMet(entity, conditions));
+
+            // a plain object is read through its properties (or dictionary entries)
+            var open = new Dictionary<string, object> { { "Count", 11L }, { "Name", "a" }, { "Open", true } };
+            Assert.True(ConditionHelper.ConditionsMet(open, conditions));
+            var property = new Conditional { Type = ConditionalType.Property, Name = "Key.PartitionId", Operator = OperatorType.Equals, Value = "3" };
+            Assert.True(ConditionHelper.ConditionsMet(entity, new[] { property }));
+        }
+
+        [Fact]
+        public void ConditionHelper_FlattensConditionTreeIntoFilterChain()
+        {
+            Func<string, OperatorType, Conditional> leaf = (name, op) => new Conditional { Type = ConditionalType.Attribute, Name = name, Operator = op };
+            var or = new Conditional { Type = ConditionalType.Or };
+            or.Conditionals.Add(leaf("B", OperatorType.Equals));
+            or.Conditionals.Add(leaf("C", OperatorType.Equals));
+            var and = new Conditional { Type = ConditionalType.And };
+            and.Conditionals.Add(leaf("D", OperatorType.Equals));
+            var notEqualOr = new Conditional { Type = ConditionalType.Or };
+            notEqualOr.Conditionals.Add(leaf("E", OperatorType.DoesNotEqual));
+            var conditions = new List<Conditional> { leaf("A", OperatorType.Equals), or, and, leaf("E", OperatorType.IsNull), notEqualOr };
+
+            var filters = ConditionHelper.GetFilters(conditions, 0, null, (c, indent, previous) => c.Name + ":" + c.Operator + ":" + indent + ":" + previous).ToList();
+
+            Assert.Equal(new[] { "A:Equals:0:", "B:Equals:1:Or", "C:Equals:1:Or", "D:Equals:0:And", "E:DoesNotEqual:0:And" }, filters);
         }
 
         [Fact]
@@ -600,6 +701,54 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(EntityType.Document, result.Result.EntityType);
             Assert.Equal(EntityAttributeDataType.Integer, result.Result.Attributes.Get("Count").DataType);
             Assert.Equal(new[] { "Name", "Count" }, result.Result.Attributes.GetNames().ToArray());
+        }
+
+        [Fact]
+        public void EntityController_GetsEntityHistoryWithLinks()
+        {
+            _fixture.Server.SetCommandResult("Entity.GetHistory",
+                "<EntityHistory><EntityHistoryEntry Action=\"Update\" Instance=\"2\"><EntityHistoryEntryDetails><EntityHistoryEntryDetail Attribute=\"Name\" NewValue=\"b\" PreviousValue=\"a\" /></EntityHistoryEntryDetails></EntityHistoryEntry></EntityHistory>" +
+                "<EntityHistoryLinks><EntityHistoryLink AttributeName=\"Lines\" EntityId=\"11\" IsActive=\"true\" /></EntityHistoryLinks>");
+            var controller = new EntityController(_fixture.Settings, null);
+
+            var result = PlatformServerFixture.Wait<DataResult<Tuple<IEnumerable<EntityHistoryEntry>, IEnumerable<EntityHistoryLink>>>>(
+                done => controller.GetEntityHistory("App.Order", new EntityKey("|3|42||"), false, r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            var entry = result.Result.Item1.Single();
+            Assert.Equal("Update", entry.Action);
+            Assert.Equal("b", entry.Details.Single().NewValue);
+            Assert.Equal(11, result.Result.Item2.Single().EntityId);
+        }
+
+        [Fact]
+        public void EntityController_ChecksSaveToListConflicts()
+        {
+            _fixture.Server.SetCommandResult("Entity.SaveToListConflictCheck",
+                "<SaveToListConflictResult DestinationFileExists=\"true\" FileName=\"a.pdf\" LockState=\"&lt;State CurrentState=&quot;Locked&quot; OwnerLastName=&quot;Lee&quot; /&gt;\" />");
+            var controller = new EntityController(_fixture.Settings, null);
+            var request = new EntitySaveToListRequest { SourceEntityId = 42, TargetAppName = "App", TargetPartitionId = 3 };
+
+            var result = PlatformServerFixture.Wait<DataResult<SaveToListConflictResult>>(done => controller.SaveToListConflictCheck(request, r => done(r)));
+
+            Assert.True(result.Result.DestinationFileExists);
+            Assert.Equal(EntityLockStateEnum.Locked, result.Result.LockState.CurrentState);
+            Assert.Equal("Lee", result.Result.LockState.OwnerLastName);
+        }
+
+        [Fact]
+        public void DataSourceController_RunsDataSourceReport()
+        {
+            _fixture.Server.SetCommandResult("DataSource.DataSourceReport", "report-42");
+            var controller = new DataSourceController(_fixture.Settings, null);
+            var reportable = new ReportableDataSource { AppName = "App", ReportTitle = "Orders", DataSource = new DataSource("App.Orders") };
+
+            var result = PlatformServerFixture.Wait<DataResult<string>>(done => controller.ExecuteDataSourceReport(reportable, r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            Assert.Equal("report-42", result.Result);
+            var sent = _fixture.Server.Requests.Last(r => r.Commands.Contains("DataSource.DataSourceReport"));
+            Assert.Contains("App.Orders", System.Net.WebUtility.UrlDecode(sent.Body));
         }
 
         [Fact]

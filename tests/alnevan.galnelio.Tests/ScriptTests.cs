@@ -12,6 +12,10 @@ using alnevan.galnelio.blockscript.runtime;
 using alnevan.galnelio.blockscript.runtime.executor;
 using alnevan.galnelio.blockscript.runtime.slot;
 using alnevan.galnelio.condition;
+using alnevan.galnelio.data;
+using alnevan.galnelio.report;
+using alnevan.galnelio.report.enums;
+using alnevan.galnelio.report.loader;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.entityflow;
 using alnevan.galnelio.entityflow.loader;
@@ -24,6 +28,8 @@ using alnevan.galnelio.scenario;
 using alnevan.galnelio.scenario.loader;
 using alnevan.galnelio.script;
 using alnevan.galnelio.script.loader;
+using alnevan.galnelio.app;
+using alnevan.galnelio.app.loader;
 using alnevan.galnelio.autonumber;
 using alnevan.galnelio.autonumber.loader;
 using alnevan.galnelio.common;
@@ -34,6 +40,9 @@ using alnevan.galnelio.exchangelist;
 using alnevan.galnelio.export;
 using alnevan.galnelio.file;
 using alnevan.galnelio.import;
+using alnevan.galnelio.inflow;
+using alnevan.galnelio.inflow.loader;
+using alnevan.galnelio.inflow.operation;
 using alnevan.galnelio.outflow;
 using alnevan.galnelio.outflow.loader;
 using alnevan.galnelio.parameter;
@@ -242,6 +251,12 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("Closed", guard.Error.Caption);
             AssertXml.Same(xml, loader.CreateXml(guard));
 
+            guard.Where = new List<Conditional> { new Conditional { Type = ConditionalType.Attribute, Target = "Job.Status", Operator = OperatorType.Equals, Value = "Closed" } };
+            var withWhere = loader.CreateXml(guard);
+            var condition = Assert.Single(loader.CreateFromXml(withWhere).Where);
+            Assert.Equal("Job.Status", condition.Target);
+            Assert.Equal("Closed", condition.Value);
+
             // Operation is optional on read and defaults to Update.
             Assert.Equal(GuardOperation.Update, loader.CreateFromXml(XElement.Parse("<Guard EntityDef='Job' />")).Operation);
         }
@@ -342,6 +357,8 @@ namespace alnevan.galnelio.Tests
             };
             var state = new EntityFlowState { EntityFlowInstance = instance, SourceEntityId = 7, TargetEntityId = 70, DocumentLabel = "Order 70" };
             state.ErrorMessages.Add("late");
+            state.TargetEntity = new Entity { EntityDef = "Order" };
+            state.TargetEntities = new List<Entity> { new Entity { EntityDef = "OrderLine" }, new Entity { EntityDef = "OrderLine" } };
 
             var loader = new EntityFlowStateLoader("EntityFlowState", "EntityFlowStates");
             var xml = loader.CreateXmlFromEntityFlowState(state);
@@ -350,6 +367,8 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(70, back.TargetEntityId);
             Assert.Equal(new[] { "late" }, back.ErrorMessages);
             Assert.Empty(back.StatusMessages);
+            Assert.Equal("Order", back.TargetEntity.EntityDef);
+            Assert.Equal(2, back.TargetEntities.Count);
             Assert.Equal(3, back.EntityFlowInstance.TargetPartitionId);
             Assert.True(back.EntityFlowInstance.ReturnNewEntity);
             Assert.Equal("Order", back.EntityFlowInstance.SourceEntityFlow.TargetEntityDef);
@@ -378,13 +397,227 @@ namespace alnevan.galnelio.Tests
             AssertXml.Same(xml.ToString(), loader.CreateXml(back));
         }
 
+        [Fact]
+        public void InflowDefinitionLoadersRoundTripEveryOperationKind()
+        {
+            var def = new InflowDef { Name = "jobs", Description = "Job import" };
+            var sourceDef = new SourceDef { Name = "rows" };
+            sourceDef.Attributes.Add(new SourceDefAttribute { Name = "Title", DataType = EntityAttributeDataType.Text, IsRequired = true });
+            def.SourceDefs.Add(sourceDef);
+            var transform = new TransformOperation { Source = "rows", EntityDef = "Job", WorkingSet = "jobs", MatchExistingBy = MatchExistingBy.Attribute, ExistingTargetAttribute = "Job.Title", UpdateIfExisting = true };
+            transform.TargetAttributes.Add(new TransformTargetAttribute { Name = "Job.Title", SourceAttribute = "Title", DataType = EntityAttributeDataType.Text });
+            def.Operations.Add(transform);
+            def.Operations.Add(new SaveOperation { WorkingSet = "jobs" });
+            def.Operations.Add(new DeleteOperation { WorkingSet = "old" });
+            def.Operations.Add(new ScriptOperation { ScriptName = "afterImport" });
+            def.Operations.Add(new CustomOperation { Name = "notify", Description = "tell the team" });
+
+            var loader = new InflowDefLoader();
+            var xml = loader.CreateXml(def);
+            var back = loader.CreateFromXml(xml);
+
+            Assert.True(Assert.Single(Assert.Single(back.SourceDefs).Attributes).IsRequired);
+            Assert.Equal(new[] { typeof(TransformOperation), typeof(SaveOperation), typeof(DeleteOperation), typeof(ScriptOperation), typeof(CustomOperation) },
+                back.Operations.Select(o => o.GetType()));
+            var backTransform = (TransformOperation)back.Operations[0];
+            Assert.Equal(MatchExistingBy.Attribute, backTransform.MatchExistingBy);
+            Assert.Equal("Title", Assert.Single(backTransform.TargetAttributes).SourceAttribute);
+            Assert.Equal("afterImport", ((ScriptOperation)back.Operations[3]).ScriptName);
+            AssertXml.Same(xml.ToString(), loader.CreateXml(back));
+
+            // Lists skip elements that name no operation; a single unknown operation is refused.
+            var operationLoader = new alnevan.galnelio.inflow.operation.loader.OperationLoader();
+            Assert.Empty(operationLoader.CreateListFromXml(XElement.Parse("<Operations><Teleport /></Operations>")));
+            Assert.Throws<alnevan.galnelio.outflow.operation.OperationLoaderException>(() => operationLoader.CreateFromXml(XElement.Parse("<Teleport />")));
+        }
+
+        [Fact]
+        public void InflowAndItsResultRoundTripSourcesAndWorkingSets()
+        {
+            var job = new Entity { EntityDef = "Job" };
+            job.Key.Id = 301;
+            var source = new Source { Name = "rows" };
+            source.Items.Add(new SourceItem("r1", null, 0, 0, job));
+            var inflow = new Inflow { Name = "jobs", PartitionId = 6 };
+            inflow.Sources.Add(source);
+
+            var inflowLoader = new InflowLoader(null);
+            var inflowXml = inflowLoader.CreateXml(inflow);
+            var backInflow = inflowLoader.CreateFromXml(inflowXml);
+            var backItem = Assert.Single(Assert.Single(backInflow.Sources).Items);
+            Assert.Equal("r1", backItem.Key);
+            Assert.Equal(301, backItem.Entity.Key.Id);
+            AssertXml.Same(inflowXml.ToString(), inflowLoader.CreateXml(backInflow));
+
+            var set = new WorkingSet { Name = "jobs" };
+            set.AddEntry("rows", new SourceItem("r1", "p1", 11, 0, job), job);
+            var result = new InflowResult { Name = "jobs" };
+            result.WorkingSets.Add(set);
+            var resultLoader = new InflowResultLoader(null);
+            var resultXml = resultLoader.CreateXml(result);
+            var backSet = Assert.Single(resultLoader.CreateFromXml(resultXml).WorkingSets);
+
+            Entity found;
+            Assert.True(backSet.TryGetByKey("r1", out found));
+            Assert.Equal(301, found.Key.Id);
+            Assert.True(backSet.TryGetById(11, out found));
+            var entry = backSet.WorkingSetInfoByEntity[found];
+            Assert.Equal("p1", entry.ParentKey);
+            Assert.Equal(301, entry.EntityId);
+            AssertXml.Same(resultXml.ToString(), resultLoader.CreateXml(new InflowResult { Name = "jobs", WorkingSets = { backSet } }));
+        }
+
+        [Theory]
+        [InlineData(5, "k", SourceItemResolution.ById)]
+        [InlineData(0, "k", SourceItemResolution.ByKey)]
+        [InlineData(0, "", SourceItemResolution.None)]
+        public void SourceItemsResolveByIdBeforeKey(long id, string key, SourceItemResolution expected)
+        {
+            Assert.Equal(expected, new SourceItem(key, null, id, 0, null).Resolution);
+            Assert.Equal(expected, new SourceItem(null, key, 0, id, null).ParentResolution);
+        }
+
+        [Fact]
+        public void WorkingSetKeepsTheFirstEntityForAKeyOrId()
+        {
+            var set = new WorkingSet();
+            var first = new Entity();
+            var second = new Entity();
+            set.AddEntry("rows", new SourceItem("k", null, 4, 0, first), first);
+            set.AddEntry("rows", new SourceItem("k", null, 4, 0, second), second);
+            set.AddEntry("rows", new SourceItem("", null, 0, 0, new Entity()), new Entity());
+
+            Entity found;
+            Assert.True(set.TryGetByKey("k", out found));
+            Assert.Same(first, found);
+            Assert.True(set.TryGetById(4, out found));
+            Assert.Same(first, found);
+            Assert.Single(set.EntitiesByKey);
+            Assert.Equal(3, set.WorkingSetInfoByEntity.Count);
+        }
+
+        [Fact]
+        public void OutflowLoaderRoundTripsPartitionAndNamedSources()
+        {
+            var outflow = new Outflow { Name = "export", PartitionPath = "/east", ResolvePartition = alnevan.galnelio.outflow.ResolvePartitionType.ByPath, NamedEntitySources = new List<NamedEntitySource>() };
+            outflow.NamedEntitySources.Add(new NamedEntitySource { Name = "jobs", Values = new List<long> { 3, 5, 8 } });
+            var loader = new OutflowLoader(null);
+            var xml = loader.CreateXml(outflow);
+            var back = loader.CreateFromXml(xml);
+            Assert.Equal(alnevan.galnelio.outflow.ResolvePartitionType.ByPath, back.ResolvePartition);
+            Assert.Equal(new long[] { 3, 5, 8 }, Assert.Single(back.NamedEntitySources).Values);
+            AssertXml.Same(xml.ToString(), loader.CreateXml(back));
+        }
+
+        [Fact]
+        public void SuggestedAutoNumbersMergeKeepsExistingSuggestions()
+        {
+            var mine = new SuggestedAutoNumbers();
+            mine.Add("Job.Number", "c1", "J-1");
+            mine.Add("Job.Number", "c1", "J-2");
+            var theirs = new SuggestedAutoNumbers();
+            theirs.Add("Job.Number", "c1", "J-9");
+            theirs.Add("Job.Number", "c2", "J-3");
+            theirs.Add("Task.Number", "c3", "T-1");
+
+            mine.Merge(theirs);
+            theirs.Paths["Task.Number"].Suggested["c3"] = "changed";
+
+            Assert.Equal("J-2", mine.Paths["Job.Number"].Suggested["c1"]);
+            Assert.Equal("J-3", mine.Paths["Job.Number"].Suggested["c2"]);
+            Assert.Equal("T-1", mine.Paths["Task.Number"].Suggested["c3"]);
+        }
+
+        [Fact]
+        public void ResourceContainerCarriesTheDataStoreAndExchange()
+        {
+            const string xml = "<Resources>" +
+                               "<DataStore><Tables><Table EntityDefName='Sales.Order' DataSourceName='orders' BatchSize='50'>" +
+                               "<Columns><Column AttributeName='Total' Template='{0}' DataType='Number' /></Columns></Table></Tables></DataStore>" +
+                               "<Exchange Name='share'><ShareSettings OnEndDataSource='done' OnEndDataView='summary' /><DataViewDefs /><DataViews /></Exchange>" +
+                               "</Resources>";
+            var container = new ResourceContainer();
+            var loader = new ResourceContainerLoader(null);
+            loader.CreateFromXml(XElement.Parse(xml), container);
+
+            var table = Assert.Single(container.DataStore.Tables);
+            Assert.Equal("Sales_Order", table.SafeSqlObjectName);
+            Assert.Equal(50, table.BatchSize);
+            Assert.Equal(EntityAttributeDataType.Number, Assert.Single(table.Columns).DataType);
+            Assert.Equal("summary", container.Exchange.ShareSettingsOnEndDataView);
+
+            var written = new XElement("Resources");
+            loader.CreateXml(container, written);
+            AssertXml.Same(xml, new XElement("Resources", written.Element("DataStore"), written.Element("Exchange")));
+        }
+
+        [Fact]
+        public void ImportStateLoaderRoundTripsCountsErrorsAndDiagnostics()
+        {
+            var state = new ImportState { ImportStatus = ImportStatus.Processing, Total = 10, ItemsUpdated = 4, PassedValidation = true, DiagnosticErrorMessage = "row 7: bad date" };
+            state.ErrorMessages.Add("row 7");
+            var loader = new ImportStateLoader();
+            var xml = loader.CreateXmlFromImportState(state);
+            var back = loader.CreateImportStateFromXml(xml);
+            Assert.Equal(ImportStatus.Processing, back.ImportStatus);
+            Assert.Equal(4, back.ItemsUpdated);
+            Assert.True(back.PassedValidation);
+            Assert.Equal("row 7: bad date", back.DiagnosticErrorMessage);
+            AssertXml.Same(xml.ToString(), loader.CreateXmlFromImportState(back));
+        }
+
+        [Fact]
+        public void ReportLoaderRoundTripsAReportDefinition()
+        {
+            var report = new Report
+            {
+                Name = "jobCosts", Label = "Job costs", AppName = "Jobs", Author = "ann", Editor = ReportEditor.Wizard, Type = ReportTypeEnum.View,
+                Scope = ReportScope.PartitionOnly, Availability = ReportAvailability.Me, IsAuthor = true, HubDef = "hub",
+                DataSourceSchema = "&lt;Schema Name=&quot;s&quot; /&gt;", ReportSettings = new ReportSettings(), Wizard = new ReportWizard { ReportTitle = "Costs" }
+            };
+            report.Key.Id = 5;
+            report.Key.PartitionId = 2;
+            report.SourceKey.Id = 4;
+            report.DesignerData.Ref = "designer-1";
+            report.Wizard.Sorts.Add(new alnevan.galnelio.data.Sort { FieldName = "Job.Name", Direction = alnevan.galnelio.data.Sort.SortOrder.Descending });
+            report.Parameters = new List<ReportParameter> { new ReportParameter(EntityAttributeDataType.Text) { Name = "Status", Value = "Open", Interactive = true } };
+            report.ReportImages.Add(new ReportImage { Type = ReportImageType.Static, VariableName = "logo", ImageData = new byte[] { 9, 8 }, Width = 20, Height = 10 });
+
+            var loader = new ReportLoader();
+            var xml = loader.CreateXml(report);
+            var back = loader.CreateFromXml(xml);
+
+            Assert.Equal(5, back.Key.Id);
+            Assert.Equal(2, back.Key.PartitionId);
+            Assert.Equal(4, back.SourceKey.Id);
+            Assert.Equal(ReportEditor.Wizard, back.Editor);
+            Assert.Equal(ReportAvailability.Me, back.Availability);
+            Assert.Equal("designer-1", back.DesignerData.Ref);
+            Assert.Equal("Costs", back.Wizard.ReportTitle);
+            Assert.Equal(alnevan.galnelio.data.Sort.SortOrder.Descending, Assert.Single(back.Wizard.Sorts).Direction);
+            Assert.Equal("Open", Assert.Single(back.Parameters).Value);
+            Assert.Equal(new byte[] { 9, 8 }, Assert.Single(back.ReportImages).ImageData);
+            Assert.Equal("s", XElement.Parse(back.DataSourceSchema).Attribute("Name").Value);
+            AssertXml.Same(xml.ToString(), loader.CreateXml(back));
+        }
+
+        [Fact]
+        public void ReportItemLoaderRoundTripsRunResults()
+        {
+            const string xml = "<ReportItems><ReportItem Guid='6f9619ff-8b86-d011-b42d-00c04fc964ff' PageCount='3' Title='Costs' /></ReportItems>";
+            var loader = new ReportItemLoader();
+            var item = loader.CreateListFromXml(XElement.Parse(xml)).Single();
+            Assert.Equal(3, item.PageCount);
+            AssertXml.Same(xml, loader.CreateListXml(new[] { item }));
+        }
+
     }
 
-    public class ScriptControllerTests : IClassFixture<PlatformServerFixture>
+    public class ControllerScriptTests : IClassFixture<PlatformServerFixture>
     {
         private readonly PlatformServerFixture _fixture;
 
-        public ScriptControllerTests(PlatformServerFixture fixture)
+        public ControllerScriptTests(PlatformServerFixture fixture)
         {
             _fixture = fixture;
         }
@@ -550,6 +783,99 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("Jobs & Tasks", StringHelper.XmlDecode(sent("Export.Export").GetParameterValue("DataSource")));
             Assert.Equal(2, views.Result.Count);
             Assert.Equal("21", sent("ExchangeList.GetExchangeEntityViews").GetParameterValue("EntityId"));
+        }
+
+        [Fact]
+        public void ReportControllerRunsReportsWithThePartitionAndUserParameters()
+        {
+            var controller = new ReportController(Settings, null);
+            var parameters = new List<ReportParameter> { new ReportParameter(EntityAttributeDataType.Text) { Name = "UserKey", Value = "{UserKey}" } };
+
+            ExecuteResult run = null;
+            controller.RunReport(8, "jobCosts", 5, parameters, "Status = 'Open'", r => run = r);
+            Assert.True(run.CompletedWithoutErrors);
+            var sentRun = sent("Report.Run");
+            Assert.Equal("jobCosts", sentRun.GetParameterValue("ReportName"));
+            Assert.Equal("Status = 'Open'", sentRun.GetParameterValue("AdditionalCriteria"));
+            var sentParameters = new ReportParameterLoader(null).CreateListFromXml(sentXml(sentRun, "Parameters")).ToList();
+            Assert.Equal("8", sentParameters.Single(p => p.Name == "PartitionId").Value.ToString());
+            Assert.Equal(_fixture.Session.PersonalDomainKey, sentParameters.Single(p => p.Name == "UserKey").Value);
+
+            ExecuteResult quick = null;
+            controller.RunQuickReport(8, "costs.mrt", null, null, r => quick = r);
+            Assert.Equal("costs.mrt", sent("Report.RunQuick").GetParameterValue("DataSourceReportFile"));
+
+            ExecuteResult fetched = null;
+            controller.GetReport(null, "jobCosts", 5, r => fetched = r);
+            var sentGet = sent("Report.Get");
+            Assert.Equal("0", sentGet.GetParameterValue("PartitionId"));
+            Assert.True(string.IsNullOrEmpty(sentGet.GetParameterValue("Parameters")));
+        }
+
+        [Fact]
+        public void ReportControllerSavesAndChecksReportDefinitionsAndFiles()
+        {
+            Server.SetCommandResult("Report.ValidateReportFile", "<ComponentNames><ComponentName>Table1</ComponentName><ComponentName>Chart1</ComponentName></ComponentNames>");
+            Server.SetCommandResult("Report.GetEntityDef", "<EntityDef Label='Job' LabelPlural='Jobs' />");
+            Server.SetCommandResult("Report.GetReportParametersForReportFileItem",
+                "<Parameters><Parameter DataType='Text' Name='Status' Label='Status' Interactive='True' /></Parameters>");
+            var controller = new ReportController(Settings, null);
+            var report = new Report { Name = "jobCosts", Label = "Job costs" };
+            var file = new FileItem { FileName = "costs.mrt", FileId = 77 };
+
+            ExecuteResult saved = null;
+            ExecuteResult created = null;
+            DataResult<List<string>> components = null;
+            DataResult<List<ReportParameter>> fileParameters = null;
+            controller.SaveReport(report, r => saved = r);
+            controller.NewReport(3, "Jobs", r => created = r);
+            controller.ValidateReportFile(file, r => components = r);
+            controller.GetReportParametersForReportFileItem(file, r => fileParameters = r);
+            ExecuteResult edited = null;
+            DataResult<EntityDef> entityDef = null;
+            controller.EditInDesigner(null, report, r => edited = r);
+            controller.GetEntityDef("Job", true, 3, r => entityDef = r);
+
+            Assert.True(saved.CompletedWithoutErrors);
+            Assert.Equal("Job costs", new ReportLoader().CreateFromXml(sentXml(sent("Report.Save"), "ReportXml")).Label);
+            Assert.Equal("Jobs", sent("Report.New").GetParameterValue("AppName"));
+            Assert.Equal(new[] { "Table1", "Chart1" }, components.Result);
+            Assert.Equal("77", sentXml(sent("Report.ValidateReportFile"), "ReportFileItem").Attribute("FileId").Value);
+            Assert.Equal("Status", Assert.Single(fileParameters.Result).Label);
+            var sentEdit = sent("Report.EditInDesigner");
+            Assert.Equal("0", sentEdit.GetParameterValue("PartitionId"));
+            Assert.Equal("jobCosts", sentXml(sentEdit, "ReportXml").Attribute("Name").Value);
+            Assert.Equal("Jobs", entityDef.Result.LabelPlural);
+            Assert.Equal("Job", sent("Report.GetEntityDef").GetParameterValue("EntityDefName"));
+        }
+
+        [Fact]
+        public void ReportControllerListsTheReportsOfAnApp()
+        {
+            var dataSource = new DataSource("alnevan_Report.ReportListData");
+            var stored = new Entity { EntityDef = "alnevan_Report.Report" };
+            stored.AddAttribute("Report.Name", EntityAttributeDataType.Text, "jobCosts");
+            stored.AddAttribute("Report.AppName", EntityAttributeDataType.Text, "Jobs");
+            stored.AddAttribute("Report.Editor", EntityAttributeDataType.Text, "Designer");
+            stored.AddAttribute("Report.Availability", EntityAttributeDataType.Text, "Group");
+            stored.AddAttribute("Report.UserCanEdit", EntityAttributeDataType.Boolean, true);
+            stored.AddAttribute("Report.UserCanDelete", EntityAttributeDataType.Boolean, false);
+            var entitySet = new EntitySet();
+            entitySet.Entities.Add(stored);
+            alnevan.galnelio.service.save.SaveResult saved = null;
+            new DataSourceController(Settings, null).Save(dataSource, new DataSourceCriteria(dataSource), entitySet, r => saved = r);
+            Assert.True(saved.CompletedWithoutErrors);
+
+            DataResult<List<Report>> reports = null;
+            new ReportController(Settings, null).GetReportsByAppName("Jobs", 3, r => reports = r);
+
+            var report = Assert.Single(reports.Result);
+            Assert.Equal("jobCosts", report.Name);
+            Assert.Equal(ReportEditor.Designer, report.Editor);
+            Assert.Equal(ReportAvailability.Group, report.Availability);
+            Assert.True(report.CanUserEdit);
+            Assert.False(report.CanUserDelete);
+            Assert.True(report.Key.Id > 0);
         }
 
     }

@@ -167,28 +167,32 @@ namespace alnevan.galnelio.Tests
             Assert.True(afterEnd.HasErrors);
         }
 
-        [Fact]
-        public void ExecuteCommand_GoesToDomainOrGatewayRoute()
+        [Theory]
+        [InlineData(2, "/domain/execute", "/gateway/execute")]
+        [InlineData(1, "/domain/DomainRestService.svc/exec", "/GatewayRestService.svc/exec")]
+        public void ExecuteCommand_GoesToDomainOrGatewayRoute(int serviceVersion, string domainPath, string gatewayPath)
         {
-            var controller = new CommandController(settings(), null, new ContextParameterCollection { AppName = "Tasks", PartitionId = 4 });
-            Server.SetCommandResult("Test.Domain", "<Answer>d</Answer>");
-            Server.SetCommandResult("Test.Gateway", "g");
+            var session = new SessionLoader().CreateFromXml(new SessionLoader().CreateXml(_fixture.Session.Session));
+            session.ServiceVersion = serviceVersion;
+            var controller = new CommandController(settings(new SessionInstance(session, null, null)), null, new ContextParameterCollection { AppName = "Tasks", PartitionId = 4 });
+            var domainCommand = "Test.Domain" + serviceVersion;
+            var gatewayCommand = "Test.Gateway" + serviceVersion;
+            Server.SetCommandResult(domainCommand, "<Answer>d</Answer>");
+            Server.SetCommandResult(gatewayCommand, "g");
 
             ExecuteResult domainResult = null, gatewayResult = null;
-            var command = new Command("Test.Domain");
+            var command = new Command(domainCommand);
             command.AddParameter("Count", 3);
             controller.ExecuteCommand(command, r => domainResult = r);
-            controller.ExecuteCommand(new Command("Test.Gateway") { ServiceType = ServiceType.Gateway }, r => gatewayResult = r);
+            controller.ExecuteCommand(new Command(gatewayCommand) { ServiceType = ServiceType.Gateway }, r => gatewayResult = r);
 
             Assert.Equal("d", domainResult.ResultXml.Element("Answer").Value);
             Assert.Equal("g", gatewayResult.ResultXml.Value);
-            var domainRequest = Server.Requests.Last(r => r.Commands.Contains("Test.Domain"));
-            Assert.Equal("/domain/execute", domainRequest.Path);
-            Assert.Contains("sessionToken=" + _fixture.Session.CurrentSessionToken, domainRequest.Query);
-            Assert.Equal("3", sent("Test.Domain").Parameters.GetParameterValue("Count"));
-            Assert.Equal("Tasks", sent("Test.Domain").ContextParameters.AppName);
-            Assert.Equal(4, sent("Test.Gateway").ContextParameters.PartitionId);
-            Assert.Equal("/gateway/execute", Server.Requests.Last(r => r.Commands.Contains("Test.Gateway")).Path);
+            Assert.Equal(domainPath, Server.Requests.Last(r => r.Commands.Contains(domainCommand)).Path);
+            Assert.Equal(gatewayPath, Server.Requests.Last(r => r.Commands.Contains(gatewayCommand)).Path);
+            Assert.Equal("3", sent(domainCommand).Parameters.GetParameterValue("Count"));
+            Assert.Equal("Tasks", sent(domainCommand).ContextParameters.AppName);
+            Assert.Equal(4, sent(gatewayCommand).ContextParameters.PartitionId);
         }
 
         [Fact]
@@ -449,6 +453,9 @@ namespace alnevan.galnelio.Tests
             start.Files.Add("notes.txt");
             DataResult<StartBatchResult> started = null;
             service.StartBatchRequest(start, r => started = r);
+            var restart = new RestartBatchRequest { BatchId = started.Result.BatchId, FileCount = 1 };
+            restart.Files.Add("notes.txt");
+            service.RestartBatchRequest(restart, r => started = r);
 
             var chunks = new[] { "hello ", "world" };
             for (int i = 0; i < chunks.Length; i++)
@@ -462,9 +469,17 @@ namespace alnevan.galnelio.Tests
                 Assert.True(chunkResult.CompletedWithoutErrors);
             }
 
+            var uploaded = Server.UploadedContent("notes.txt");
+            var checksum = Server.UploadedChecksum("notes.txt");
+            Result cancelled = null;
+            service.CancelBatch(started.Result.BatchId, r => cancelled = r);
+
+            Assert.Equal(restart.BatchId, started.Result.BatchId);
             Assert.True(started.Result.ChunkSize > 0);
-            Assert.Equal("hello world", Server.UploadedContent("notes.txt"));
-            Assert.Equal("99", Server.UploadedChecksum("notes.txt"));
+            Assert.Equal("hello world", uploaded);
+            Assert.Equal("99", checksum);
+            Assert.True(cancelled.CompletedWithoutErrors);
+            Assert.Contains(Server.Requests, r => r.Path == "/domainresource/RestartBatchSession");
         }
 
         [Fact]

@@ -94,6 +94,49 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(new[] { "A", "B" }, back.Select(v => v.Name));
         }
 
+        [Fact]
+        public void ViewResultLoader_RoundTripsCurrenciesLookupListsAndHubStep()
+        {
+            var available = new alnevan.galnelio.currency.CurrencyDefinitionCollection();
+            available.Add(new alnevan.galnelio.currency.CurrencyDefinition().Code("EUR"));
+            var result = new ViewResult
+            {
+                View = new View { Name = "V" },
+                DomainKey = "dk",
+                DomainProfileKey = new alnevan.galnelio.domain.DomainProfileKey("dk.profile"),
+                ProjectCurrency = new alnevan.galnelio.currency.CurrencyDefinition().Code("USD").Precision(2),
+                AvailableCurrencies = available,
+                IsReadonly = true,
+                DataSourceAutoNumbers = new System.Collections.Generic.List<alnevan.galnelio.data.DataSourceSelectAutoNumber>(),
+                HubViewResult = new HubViewResult
+                {
+                    Step = new alnevan.galnelio.hub.step.StepEvent().Action("Approve").ShowTask(true),
+                    HubInfo = new alnevan.galnelio.hub.HubInfo { Definition = "<HubInfo Name='Approvals' />" },
+                    EntityDatas = new alnevan.galnelio.hub.entity.EntityData[0]
+                }
+            };
+            result.LookupLists.Add(new alnevan.galnelio.entity.data.lookup.LookupList { Name = "Colors", Label = "Colours" });
+            result.DataSources.Add(new alnevan.galnelio.data.DataSource("App.Orders"));
+
+            var loader = new ViewResultLoader();
+            ViewResult back = loader.CreateFromXml(loader.CreateXml(result));
+
+            Assert.Equal("V", back.View.Name);
+            Assert.Equal("dk.profile", back.DomainProfileKey.ToString());
+            Assert.Equal("USD", back.ProjectCurrency.Code());
+            Assert.Equal("EUR", back.AvailableCurrencies.Single().Code());
+            Assert.Null(back.DomainCurrency);
+            Assert.True(back.IsReadonly);
+            Assert.False(back.IsTask);
+            Assert.Equal("Colours", back.LookupLists.Single().Label);
+            Assert.Equal("App.Orders", back.DataSources.Single().Name);
+            Assert.Empty(back.DataSourceAutoNumbers);
+            Assert.Equal("Approve", back.HubViewResult.Step.Action());
+            Assert.True(back.HubViewResult.Step.ShowTask());
+            Assert.Equal("Approvals", XElement.Parse(back.HubViewResult.HubInfo.Definition).Attribute("Name").Value);
+            Assert.Null(back.HubViewResult.ListInfo);
+        }
+
         [Theory]
         [InlineData("<TextBoxSettings CloakCharacters='True' InputType='Numeric' />", typeof(TextBoxSettings))]
         [InlineData("<TagBoxSettings AllowUnresolved='true' FilterParameter='F' LabelAttributeName='L' ValueAttribute='V' />", typeof(TagBoxSettings))]
@@ -177,6 +220,55 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("T", back.DefaultTemplate);
             Assert.True(back.Disabled);
             Assert.Equal("L1", back.LogoOptions.Single().Name);
+        }
+
+        [Fact]
+        public void PortableViewTemplateCollections_RoundTripThroughResolvedLoaders()
+        {
+            var templateLoader = new alnevan.galnelio.appresource.AppResourceCollectionLoader<PortableViewTemplate>();
+            var templates = templateLoader.CreateFromXml(XElement.Parse(
+                @"<PortableViewTemplates><PortableViewTemplate Name='Invoice' Label='Invoice' TemplateType='Word' PortableViewName='Report' AppName='App'>
+                    <TemplateData FileName='invoice.docx' /></PortableViewTemplate></PortableViewTemplates>"));
+            PortableViewTemplate template = templateLoader.CreateFromXml(templateLoader.CreateXml(templates)).Single();
+            var copy = new PortableViewTemplate(template, false);
+            Assert.Equal("Invoice", copy.Label);
+            Assert.Equal("Report", copy.PortableViewName);
+            Assert.Equal("App", copy.AppName);
+            Assert.Equal("invoice.docx", copy.TemplateData.FileName);
+
+            var partLoader = new alnevan.galnelio.appresource.AppResourceCollectionLoader<PortableViewTemplatePart>();
+            var parts = partLoader.CreateFromXml(XElement.Parse(
+                "<PortableViewTemplateParts><PortableViewTemplatePart Name='Lines' PartType='List' AppName='App' /></PortableViewTemplateParts>"));
+            PortableViewTemplatePart part = partLoader.CreateFromXml(partLoader.CreateXml(parts)).Single();
+            Assert.Equal(TemplatePartType.List, part.PartType);
+            Assert.Equal("Lines", part.Name);
+        }
+
+        [Fact]
+        public void PortableViewConfigurationLoaders_RoundTripItemsAndTokens()
+        {
+            var configuration = new PortableViewConfiguration { AppName = "App", PartitionId = 5 };
+            configuration.Items.Add(new PortableViewConfigurationItem(new PortableView { Name = "Report", Label = "R", DefaultTemplate = "T", Disabled = true }));
+            var configurationLoader = new PortableViewConfigurationLoader();
+            PortableViewConfiguration back = configurationLoader.CreateFromXml(configurationLoader.CreateXml(configuration));
+            PortableViewConfigurationItem item = back.FindItemByPortableViewName("Report");
+            Assert.Equal(5, back.PartitionId);
+            Assert.Equal("T", item.DefaultTemplateName);
+            Assert.True(item.Disabled);
+            Assert.Equal("R", item.PortableView.Label);
+
+            var templateConfiguration = new PortableViewTemplateConfiguration { AppName = "App" };
+            templateConfiguration.Items.Add(new PortableViewTemplateConfigurationItem(new PortableViewTemplate { Name = "Invoice", PortableViewName = "Report" }) { Selected = true });
+            var templateConfigurationLoader = new PortableViewTemplateConfigurationLoader();
+            var templateBack = templateConfigurationLoader.CreateFromXml(templateConfigurationLoader.CreateXml(templateConfiguration));
+            Assert.True(templateBack.FindItem("Invoice", "Report").Selected);
+
+            var token = new PortableViewEntityAttributeToken { Path = "Customer.Name", EntityDefName = "App.Customer", DataType = EntityAttributeDataType.Text, Level = 2 };
+            var tokenLoader = new PortableViewEntityAttributeTokenLoader();
+            var tokenBack = new PortableViewEntityAttributeToken(tokenLoader.CreateFromXml(tokenLoader.CreateXml(token)));
+            Assert.Equal("App.Customer", tokenBack.EntityDefName);
+            Assert.Equal(EntityAttributeDataType.Text, tokenBack.DataType);
+            Assert.Equal(2, tokenBack.Level);
         }
 
         [Fact]

@@ -1,49 +1,49 @@
+using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
-using System;
 using Xunit;
 using alnevan.galnelio.comment;
 using alnevan.galnelio.common;
-using alnevan.galnelio.communications.loader;
 using alnevan.galnelio.communications;
+using alnevan.galnelio.communications.loader;
 using alnevan.galnelio.configuration;
 using alnevan.galnelio.controller;
 using alnevan.galnelio.data;
-using alnevan.galnelio.domainnotification.loader;
 using alnevan.galnelio.domainnotification;
+using alnevan.galnelio.domainnotification.loader;
 using alnevan.galnelio.email;
-using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.entity;
-using alnevan.galnelio.file.loader;
+using alnevan.galnelio.entity.loader;
 using alnevan.galnelio.file;
+using alnevan.galnelio.file.loader;
 using alnevan.galnelio.hostservicelog;
 using alnevan.galnelio.logging;
-using alnevan.galnelio.message.loader;
 using alnevan.galnelio.message;
-using alnevan.galnelio.messaging.loader;
+using alnevan.galnelio.message.loader;
 using alnevan.galnelio.messaging;
+using alnevan.galnelio.messaging.loader;
 using alnevan.galnelio.performance;
 using alnevan.galnelio.queue;
 using alnevan.galnelio.recurrence;
 using alnevan.galnelio.scheduling;
 using alnevan.galnelio.service;
 using alnevan.galnelio.signature.loader;
-using alnevan.galnelio.task.notification.loader;
-using alnevan.galnelio.task.notification;
 using alnevan.galnelio.task;
-using alnevan.galnelio.workflow.activity.loader;
+using alnevan.galnelio.task.notification;
+using alnevan.galnelio.task.notification.loader;
+using alnevan.galnelio.workflow;
 using alnevan.galnelio.workflow.activity;
+using alnevan.galnelio.workflow.activity.loader;
 using alnevan.galnelio.workflow.loader;
 using alnevan.galnelio.workflow.migration;
-using alnevan.galnelio.workflow;
 
 namespace alnevan.galnelio.Tests
 {
@@ -169,7 +169,8 @@ namespace alnevan.galnelio.Tests
             def.Actions.Add(new WorkflowAction { Name = "Approve", CloseTask = BooleanType.True });
             def.MaintenanceViews.Add(new WorkflowMaintenanceView { EntityDefName = "App.Doc", ViewName = "DocView" });
             def.WorkflowTriggers.Add(new WorkflowTrigger { Name = "OnNew", WorkflowName = "Approval", EntityDefName = "App.Doc" });
-            def.WorkflowDefMigration = new WorkflowDefMigration().HubDef("HubApproval");
+            def.WorkflowDefMigration = new WorkflowDefMigration().HubDef("HubApproval")
+                .Conversion(new Conversion().From("Old").To("Review").TaskMap(new TaskMap().StepIndex(1).To("ReviewTask").RemapTo(new RemapTo().ParentPath("Doc").Match(alnevan.galnelio.workflow.migration.MatchType.TaskOwner))));
             return def;
         }
 
@@ -185,6 +186,8 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(WorkflowKind.Document, read.Kind);
             Assert.Equal("HubReview", read.Steps[0].StepMigration.HubStep());
             Assert.Equal("HubApproval", read.WorkflowDefMigration.HubDef());
+            var taskMap = read.WorkflowDefMigration.Conversions().Single().TaskMaps().Single();
+            Assert.Equal(new object[] { 1, "ReviewTask", "Doc", alnevan.galnelio.workflow.migration.MatchType.TaskOwner }, new object[] { taskMap.StepIndex(), taskMap.To(), taskMap.RemapTo().ParentPath(), taskMap.RemapTo().Match() });
             Assert.IsType<CreateTaskActivitySettings>(read.Steps[0].Events[0].Activities[0].Settings);
             Assert.Null(read.StepTransitions[0].Guards[0].Error);
             Assert.Equal("A title is needed", read.StepTransitions[0].Guards[1].Error.Detail);
@@ -225,6 +228,11 @@ namespace alnevan.galnelio.Tests
                 new Activity { ActivityType = ActivityType.CancelSignatureRequest, Settings = new CancelSignatureRequestActivitySettings() },
                 new Activity { ActivityType = ActivityType.WebHookNotification, Settings = new WebNotificationActivitySettings { Url = "http://127.0.0.1/hook", Payload = "{}" } },
             };
+            var createTask = (CreateTaskActivitySettings)activities[1].Settings;
+            createTask.Notifications.Add(new TaskNotification { Subject = "Due", TaskId = 2 });
+            createTask.AutoActions.Add(new WorkflowAutoAction { Action = "Approve", Mode = WorkflowAutoActionMode.FirstParticipant });
+            createTask.Conditions.Add(new alnevan.galnelio.condition.Conditional { Type = alnevan.galnelio.condition.ConditionalType.Attribute, Target = "Status", Value = "Open" });
+            ((CreateActivityNotificationSettings)activities[0].Settings).ActivityNotifications.Add(new ActivityNotification { Subject = "Note", BeginDateAttribute = "DueDate" });
             var loader = new ActivityLoader();
             var xml = loader.CreateListXml(activities);
 
@@ -234,6 +242,9 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(xml.ToString(), loader.CreateListXml(read).ToString());
             Assert.False(((StepTransitionActivitySettings)read[5].Settings).ExitCurrentStep);
             Assert.Equal("Signed", ((SendForSignatureActivitySettings)read[4].Settings).CompletedTargetWorkflowAction);
+            var readTask = (CreateTaskActivitySettings)read[1].Settings;
+            Assert.Equal(new object[] { "Due", "Approve", "Status", "S1" }, new object[] { readTask.Notifications.Single().Subject, readTask.AutoActions.Single().Action, readTask.Conditions.Single().Target, readTask.Step.Name });
+            Assert.Equal("DueDate", ((CreateActivityNotificationSettings)read[0].Settings).ActivityNotifications.Single().BeginDateAttribute);
         }
 
         [Fact]
@@ -324,7 +335,7 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
-        public void TaskNotificationRoundTripsThroughXmlWithSenderAndSchedule()
+        public void ScheduledItemsRoundTripThroughXmlWithSenderAndSchedule()
         {
             var notification = new TaskNotification { Subject = "Due", Body = "Task is due", TaskId = 5, ScheduleType = ScheduleType.Recurring };
             notification.From = new MessageParticipant(MessageParticipantType.EmailAddress) { EmailAddress = new EmailAddress("from@example.com") };
@@ -341,6 +352,13 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(9, read.InitialSchedule.Key.Id);
             Assert.Equal(2, read.InitialSchedule.HourOffset);
             Assert.Equal(ScheduleType.Recurring, read.ScheduleType);
+
+            var script = new alnevan.galnelio.scheduling.executescript.ExecuteScriptScheduledItem { ScriptName = "NightlyCleanup" };
+            script.Parameters.SetParameterValue("Days", "30");
+            var scriptLoader = new alnevan.galnelio.scheduling.executescript.loader.ExecuteScriptScheduledItemLoader();
+            var readScript = scriptLoader.CreateFromXml(scriptLoader.CreateXml(script));
+            Assert.Equal("NightlyCleanup", readScript.ScriptName);
+            Assert.Equal("30", readScript.Parameters.GetParameterValue("Days"));
         }
 
         [Fact]
@@ -358,6 +376,16 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(4, read.FromParticipant.LocalContactKey.Id);
             Assert.Equal("to@example.com", read.ToParticipants.Single().EmailAddress.Address);
             Assert.Equal("d.pdf", read.Documents.Single().File.FileName);
+
+            var participantEntity = new Entity("alnevan_Core.alnevan_MessageParticipant");
+            participantEntity.SetValueText("Email", "ann@example.com");
+            participantEntity.SetValueText("Type", "EmailAddress");
+            participantEntity.SetValueText("LocalContactKey", "DK|0|4|0|0");
+            var fromEntity = MessageParticipantLoader.GetParticipantFromEntity(participantEntity);
+            Assert.Equal(MessageParticipantType.EmailAddress, fromEntity.ParticipantType);
+            Assert.Equal(4, fromEntity.LocalContactKey.Id);
+            Assert.False(MessageParticipant.NotEqual(fromEntity, new MessageParticipant { EmailAddress = new EmailAddress("ann@example.com") }));
+            Assert.True(MessageParticipant.NotEqual(fromEntity, message.FromParticipant));
 
             var communications = new Communications { Subject = "Hi", Body = "B", FromParticipant = message.FromParticipant };
             communications.ToParticipants.Add(message.ToParticipants[0]);
@@ -431,21 +459,6 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("Looks good", entity.GetValueUnlimitedText(CommentHelper.Comment));
             Assert.Equal(6, entity.GetValueEntitySingle(CommentHelper.Contact).Key.Id);
             Assert.Equal("Fine", data.String(CommentHelper.Comment));
-        }
-
-        [Fact]
-        public void HostServiceLogsArePendedAndCollectedOnce()
-        {
-            HostServiceLogs.Pend(new HostServiceLog().RequestId("R1").TotalDuration(40).PartitionId(7));
-
-            HostServiceLogs logs;
-            Assert.True(HostServiceLogs.Collect(out logs));
-            Assert.Equal("R1", logs.Single().RequestId());
-            Assert.Equal(40, logs.Single().TotalDuration());
-            Assert.False(HostServiceLogs.Collect(out logs));
-            var observation = new HostServiceObservation().Number(2).Label("Get").Duration(15);
-            var read = new HostServiceObservation(new alnevan.galnelio.property.PropertyCollection(observation.Properties.CreateXml()));
-            Assert.Equal(new object[] { 2, "Get", 15L }, new object[] { read.Number(), read.Label(), read.Duration() });
         }
 
         [Fact]
@@ -732,6 +745,154 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("I1", notified.Result.Items.Single().Identifier);
             Assert.True(cancelled.CompletedWithoutErrors);
             Assert.Contains(_fixture.Server.Requests, r => r.Path.EndsWith("/notification") && r.Query.Contains("o=cancel"));
+        }
+    
+        private static uint gzipCrc(byte[] data)
+        {
+            // A gzip stream ends with the CRC-32 of its content, an independent reckoning of it.
+            var packed = new MemoryStream();
+            using (var gzip = new System.IO.Compression.GZipStream(packed, System.IO.Compression.CompressionMode.Compress, true))
+            {
+                gzip.Write(data, 0, data.Length);
+            }
+            return BitConverter.ToUInt32(packed.ToArray(), (int)packed.Length - 8);
+        }
+
+        [Fact]
+        public void FileBatchUploadsFilesInChunksWithTheirCrc()
+        {
+            var first = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Range(0, 300).Select(i => i.ToString("D9"))));
+            var second = Encoding.ASCII.GetBytes("123456789");
+            var request = new CreateBatchRequest();
+            request.AddFile("first.txt", first);
+            request.AddFile("second.txt", second);
+            _fixture.Server.ChunkSize = 1;
+            FileBatch batch;
+            try
+            {
+                batch = PlatformServerFixture.Wait<DataResult<FileBatch>>(done => new FileBatchController(settings(), null).CreateBatch(request, r => done(r))).Result;
+            }
+            finally
+            {
+                _fixture.Server.ChunkSize = 64 * 1024;
+            }
+            var fileStatuses = new List<FileBatchFileStatus>();
+            var batchStatuses = new List<FileBatchStatus>();
+            batch.FileStatusUpdated += (s, e) => fileStatuses.Add(e.Status);
+            batch.BatchStatusUpdated += (s, e) => batchStatuses.Add(e.Status);
+
+            batch.StartUploads();
+
+            Assert.Equal(new[] { FileBatchStatus.Complete }, batchStatuses);
+            Assert.Equal(2, fileStatuses.Count(s => s == FileBatchFileStatus.Uploaded));
+            Assert.Equal(1f, batch.PercentUploaded);
+            Assert.Equal(4, _fixture.Server.Requests.Count(r => r.Query.Contains("batchId=" + batch.BatchId) && r.Path.EndsWith("UploadFileChunk")));
+            Assert.Equal(gzipCrc(first).ToString(), _fixture.Server.UploadedChecksum("first.txt"));
+            Assert.Equal("3421780262", _fixture.Server.UploadedChecksum("second.txt"));
+            Assert.Equal("123456789", Encoding.ASCII.GetString(Convert.FromBase64String(_fixture.Server.UploadedContent("second.txt"))));
+        }
+
+        [Fact]
+        public void FileBatchEndsInErrorWhenTheServerRefusesAChunk()
+        {
+            var request = new CreateBatchRequest();
+            request.AddFile("refused.txt", Encoding.ASCII.GetBytes("data"));
+            var batch = PlatformServerFixture.Wait<DataResult<FileBatch>>(done => new FileBatchController(settings(), null).CreateBatch(request, r => done(r))).Result;
+            var fileStatuses = new List<FileBatchFileStatus>();
+            var batchStatuses = new List<FileBatchStatus>();
+            batch.FileStatusUpdated += (s, e) => fileStatuses.Add(e.Status);
+            batch.BatchStatusUpdated += (s, e) => batchStatuses.Add(e.Status);
+
+            // Cancelling the batch on the server drops its files, so the chunk upload is refused.
+            batch.CancelBatchUpload();
+            batch.StartUploads();
+
+            Assert.Equal(new[] { FileBatchFileStatus.Errored }, fileStatuses);
+            Assert.Equal(new[] { FileBatchStatus.Error }, batchStatuses);
+            Assert.Equal(FileBatchStatus.Error, batch.GetStatus());
+            Assert.Empty(batch.UploadedFiles);
+        }
+
+        [Fact]
+        public void FileControllerSavesAFileThroughABatchUploadAndAFileEntity()
+        {
+            _fixture.Server.SetCommandResult("DomainFile.GetFolderPartition", "<PartitionId>5</PartitionId>");
+            _fixture.Server.SetCommandResult("DomainFile.QueryObject", "");
+            var controller = new FileController(settings(), null);
+
+            var result = PlatformServerFixture.Wait<Result>(done => controller.SaveFile(@"personal\Files", "report.txt", Encoding.UTF8.GetBytes("quarterly report"), r => done(r)));
+
+            Assert.True(result.CompletedWithoutErrors);
+            Assert.Equal("quarterly report", Encoding.UTF8.GetString(Convert.FromBase64String(_fixture.Server.UploadedContent("report.txt"))));
+            Assert.Contains(@"Value=""personal\Files\report.txt""", sent("DomainFile.QueryObject"));
+            Assert.Contains("<Saves>", WebUtility.UrlDecode(_fixture.Server.Requests.Last().Body));
+            // A folder whose partition the server does not name is refused before any upload.
+            _fixture.Server.SetCommandResult("DomainFile.GetFolderPartition", "");
+            Assert.Throws<Exception>(() => controller.SaveFile(@"personal\Missing", "x.txt", new byte[1], r => { }));
+        }
+    
+        [Fact]
+        public void FileBatchControllerSavesBatchesAndResolvesConflicts()
+        {
+            var lockState = new alnevan.galnelio.entity.data.state.State<alnevan.galnelio.entity.data.entitylock.EntityLock, alnevan.galnelio.entity.data.entitylock.EntityLockStateEnum> { Id = 3, CurrentState = alnevan.galnelio.entity.data.entitylock.EntityLockStateEnum.Locked, OwnerFirstName = "Ann" };
+            var stateXml = new alnevan.galnelio.entity.data.state.loader.StateLoader<alnevan.galnelio.entity.data.entitylock.EntityLock, alnevan.galnelio.entity.data.entitylock.EntityLockStateEnum>().CreateXmlFromState(lockState);
+            _fixture.Server.SetCommandResult("FileBatch.CheckForConflicts", new XElement("FileConflicts", new XElement("FileConflict", new XAttribute("Name", "a.pdf"), stateXml), new XElement("FileConflict", new XAttribute("Name", "b.pdf"))).ToString());
+            _fixture.Server.SetCommandResult("FileBatch.MergeConflicts", "<Entity><Id>42</Id></Entity>");
+            var controller = new FileBatchController(settings(), null);
+
+            var saved = PlatformServerFixture.Wait<Result>(done => controller.SaveBatch(new SaveBatchRequest { BatchId = "B9", EntityId = 7, EntityDef = "App.Doc", AttributeName = "Attachments" }, r => done(r)));
+            var conflicts = PlatformServerFixture.Wait<DataResult<IEnumerable<Tuple<string, alnevan.galnelio.entity.data.state.State<alnevan.galnelio.entity.data.entitylock.EntityLock, alnevan.galnelio.entity.data.entitylock.EntityLockStateEnum>>>>>(done => controller.CheckConflicts("B9", 5, 7, "Attachments", "App.Doc", r => done(r)));
+            var merged = PlatformServerFixture.Wait<DataResult<EntitySet>>(done => controller.MergeConflicts("B9", 5, 7, "Attachments", "App.Doc", "a.pdf,,b.pdf", r => done(r)));
+
+            Assert.True(saved.CompletedWithoutErrors);
+            Assert.Contains(@"Name=""BatchId"" Value=""B9""", sent("FileBatch.SaveBatch"));
+            Assert.Equal(new[] { "a.pdf", "b.pdf" }, conflicts.Result.Select(c => c.Item1));
+            Assert.Equal(alnevan.galnelio.entity.data.entitylock.EntityLockStateEnum.Locked, conflicts.Result.First().Item2.CurrentState);
+            Assert.Null(conflicts.Result.Last().Item2);
+            Assert.Equal(42, merged.Result.Entities.Single().Key.Id);
+            Assert.Contains(@"<MergeFile FileName=""b.pdf"" Unlock=""false"" />", sent("FileBatch.MergeConflicts"));
+            Assert.Equal(@"<MergeFiles><MergeFile FileName=""a.pdf"" Unlock=""true"" /></MergeFiles>", XElement.Parse(FileBatchController.CreateMergeListXml(new[] { Tuple.Create("a.pdf", true) })).ToString(SaveOptions.DisableFormatting));
+        }
+
+        [Fact]
+        public void FileControllerZipDownloadReportsAMissingZip()
+        {
+            var session = new alnevan.galnelio.session.SessionInstance(_fixture.Session.Session, _fixture.Session.Session.PersonalDomain, null);
+            var controller = new FileController(new ControllerSettings(new ServiceSettings(session, ThreadingType.Synchronous)), null);
+
+            var result = PlatformServerFixture.Wait<DataResult<FileItem>>(done => controller.GetZipDownloadFile("1,2", "bundle.zip", r => done(r)));
+
+            Assert.False(result.CompletedWithoutErrors);
+            Assert.Null(result.Result);
+            Assert.Contains(_fixture.Server.Requests, r => r.Path.EndsWith("GetZipDownload") && r.Query.Contains("resourceName=bundle.zip") && r.Body == "1,2");
+            Assert.Equal(new byte[] { 1, 2, 3 }, FileController.GetBytesFromChunk(new FileChunk { Content = Convert.ToBase64String(new byte[] { 1, 2, 3 }) }));
+        }
+    }
+
+    /// <summary>
+    /// The host service log queue is shared by every request the library sends, so its test runs alone.
+    /// </summary>
+    [CollectionDefinition("HostServiceLogQueue", DisableParallelization = true)]
+    public class WorkflowTestsLogQueueCollection
+    {
+    }
+
+    [Collection("HostServiceLogQueue")]
+    public class WorkflowTestsOfTheHostServiceLogQueue
+    {
+        [Fact]
+        public void HostServiceLogsArePendedAndCollectedOnce()
+        {
+            HostServiceLogs.Pend(new HostServiceLog().RequestId("R1").TotalDuration(40).PartitionId(7));
+
+            HostServiceLogs logs;
+            Assert.True(HostServiceLogs.Collect(out logs));
+            Assert.Equal("R1", logs.Single().RequestId());
+            Assert.Equal(40, logs.Single().TotalDuration());
+            Assert.False(HostServiceLogs.Collect(out logs));
+            var observation = new HostServiceObservation().Number(2).Label("Get").Duration(15);
+            var read = new HostServiceObservation(new alnevan.galnelio.property.PropertyCollection(observation.Properties.CreateXml()));
+            Assert.Equal(new object[] { 2, "Get", 15L }, new object[] { read.Number(), read.Label(), read.Duration() });
         }
     }
 }

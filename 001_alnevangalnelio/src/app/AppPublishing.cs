@@ -119,9 +119,6 @@ namespace alnevan.galnelio.app
             set { _licensing = value; }
         }
 
-        /// <summary>
-        /// Tag is not copied by the copy constructor, so copies have a null Tag.
-        /// </summary>
         public String Tag { get; set; }
 
         public String TestStatus
@@ -172,6 +169,7 @@ namespace alnevan.galnelio.app
             DisplayOrder = appPublishing.DisplayOrder;
             TestStatus = appPublishing.TestStatus;
             ReleaseStatus = appPublishing.ReleaseStatus;
+            Tag = appPublishing.Tag;
 
             if (appPublishing.Info != null)
             {

@@ -108,7 +108,7 @@ namespace alnevan.galnelio.app
                 RoleDependencies.Add(new AppRoleDependency(appRoleDependency));
             }
 
-            // PartitionId is not copied, so a copy has PartitionId zero.
+            PartitionId = appRole.PartitionId;
             Type = appRole.Type;
         }
 

@@ -399,8 +399,7 @@ namespace alnevan.galnelio.app.loader
       // AppGroups
       if ((app.AppGroups != null) && (app.AppGroups.Any()))
       {
-        // AppGroups is written here but createFromXml never reads it back, so it does not survive
-        // a round trip through this loader.
+        // AppGroups is written here and read back by ResourceContainerLoader.
         AppResourceCollectionLoader<AppGroup> appGroupsLoader = new AppResourceCollectionLoader<AppGroup>();
         appXml.Add(appGroupsLoader.CreateXml(app.AppGroups));
       }

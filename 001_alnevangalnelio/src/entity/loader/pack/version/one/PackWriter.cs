@@ -234,7 +234,7 @@ namespace alnevan.galnelio.entity.loader.pack.version.one
                         writer.Write(FieldStructure.CurrencyValue.EndOfCurrencyValue);
                         break;
                     case PackValueForm.DateTime:
-                        writer.Write(((DateTime)value).ToBinary());
+                        writer.Write(Convert.ToDateTime(value, System.Globalization.CultureInfo.InvariantCulture).ToBinary());
                         break;
                     case PackValueForm.Guid:
                         writer.Write((value is Guid ? (Guid)value : Guid.Parse(value.ToString())).ToByteArray());
