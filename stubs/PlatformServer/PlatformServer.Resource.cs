@@ -100,7 +100,7 @@ namespace alnevan.platformserver
             {
                 foreach (var name in names)
                 {
-                    var fileId = Guid.NewGuid().ToString("N");
+                    var fileId = Guid.NewGuid().ToString();
                     _files[fileId] = new UploadedFile { Name = name, BatchId = batchId };
                     result.FileIds.Add(fileId);
                 }

@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 
 
-namespace alnevan.galnelio.File
+namespace alnevan.galnelio.file
 {
     /// <summary>
     /// Data contract form of the batch start reply; setters are private, so values come from the
