@@ -87,11 +87,11 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("http://localhost:3821", EnvironmentEndPoints.ServiceUrl(Environment.LOCAL));
             Assert.Equal("http://localhost:3820", EnvironmentEndPoints.LaunchUrl(Environment.LOCAL));
 
-            EnvironmentEndPoints.SetNetworkServiceEndPoint("10.0.0.5");
-            EnvironmentEndPoints.SetNetworkLaunchEndPoint("10.0.0.5", "9000");
+            EnvironmentEndPoints.SetNetworkServiceEndPoint("127.0.0.2");
+            EnvironmentEndPoints.SetNetworkLaunchEndPoint("127.0.0.2", "9000");
 
-            Assert.Equal("http://10.0.0.5:3821", EnvironmentEndPoints.ServiceUrl(Environment.LOCAL));
-            Assert.Equal("http://10.0.0.5:9000/Account/PrintEula", EnvironmentEndPoints.PrintEula(Environment.LOCAL));
+            Assert.Equal("http://127.0.0.2:3821", EnvironmentEndPoints.ServiceUrl(Environment.LOCAL));
+            Assert.Equal("http://127.0.0.2:9000/Account/PrintEula", EnvironmentEndPoints.PrintEula(Environment.LOCAL));
         }
 
         private const string BlockScriptXml =

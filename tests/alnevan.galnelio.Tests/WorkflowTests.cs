@@ -867,6 +867,27 @@ namespace alnevan.galnelio.Tests
             Assert.Contains(_fixture.Server.Requests, r => r.Path.EndsWith("GetZipDownload") && r.Query.Contains("resourceName=bundle.zip") && r.Body == "1,2");
             Assert.Equal(new byte[] { 1, 2, 3 }, FileController.GetBytesFromChunk(new FileChunk { Content = Convert.ToBase64String(new byte[] { 1, 2, 3 }) }));
         }
+
+        [Fact]
+        public void FileControllerDownloadsAnUploadedFileWholeAndInChunks()
+        {
+            var request = new CreateBatchRequest();
+            request.AddFile("download.txt", Encoding.ASCII.GetBytes("downloadable content"));
+            var batch = PlatformServerFixture.Wait<DataResult<FileBatch>>(done => new FileBatchController(settings(), null).CreateBatch(request, r => done(r))).Result;
+            batch.StartUploads();
+            var fileItem = FileHelper.ConvertFileBatchFileToFileItem(_fixture.Session, batch.AllFiles.Single(), batch.BatchId);
+            fileItem.VersionId = 1;
+            var session = new alnevan.galnelio.session.SessionInstance(_fixture.Session.Session, _fixture.Session.Session.PersonalDomain, null);
+            var controller = new FileController(new ControllerSettings(new ServiceSettings(session, ThreadingType.Synchronous)), null);
+
+            var whole = PlatformServerFixture.Wait<DataResult<Stream>>(done => controller.GetFileStream(fileItem, r => done(r)));
+            var chunk = PlatformServerFixture.Wait<DataResult<Stream>>(done => controller.GetFileChunk(fileItem, 0, r => done(r)));
+
+            Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes("downloadable content")), new StreamReader(whole.Result).ReadToEnd());
+            Assert.NotNull(new StreamReader(chunk.Result).ReadToEnd());
+            Assert.Contains(_fixture.Server.Requests, r => r.Path.EndsWith("/Get") && r.Query.Contains("resourceGuid=" + fileItem.Guid));
+            Assert.Contains(_fixture.Server.Requests, r => r.Path.EndsWith("/GetChunkBytes") && r.Query.Contains("startPosition=0"));
+        }
     }
 
     /// <summary>
