@@ -224,10 +224,20 @@ namespace alnevan.launch
 				Url = EnvironmentEndPoints.HostBinaryUrl(_environment),
 				Destination = packagePath
 			};
+#if WINDOWS
+			// The launcher window shows the download's progress (App.ShowDownloadProgress).
+			Action<int> showProgress = App.Current != null ? App.Current.ShowDownloadProgress() : null;
+#endif
 			using (ManualResetEventSlim finished = new ManualResetEventSlim())
 			{
 				PropertyChangedEventHandler onChanged = (sender, e) =>
 				{
+#if WINDOWS
+					if (e.PropertyName == "Progress" && showProgress != null)
+					{
+						showProgress(download.Progress);
+					}
+#endif
 					if (e.PropertyName == "Complete" || e.PropertyName == "Incomplete")
 					{
 						finished.Set();
@@ -239,6 +249,12 @@ namespace alnevan.launch
 				finished.Wait();
 				download.PropertyChanged -= onChanged;
 			}
+#if WINDOWS
+			if (App.Current != null)
+			{
+				App.Current.HideDownloadProgress();
+			}
+#endif
 			if (!download.Complete)
 			{
 				Log(LogType.Error, string.Format("Downloading host {0} failed: {1}", version, download.Message));

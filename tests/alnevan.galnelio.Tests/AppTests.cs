@@ -87,6 +87,7 @@ namespace alnevan.galnelio.Tests
             app.Launch.Container(new LaunchContainer().Name("Main").Label("Main apps"));
             app.Launch.Target(new LaunchTarget().App("Crm").Label("Open CRM").AppHost("Web").Container("Main"));
             app.AppGroups.Add(new AppGroup { Name = "Sales", Label = "Sales apps" });
+            app.Eulas.Add(new alnevan.galnelio.eula.Eula { Name = "Terms", Version = 2 });
             app.AppExtension = new App { Name = "CrmExtra", Extends = "Crm", Deployments = new AppDeploymentCollection("Deployments") };
             return app;
         }
@@ -145,9 +146,11 @@ namespace alnevan.galnelio.Tests
             withKeys.Roles.Single().Label = "Changed";
             withKeys.Capabilities.Single().Settings["ParentAttributeName"] = "Other";
             withKeys.AppPublishing.Info.Points.Single().Title = "Slow";
+            withKeys.Eulas.Single().Version = 3;
             Assert.Equal("Administrator", source.Roles.Single().Label);
             Assert.Equal("Parent", source.Capabilities.Single().Settings["ParentAttributeName"]);
             Assert.Equal("Fast", source.AppPublishing.Info.Points.Single().Title);
+            Assert.Equal(2, source.Eulas.Single().Version);
         }
         [Fact]
         public void LicenceInfoXmlRoundTripKeepsBatchesAndUsers()
@@ -624,7 +627,7 @@ namespace alnevan.galnelio.Tests
         public void StoreService_CheckoutIsUnpaidUnlessTheServerAnswers()
         {
             var controller = new StoreServiceController(Server.BaseUri);
-            var unpaid = Assert.ThrowsAny<Exception>(() => controller.CreateCart());
+            var unpaid = Assert.ThrowsAny<Exception>(() => controller.Checkout("cart-1", "personal", "acme"));
             Assert.IsType<PlatformException>(unpaid is AggregateException ? unpaid.InnerException : unpaid);
 
             Server.SetJsonResult("Store/GetCart", "{\"Identifier\":\"cart-1\"}");

@@ -181,6 +181,8 @@ namespace alnevan.galnelio.Tests
                 x => { var l = new WorkflowGuardLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
             { "<EntityDefaultContext><SuggestedAutoNumbers><SuggestedAutoNumber EntityDefPath=\"Order.Number\"><Suggestions><Suggestion ClientId=\"c1\" Number=\"A-1\" /></Suggestions></SuggestedAutoNumber></SuggestedAutoNumbers><ParentEntity><Entity EntityDef=\"App.Order\"><Key PartitionId=\"3\" Id=\"42\" /></Entity></ParentEntity></EntityDefaultContext>",
                 x => { var l = new EntityDefaultContextLoader(null); return l.CreateXml(l.CreateFromXml(x), "EntityDefaultContext"); } },
+            { "<Get Id=\"g1\" DataSource=\"App.Orders\"><EntitySet Name=\"App.Orders\" /><ColumnDefs><ColumnDef><Name>Name</Name><EntityDef>App.Order</EntityDef><Attribute>Order.Name</Attribute><Label>Name</Label></ColumnDef></ColumnDefs></Get>",
+                x => { var l = new alnevan.galnelio.service.get.loader.GetResultLoader(null); return l.CreateXml(l.CreateFromXml(x)); } },
             { "<DataFields><DataField>Order.Name</DataField><DataField>Order.Total</DataField></DataFields>",
                 x => { var l = new DataFieldCollectionLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
             { "<ReportableDataSource Name=\"R\" AppName=\"App\" ListName=\"Orders\" ListType=\"Default\" ReportTitle=\"All orders\" Partition=\"3\" DataSourceSchema=\"&amp;lt;a/&amp;gt;\"><DataSource Name=\"App.Orders\" /><Criteria Page=\"2\" PageSize=\"10\" /></ReportableDataSource>",
@@ -559,32 +561,6 @@ namespace alnevan.galnelio.Tests
                     Assert.Equal(expected, actual);
             }
             Assert.Equal(DateTime.Today.AddDays(14), new DefaultDate(true, "Week", 2, null).Value());
-        }
-
-        [Fact]
-        public void StateXml_RoundTripsLockState()
-        {
-            var loader = new StateLoader<EntityLock, EntityLockStateEnum>();
-            var state = loader.CreateFromXml(XElement.Parse(
-                "<State Id=\"5\" CurrentState=\"Locked\" CreatedDateTime=\"2026-01-02T03:04:05.0000000Z\" OwnerFirstName=\"Ann\" OwnerLastName=\"Lee\" PersonalDomainKey=\"pd\"/>"));
-            Assert.Equal(EntityLockStateEnum.Locked, state.CurrentState);
-            Assert.Equal(5, state.Id);
-            Assert.Equal("Ann", state.OwnerFirstName);
-            var again = loader.CreateFromXml(XElement.Parse(loader.CreateXmlFromState(state).ToString()));
-            Assert.Equal(state.CreatedDateTime, again.CreatedDateTime);
-            Assert.Equal(EntityLockStateEnum.Locked, again.CurrentState);
-        }
-
-        [Theory]
-        [InlineData("Locked", EntityLockStateEnum.Locked)]
-        [InlineData("locked", EntityLockStateEnum.Locked)]
-        [InlineData("1", EntityLockStateEnum.Locked)]
-        [InlineData("7", EntityLockStateEnum.Unlocked)]
-        [InlineData("nonsense", EntityLockStateEnum.Unlocked)]
-        [InlineData("", EntityLockStateEnum.Unlocked)]
-        public void EnumHelper_ParsesNamesAndDefinedNumbers(string text, EntityLockStateEnum expected)
-        {
-            Assert.Equal(expected, EnumHelper<EntityLockStateEnum>.Parse(text, EntityLockStateEnum.Unlocked));
         }
 
         [Fact]

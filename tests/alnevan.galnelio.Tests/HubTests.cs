@@ -363,8 +363,11 @@ namespace alnevan.galnelio.Tests
         [MemberData(nameof(Directives))]
         public void DirectivesReloadAsTheirOwnKind(Directive directive)
         {
+            directive.Condition(new DataCondition().Path("Done").ConditionType(DataConditionType.IsTrue));
             var command = reload(new Command().Name("Go").Directive(directive), p => new Command(p));
-            Assert.IsType(directive.GetType(), command.Directives().Single());
+            var loaded = command.Directives().Single();
+            Assert.IsType(directive.GetType(), loaded);
+            Assert.Equal("Done", Assert.IsType<DataCondition>(loaded.Condition()).Path());
         }
 
         [Fact]
@@ -402,7 +405,7 @@ namespace alnevan.galnelio.Tests
 
             var command = new LegacyHubCommand { Name = "Approve", Label = "Approve", Actors = "Buyers" };
             command.Operations.Add(new LegacyTaskOperation { Name = "Review", Actor = "Buyers", Subject = "Please review" });
-            command.Operations.Add(new LegacySaveOperation { Name = "Store" });
+            command.Operations.Add(new LegacySaveOperation { Name = "Store", Actor = "Clerk" });
             command.VisibleWhen.Add(new Conditional { Type = ConditionalType.Attribute, Name = "Order.Total", Operator = OperatorType.IsGreaterThan, Value = "10" });
             var loader = new LegacyHubCommandLoader();
             var xml = loader.CreateXml(command);
@@ -413,6 +416,7 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("Store", Assert.IsType<LegacySaveOperation>(copy.Operations.Last()).Name);
             Assert.Equal(("Review", "Please review"), (task.Name, task.Subject));
             Assert.Equal("Order.Total", copy.VisibleWhen.Single().Name);
+            Assert.Equal("Clerk", Assert.IsType<LegacySaveOperation>(new LegacyHubCommand(command).Operations.Last()).Actor);
         }
 
         [Fact]

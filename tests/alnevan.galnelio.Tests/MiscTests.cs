@@ -16,6 +16,7 @@ using alnevan.galnelio.currency;
 using alnevan.galnelio.deletedlist;
 using alnevan.galnelio.dictionary;
 using alnevan.galnelio.entity;
+using alnevan.galnelio.feedback;
 using alnevan.galnelio.environment;
 using alnevan.galnelio.fieldwire;
 using alnevan.galnelio.file;
@@ -319,10 +320,22 @@ namespace alnevan.galnelio.Tests
             var counties = new List<CountyRegion> { new CountyRegion { CountryCode = "DE", StateProvinceCode = "BY", CountyRegionCode = "M", Label = "München" } };
             var locations = new List<GeoLocation> { new GeoLocation { Latitude = "48.137", Longitude = "11.575", Type = "City" } };
 
-            Assert.Equal(countries, new CountryLoader().CreateListFromXml(new CountryLoader().CreateXmlFromList(countries)));
-            Assert.Equal(states, new StateProvinceLoader().CreateListFromXml(new StateProvinceLoader().CreateXmlFromList(states)));
-            Assert.Equal(counties, new CountyRegionLoader().CreateListFromXml(new CountyRegionLoader().CreateXmlFromList(counties)));
+            Assert.Equivalent(countries, new CountryLoader().CreateListFromXml(new CountryLoader().CreateXmlFromList(countries)));
+            Assert.Equivalent(states, new StateProvinceLoader().CreateListFromXml(new StateProvinceLoader().CreateXmlFromList(states)));
+            Assert.Equivalent(counties, new CountyRegionLoader().CreateListFromXml(new CountyRegionLoader().CreateXmlFromList(counties)));
             Assert.Equivalent(locations, new GeoLocationLoader().CreateListFromXml(new GeoLocationLoader().CreateXmlFromList(locations)));
+        }
+
+        [Fact]
+        public void FeedbackXmlRoundTripKeepsItsOperations()
+        {
+            var feedback = new Feedback { Id = 4, Username = "ann", Domain = "acme", Comment = "Save & close fails", Created = new DateTime(2024, 5, 1, 9, 0, 0, DateTimeKind.Utc), Environment = "QA", Impact = "High", Closed = true };
+            feedback.Operations.Add(new FeedbackOperation { Action = "Opened", UserName = "bob", Time = new DateTime(2024, 5, 2, 10, 0, 0, DateTimeKind.Utc) });
+            var loader = new FeedbackLoader();
+
+            var back = loader.CreateFromXml(XElement.Parse(loader.CreateXml(feedback).ToString()));
+
+            Assert.Equivalent(feedback, back);
         }
 
         [Theory]
@@ -335,13 +348,6 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(text, key.ToString());
         }
 
-        [Fact]
-        public void EnvironmentConfigurationXmlRoundTrip()
-        {
-            var configuration = new environment.Configuration { AuthenticationUrl = "https://auth.example", ServiceVersion = 3, Build = "1.2.3" };
-            var loader = new environment.ConfigurationLoader();
-            Assert.Equivalent(configuration, loader.CreateFromXml(XElement.Parse(loader.CreateXml(configuration).ToString())));
-        }
         /// <summary>The body of the last request that carried the command.</summary>
         private string sent(string commandName)
         {

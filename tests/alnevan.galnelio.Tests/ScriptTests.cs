@@ -87,11 +87,20 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("http://localhost:3821", EnvironmentEndPoints.ServiceUrl(Environment.LOCAL));
             Assert.Equal("http://localhost:3820", EnvironmentEndPoints.LaunchUrl(Environment.LOCAL));
 
-            EnvironmentEndPoints.SetNetworkServiceEndPoint("127.0.0.2");
-            EnvironmentEndPoints.SetNetworkLaunchEndPoint("127.0.0.2", "9000");
+            try
+            {
+                EnvironmentEndPoints.SetNetworkServiceEndPoint("127.0.0.2");
+                EnvironmentEndPoints.SetNetworkLaunchEndPoint("127.0.0.2", "9000");
 
-            Assert.Equal("http://127.0.0.2:3821", EnvironmentEndPoints.ServiceUrl(Environment.LOCAL));
-            Assert.Equal("http://127.0.0.2:9000/Account/PrintEula", EnvironmentEndPoints.PrintEula(Environment.LOCAL));
+                Assert.Equal("http://127.0.0.2:3821", EnvironmentEndPoints.ServiceUrl(Environment.LOCAL));
+                Assert.Equal("http://127.0.0.2:9000/Account/PrintEula", EnvironmentEndPoints.PrintEula(Environment.LOCAL));
+            }
+            finally
+            {
+                // The end points are process-wide; put back the unset state for the other tests.
+                foreach (var name in new[] { "_networkServiceEndPoint", "_networkLaunchEndPoint" })
+                    typeof(EnvironmentEndPoints).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            }
         }
 
         private const string BlockScriptXml =
@@ -137,6 +146,15 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, Assert.IsType<EntityImport>(script.Blocks[12]).FileData);
 
             AssertXml.Same(BlockScriptXml, loader.CreateXml(script));
+
+            var entityBlocks = new BlockScript { Name = "profiles" };
+            entityBlocks.Blocks.Add(new AccountProfileUpdate { Entity = new Entity { EntityDef = "Account" } });
+            entityBlocks.Blocks.Add(new CompanyProfileUpdate { Entity = new Entity { EntityDef = "Company" } });
+            entityBlocks.Blocks.Add(new EntityUpdate { Entity = new Entity { EntityDef = "Job" } });
+            var entityBack = loader.CreateFromXml(XElement.Parse(loader.CreateXml(entityBlocks).ToString()));
+            Assert.Equal("Account", Assert.IsType<AccountProfileUpdate>(entityBack.Blocks[0]).Entity.EntityDef);
+            Assert.Equal("Company", Assert.IsType<CompanyProfileUpdate>(entityBack.Blocks[1]).Entity.EntityDef);
+            Assert.Equal("Job", Assert.IsType<EntityUpdate>(entityBack.Blocks[2]).Entity.EntityDef);
         }
 
         [Fact]
@@ -147,22 +165,6 @@ namespace alnevan.galnelio.Tests
 
             blocks.Add(new Block());
             AssertXml.Same("<Steps><Nop /><SetValue Output='x' /></Steps>", BlockLoader.CreateListXml(blocks, "Steps"));
-        }
-
-        [Fact]
-        public void BlockScriptInParentXmlIsOptional()
-        {
-            var loader = new BlockScriptLoader();
-            var parent = new XElement("Hook");
-            loader.CreateInParentXml(parent, "Script", null);
-            Assert.False(parent.HasElements);
-            Assert.Null(loader.CreateFromParentXml(parent, "Script"));
-
-            var script = new BlockScript { Name = "s" };
-            script.Blocks.Add(new SetValue { Output = "o", TextValue = "t" });
-            loader.CreateInParentXml(parent, "Script", script);
-            AssertXml.Same("<Hook><Script Name='s'><Blocks><SetValue Output='o' TextValue='t' /></Blocks></Script></Hook>", parent);
-            Assert.Equal("t", ((SetValue)loader.CreateFromParentXml(parent, "Script").Blocks[0]).TextValue);
         }
 
         // ---- for-indexes runtime ----

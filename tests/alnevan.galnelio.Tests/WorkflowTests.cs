@@ -89,6 +89,10 @@ namespace alnevan.galnelio.Tests
             finally
             {
                 listener.Stop();
+                var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                config.AppSettings.Settings.Remove("LoggingServiceUrl");
+                config.Save(ConfigurationSaveMode.Modified);
+                ConfigurationManager.RefreshSection("appSettings");
             }
         }
 
@@ -240,6 +244,7 @@ namespace alnevan.galnelio.Tests
 
             Assert.Equal(activities.Select(a => a.Settings.GetType()), read.Select(a => a.Settings.GetType()));
             Assert.Equal(xml.ToString(), loader.CreateListXml(read).ToString());
+            Assert.Equal(xml.ToString(), loader.CreateListXml(read.Select(a => new Activity(a, true))).ToString());
             Assert.False(((StepTransitionActivitySettings)read[5].Settings).ExitCurrentStep);
             Assert.Equal("Signed", ((SendForSignatureActivitySettings)read[4].Settings).CompletedTargetWorkflowAction);
             var readTask = (CreateTaskActivitySettings)read[1].Settings;
@@ -257,6 +262,7 @@ namespace alnevan.galnelio.Tests
 
             var readRequest = requestLoader.CreateFromXml(requestLoader.CreateXml(request));
 
+            Assert.Equal(9, readRequest.QueueId);
             Assert.Equal("Approval", readRequest.WorkflowContext.WorkflowInstance.Name);
             Assert.Equal(77, readRequest.WorkflowContext.Participant.CommunityContactKey.Id);
             Assert.Equal(context.Participant.ParticipantPersonId, readRequest.WorkflowContext.Participant.ParticipantPersonId);

@@ -23,10 +23,13 @@ namespace alnevan.launch.Tests
             Directory.Delete(_root, true);
         }
 
-        [Fact]
-        public void LaunchStartsTheInstalledHostWithQuotedArgumentsAndShutsDown()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void LaunchStartsTheInstalledHostWithQuotedArgumentsAndShutsDown(bool installed)
         {
-            var provider = installedLauncher();
+            var provider = installed ? installedLauncher() : new EnterpriseLaunchProvider(InstallationHost.Service,
+                Path.Combine(_root, "Environment", "service", "pridaro.exe"), () => _shutdowns++);
             var hostDirectory = Path.Combine(_root, "Environment", "LOCAL", "3.1.0");
             writeRecordingScript(Path.Combine(hostDirectory, "alnevan.exe"));
             File.WriteAllText(Path.Combine(_root, "Environment", "LOCAL", "version.info"), "3.1.0");

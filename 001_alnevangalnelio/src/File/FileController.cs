@@ -462,6 +462,11 @@ namespace alnevan.galnelio.file
 			var batchController = new FileBatchController(new ControllerSettings(new ServiceSettings(sessionInstance, ThreadingType.Synchronous)), State);
 
 			batchController.CreateBatch(uploadBatchRequest, new DataResultHandler<FileBatch>((result) => {
+				// A batch the server did not start has no FileBatch; the caller gets its errors.
+				if (!result.CompletedWithoutErrors) {
+					processResult(new Result(result), resultHandler);
+					return;
+				}
 				// The status handler is attached before StartUploads is called, so no status
 				// change can be missed. Only Cancelled, Error and Complete call back; other
 				// statuses leave the caller waiting.

@@ -343,13 +343,12 @@ namespace alnevan.galnelio.app
             {
                 EntityViews = new AppResourceCollection<EntityView>();
             }
-            // Eulas are added as the source instances, without a copy constructor.
             if (container.Eulas != null)
             {
                 Eulas = new AppResourceCollection<Eula>(container.Eulas);
                 foreach (var eula in container.Eulas)
                 {
-                    Eulas.Add(eula);
+                    Eulas.Add(new Eula(eula));
                 }
             }
             if (container.Events != null)

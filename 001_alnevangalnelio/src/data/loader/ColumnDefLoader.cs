@@ -17,8 +17,7 @@ namespace alnevan.galnelio.data.loader
         /// <returns>The ColumnDef based on the provided xml structure.</returns>
         public ColumnDef CreateFromXml(XElement columndDefXml)
         {
-            // Reads child elements here, but CreateXml writes attributes. Output from CreateXml is
-            // therefore not read back by this method in the same form.
+            // Reads the child elements that CreateXml writes.
             return new ColumnDef
                 {
                     Name = columndDefXml.GetElementString("Name"),
@@ -35,28 +34,26 @@ namespace alnevan.galnelio.data.loader
         /// <returns>The xml structure.</returns>
         public XElement CreateXml(ColumnDef columnDef)
         {
-            // XAttribute throws ArgumentNullException on a null value, so all four properties must
-            // be non-null before writing.
             var returnValue = new XElement("ColumnDef",
-                                           new XAttribute("Name", columnDef.Name),
-                                           new XAttribute("EntityDef", columnDef.EntityDef),
-                                           new XAttribute("Attribute", columnDef.Attribute),
-                                           new XAttribute("Label", columnDef.Label)
+                                           new XElement("Name", columnDef.Name),
+                                           new XElement("EntityDef", columnDef.EntityDef),
+                                           new XElement("Attribute", columnDef.Attribute),
+                                           new XElement("Label", columnDef.Label)
                 );
             return returnValue;
         }
 
         /// <summary>
-        /// Creates a piece of XML that consists of an element called 'ColumnDef' that has child ColumnDef elements
+        /// Creates a piece of XML that consists of an element called 'ColumnDefs' that has child ColumnDef elements
         /// that describe the ColumnDef.
         /// </summary>
         /// <param name="columnDefs">The collection of ColumnDef that should be converted into an XML structure.</param>
         /// <returns>An list of ColumnDef XML elements that describe the given collection of ColumnDef items.</returns>
         public XElement CreateListXml(IEnumerable<ColumnDef> columnDefs)
         {
-            // The wrapper uses the same "ColumnDef" name as its children. An empty sequence gives
+            // The wrapper is named ColumnDefs, as GetResultLoader reads it. An empty sequence gives
             // an empty element.
-            var returnValue = new XElement("ColumnDef", columnDefs.Select(CreateXml));
+            var returnValue = new XElement("ColumnDefs", columnDefs.Select(CreateXml));
 
             return returnValue;
         }

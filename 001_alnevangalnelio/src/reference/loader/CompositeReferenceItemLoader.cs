@@ -49,8 +49,6 @@ namespace alnevan.galnelio.reference.loader
 
             reference.IncludeInComposite = referenceXml.GetBool("IncludeInComposite");
 
-            // The value is read as an int even though it is compared against a long
-            // OriginalInstanceId, so values outside the int range would not round-trip.
             reference.ReferenceOriginalInstanceId = referenceXml.GetLong("ReferenceOriginalInstanceId");
 
             reference.IsChildReference = referenceXml.GetBool("IsChildReference");

@@ -19,13 +19,11 @@ namespace alnevan.galnelio.workflow.loader
         {
         }
 
-        /// <summary>
-        /// QueueId is written by createXml but is never read back here, so it does not survive a
-        /// round trip through this loader.
-        /// </summary>
         protected override void createFromXml(XElement workflowRequestXml,
                                               WorkflowRequest workflowRequest)
         {
+            workflowRequest.QueueId = workflowRequestXml.GetLong("QueueId");
+
             var workflowContextXml
                 = workflowRequestXml.Element("WorkflowContext");
             

@@ -12,11 +12,11 @@ namespace alnevan.galnelio.hub.definition.directive
         {}
 
         /// <summary>
-        /// Builds a fresh "Copy" directive; the supplied properties are not read.
+        /// Rebuilds a "Copy" directive from its stored properties, condition included.
         /// </summary>
         public CopyDirective(PropertyCollection properties)
         :
-            base(Names.Copy)
+            base(properties)
         {}
 
         static class Names

@@ -12,11 +12,11 @@ namespace alnevan.galnelio.hub.definition.directive
         {}
 
         /// <summary>
-        /// Builds a fresh "Delete" directive; the supplied properties are not read.
+        /// Rebuilds a "Delete" directive from its stored properties, condition included.
         /// </summary>
         public DeleteDirective(PropertyCollection properties)
         :
-            base(Names.Delete) 
+            base(properties) 
         {}
 
         static class Names

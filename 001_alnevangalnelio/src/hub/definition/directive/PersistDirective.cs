@@ -12,11 +12,11 @@ namespace alnevan.galnelio.hub.definition.directive
         {}
 
         /// <summary>
-        /// Builds a fresh "Persist" directive; the supplied properties are not read.
+        /// Rebuilds a "Persist" directive from its stored properties, condition included.
         /// </summary>
         public PersistDirective(PropertyCollection properties)
         :
-            base(Names.Persist) 
+            base(properties) 
         {}
 
         static class Names

@@ -12,11 +12,11 @@ namespace alnevan.galnelio.hub.definition.directive
         {}
 
         /// <summary>
-        /// Builds a fresh "Validate" directive; the supplied properties are not read.
+        /// Rebuilds a "Validate" directive from its stored properties, condition included.
         /// </summary>
         public ValidateDirective(PropertyCollection properties)
         :
-            base(Names.Validate) 
+            base(properties) 
         {}
 
         static class Names

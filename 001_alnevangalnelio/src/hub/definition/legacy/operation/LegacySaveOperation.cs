@@ -1,7 +1,7 @@
 namespace alnevan.galnelio.hub.definition.legacy.operation
 {
     /// <summary>
-    /// Copying passes only Name to the base. Actor is not copied.
+    /// Copying passes Name to the base and keeps Actor.
     /// </summary>
     public class LegacySaveOperation : LegacyHubOperation
     {
@@ -17,7 +17,7 @@ namespace alnevan.galnelio.hub.definition.legacy.operation
 
         public LegacySaveOperation(LegacySaveOperation createTaskOperation)
             : base(createTaskOperation)
-        {}
+        { _actor = createTaskOperation.Actor; }
 
         public override LegacyHubOperation Copy()
         {
