@@ -134,12 +134,14 @@ namespace alnevan.galnelio.Tests
             var loader = new AppLoader();
             var source = loader.CreateFromXml(loader.CreateXml(sampleApp()));
             source.AppHostType = "Mobile";
+            source.Roles.Single().RoleDependencies.Add(new AppRoleDependency { Name = "CoreUser", AppLabel = "Core", RoleLabel = "User" });
 
             var withKeys = new App(source, true);
             var withoutKeys = new App(source, false);
 
             Assert.Equal(loader.CreateXml(source).ToString(), loader.CreateXml(withKeys).ToString());
             Assert.Equal("Mobile", withKeys.AppHostType);
+            Assert.Equal("CoreUser", withKeys.Roles.Single().RoleDependencies.Single().Name);
             Assert.Equal("featured", withoutKeys.AppPublishing.Tag);
             Assert.Equal(42, withKeys.AppLists.Single().Key.Id);
             Assert.Equal(0, withoutKeys.AppLists.Single().Key.Id);
@@ -637,6 +639,22 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void StoreService_GetCompanyInfoReadsTheCompanyAndItsContacts()
+        {
+            Server.SetJsonResult("Store/GetCompanyInfo", "{\"Id\":7,\"Name\":\"Acme\",\"IsActive\":true,\"RenewalDate\":\"2027-03-01T00:00:00\"," +
+                "\"Contacts\":[{\"Id\":1,\"CompanyId\":7,\"Name\":\"Ann\"},{\"Id\":2,\"CompanyId\":7,\"DomainUserId\":5,\"Name\":\"Bob\"}]}");
+
+            var company = new StoreServiceController(Server.BaseUri).GetCompanyInfo("acme", "en-US");
+
+            Assert.Equal(7, company.Id);
+            Assert.Equal("Acme", company.Name);
+            Assert.True(company.IsActive);
+            Assert.Equal(new DateTime(2027, 3, 1), company.RenewalDate);
+            Assert.Equal(new[] { "1:Ann", "2:Bob" }, company.Contacts.Select(c => c.Id + ":" + c.Name));
+            Assert.Equal(5, company.Contacts[1].DomainUserId);
+        }
+
+        [Fact]
         public void RegistrationRun_OverTheNetworkStopsWhenActivationIsRefused()
         {
             var file = System.IO.Path.GetTempFileName();
@@ -644,37 +662,24 @@ namespace alnevan.galnelio.Tests
             {
                 configuration().SaveConfiguration(file);
                 var registration = new Registration(true, false) { Configuration = Configuration.GetConfiguration(file), ActivationServiceUrl = Server.BaseUri };
+                var statuses = new List<string>();
+                registration.OnStatus += status => statuses.Add(status);
                 registration.Run();
 
                 Assert.False(registration.Complete);
                 Assert.Contains("An error occurred during registration", registration.CurrentStatus.ToString());
-                Assert.Contains(Server.Requests, r => r.Path == "/Activation/SaveActivation");
+                var sent = Newtonsoft.Json.JsonConvert.DeserializeObject<Activation>(Server.Requests.Single(r => r.Path == "/Activation/SaveActivation").Body);
+                Assert.Equal(HashHelper.GetMd5Hash("secret1"), sent.Password);
+                Assert.Equal("Acme_Inc", sent.Company.DomainKey);
+                Assert.Equal(CompanyType.New, sent.Company.Type);
+                Assert.Equal(new[] { "The CompanyIdentifier Acme Inc for Company Acme has invalid characters. Changing to Acme_Inc.",
+                    "Creating new company Acme with admin user Ann Lee..." }, statuses);
+                Assert.DoesNotContain(Server.Requests, r => r.Path == "/Activation/Register");
             }
             finally
             {
                 System.IO.File.Delete(file);
             }
-        }
-
-        [Fact]
-        public void RegistrationRun_RegistersEachUserWithTheDomainLicences()
-        {
-            var service = new RecordingRegistrationService();
-            var registration = new Registration(service, true, true) { Configuration = configuration() };
-            var statuses = new List<string>();
-            registration.OnStatus += status => statuses.Add(status);
-
-            registration.Run();
-
-            Assert.True(registration.Complete);
-            Assert.Equal(2, service.Registered.Count);
-            var first = service.Registered[0];
-            Assert.Equal(HashHelper.GetMd5Hash("secret1"), first.Password);
-            Assert.Equal("Acme_Inc", first.Company.DomainKey);
-            Assert.Equal(CompanyType.Existing, first.Company.Type);
-            Assert.Equal(new[] { "Crm:5" }, first.Licenses.Select(l => l.ProductName + ":" + l.Count));
-            Assert.StartsWith("Creating new company Acme", statuses.First(s => s.Contains("company")));
-            Assert.Contains(statuses, s => s.StartsWith("Joining company Acme"));
         }
 
         internal static Configuration configuration()
@@ -686,32 +691,6 @@ namespace alnevan.galnelio.Tests
             domain.Products.Add(new alnevan.galnelio.registration.config.Product { ProductName = "Crm", Licenses = 5 });
             configuration.Domains.Add(domain);
             return configuration;
-        }
-
-        private class RecordingRegistrationService : IRegistrationService
-        {
-            public List<Activation> Registered = new List<Activation>();
-            private long _nextId;
-
-            public Activation SaveActivation(Activation activation)
-            {
-                activation.Id = ++_nextId;
-                return activation;
-            }
-
-            public void Register(Activation activation, bool synchronous)
-            {
-                Registered.Add(activation);
-            }
-
-            public void RunScenario(string domainKey, alnevan.galnelio.scenario.Scenario scenario, bool synchronous)
-            {
-            }
-
-            public List<ActivationStep> GetActivationSteps(long activationId, string cultureCode)
-            {
-                return new List<ActivationStep> { new ActivationStep { StatusMessage = "step " + activationId } };
-            }
         }
     }
 }

@@ -19,11 +19,8 @@ namespace alnevan.galnelio.app
 
         }
 
-        /// <summary>
-        /// This constructor does not chain to the AppResourceBase copy constructor, unlike AppRole
-        /// and AppOperation, so base resource state is left at its defaults.
-        /// </summary>
         public AppRoleDependency(AppRoleDependency appRoleDependency)
+            : base(appRoleDependency)
         {
             AppLabel = appRoleDependency.AppLabel;
             Ref = appRoleDependency.Ref;

@@ -4,10 +4,6 @@ using System.Runtime.Serialization;
 
 namespace alnevan.galnelio.store.company
 {
-    /// <summary>
-    /// Only the class carries [DataContract] and no member has [DataMember], so a
-    /// DataContractSerializer writes none of these properties.
-    /// </summary>
     [DataContract]
     public class Company
     {
@@ -18,17 +14,29 @@ namespace alnevan.galnelio.store.company
 
         }
 
+        [DataMember]
         public long Id { get; set; }
+        [DataMember]
         public long DomainId { get; set; }
+        [DataMember]
         public String AccountingIdentifier { get; set; }
+        [DataMember]
         public String AccountingLabel { get; set; }
+        [DataMember]
         public String Name { get; set; }
+        [DataMember]
         public bool IsActive { get; set; }
+        [DataMember]
         public DateTime? RenewalDate { get; set; }
+        [DataMember]
         public DateTime? RenewalNoticeBeginDate { get; set; }
+        [DataMember]
         public DateTime? NotificationSentDate180 { get; set; }
+        [DataMember]
         public DateTime? NotificationSentDate90 { get; set; }
+        [DataMember]
         public DateTime? NotificationSentDate60 { get; set; }
+        [DataMember]
         public List<contact.Contact> Contacts { get; set; }
     }
 }
