@@ -43,7 +43,7 @@ namespace alnevan.launch
 		{
 			try
 			{
-				HttpClient client = new HttpClient();
+				HttpClient client = new HttpClient(new alnevan.galnelio.net.ErrorProviderHandler(new HttpClientHandler(), false));
 				// ResponseHeadersRead lets the body be streamed in 4096-byte reads rather than
 				// buffered whole.
 				var response = await client.GetAsync(Url, HttpCompletionOption.ResponseHeadersRead, token);

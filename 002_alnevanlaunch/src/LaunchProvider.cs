@@ -200,7 +200,7 @@ namespace alnevan.launch
 		/// </summary>
 		private string offeredHostVersion()
 		{
-			using (HttpClient client = new HttpClient())
+			using (HttpClient client = new HttpClient(new alnevan.galnelio.net.ErrorProviderHandler(new HttpClientHandler(), false)))
 			{
 				string version = client.GetStringAsync(EnvironmentEndPoints.HasUpdateUrl(_environment)).GetAwaiter().GetResult().Trim();
 				System.Version parsed;

@@ -16,7 +16,7 @@ namespace Squirrel
     public class ReleaseEntry
     {
         private static readonly Regex lineRegex = new Regex(@"^\s*([0-9a-fA-F]{40})\s+(\S+)\s+(\d+)\s*$");
-        private static readonly Regex fileNameRegex = new Regex(@"^(?<name>.+?)-(?<version>\d+(\.\d+){1,3})(-[0-9A-Za-z.]+?)?(?<delta>-delta)?(-full)?\.nupkg$", RegexOptions.IgnoreCase);
+        private static readonly Regex fileNameRegex = new Regex(@"^(?<name>.+?)-(?<version>\d+(\.\d+){1,3})(-[0-9A-Za-z.]+?)??(?<delta>-delta)?(-full)?\.nupkg$", RegexOptions.IgnoreCase);
 
         public string SHA1 { get; private set; }
         public string Filename { get; private set; }

@@ -29,11 +29,14 @@ namespace Squirrel
         private readonly string _applicationName;
         private HttpClient _httpClient;
 
-        public UpdateManager(string urlOrPath)
+        public UpdateManager(string urlOrPath, string applicationName = null, string rootDirectory = null)
         {
             _updateUrlOrPath = urlOrPath;
             var appDirectory = Path.GetDirectoryName(System.Environment.ProcessPath);
             _rootDirectory = Path.GetDirectoryName(appDirectory) ?? appDirectory;
+            // As in squirrel.windows, a root directory given holds the program's folder by its name.
+            if (rootDirectory != null)
+                _rootDirectory = Path.Combine(rootDirectory, applicationName ?? Path.GetFileName(_rootDirectory));
             _applicationName = Path.GetFileName(_rootDirectory);
         }
 

@@ -820,6 +820,37 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void FileBatchEndsWhenAFileIsCancelledMidUploadAndDisposesOwnedStreams()
+        {
+            var done = new MemoryStream(Encoding.ASCII.GetBytes("done"));
+            var cut = new MemoryStream(new byte[3000]);
+            var request = new CreateBatchRequest();
+            request.AddFile("done.txt", done, disposeStream: true);
+            request.AddFile("cut.txt", cut, disposeStream: true);
+            _fixture.Server.ChunkSize = 1;
+            FileBatch batch;
+            try
+            {
+                batch = PlatformServerFixture.Wait<DataResult<FileBatch>>(d => new FileBatchController(settings(), null).CreateBatch(request, r => d(r))).Result;
+            }
+            finally
+            {
+                _fixture.Server.ChunkSize = 64 * 1024;
+            }
+            var batchStatuses = new List<FileBatchStatus>();
+            batch.BatchStatusUpdated += (s, e) => batchStatuses.Add(e.Status);
+            // The second file is cancelled after its first chunk, once the first file is uploaded.
+            batch.FileStatusUpdated += (s, e) => { if (e.Status == FileBatchFileStatus.Uploading && e.File.FileName == "cut.txt") batch.CancelUploadFile(e.File); };
+
+            batch.StartUploads();
+
+            Assert.Equal(new[] { FileBatchStatus.Error }, batchStatuses);
+            Assert.Equal(new[] { FileBatchFileStatus.Uploaded, FileBatchFileStatus.Cancelled }, batch.AllFiles.Select(f => f.Status));
+            Assert.False(done.CanRead);
+            Assert.False(cut.CanRead);
+        }
+
+        [Fact]
         public void FileControllerSavesAFileThroughABatchUploadAndAFileEntity()
         {
             _fixture.Server.SetCommandResult("DomainFile.GetFolderPartition", "<PartitionId>5</PartitionId>");

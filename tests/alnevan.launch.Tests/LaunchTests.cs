@@ -81,6 +81,51 @@ namespace alnevan.launch.Tests
         }
 
         [Fact]
+        public async Task UpdateChecksReportAFailedVersionCheckAndApplyTheFullReleaseOverItsDelta()
+        {
+            var errors = new List<alnevan.galnelio.net.HttpRequestError>();
+            EventHandler<alnevan.galnelio.net.HttpRequestErrorEventArgs> onError = (s, e) => errors.Add(e.Error);
+            alnevan.galnelio.net.ErrorProviderHandler.Errored += onError;
+            try
+            {
+                using (var server = new FileServer(new Dictionary<string, byte[]>()))
+                {
+                    EnvironmentEndPoints.SetNetworkLaunchEndPoint("127.0.0.1", server.Port.ToString());
+                    installedLauncher().Initialize();
+                }
+            }
+            finally
+            {
+                alnevan.galnelio.net.ErrorProviderHandler.Errored -= onError;
+            }
+            Assert.Contains(errors, e => e.StatusCode == 404 && e.RequestUri.Contains("GetVersionInfo"));
+
+            var updates = Directory.CreateDirectory(Path.Combine(_root, "updates")).FullName;
+            var releases = new List<string>();
+            foreach (var (kind, entry) in new[] { ("delta", "pridaro.exe.bsdiff"), ("full", "pridaro.exe") })
+            {
+                var package = new MemoryStream();
+                using (var zip = new ZipArchive(package, ZipArchiveMode.Create, true))
+                using (var writer = new StreamWriter(zip.CreateEntry("lib/net45/" + entry).Open()))
+                    writer.Write(kind);
+                File.WriteAllBytes(Path.Combine(updates, $"pridaro-1.3.0-{kind}.nupkg"), package.ToArray());
+                releases.Add($"{Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(package.ToArray()))} pridaro-1.3.0-{kind}.nupkg {package.Length}");
+            }
+            File.WriteAllLines(Path.Combine(updates, "RELEASES"), releases);
+
+            using (var manager = new Squirrel.UpdateManager(updates, "pridaro", _root))
+            {
+                var info = await manager.CheckForUpdate();
+                await manager.DownloadReleases(info.ReleasesToApply);
+                var applied = await manager.ApplyReleases(info);
+
+                Assert.Equal(Path.Combine(_root, "pridaro", "app-1.3.0"), applied);
+                Assert.Equal(new[] { "pridaro.exe" }, Directory.GetFiles(applied).Select(Path.GetFileName));
+                Assert.Equal("full", File.ReadAllText(Path.Combine(applied, "pridaro.exe")));
+            }
+        }
+
+        [Fact]
         public void RestartStartsTheLauncherAgainWaitingForThisProcess()
         {
             var provider = new EnterpriseLaunchProvider(InstallationHost.Service,

@@ -334,6 +334,12 @@ namespace alnevan.galnelio.file
                 file.FileDataStream.Dispose();
                 file.FileDataStream = null;
             }
+
+            // A cancelled file ends the batch once no other file is left to upload.
+            if (_status == FileBatchStatus.Uploading)
+            {
+                checkBatchComplete();
+            }
         }
 
         /// <summary>
@@ -377,6 +383,9 @@ namespace alnevan.galnelio.file
         /// </summary>
         public void CancelBatch()
         {
+            // The batch status is set first, so the files cancelled below do not end the batch in
+            // Error, and regardless of what individual files were in.
+            _status = FileBatchStatus.Cancelled;
             lock (_syncLock)
             {
                 // ToList snapshots the matches because cancelling changes statuses while the
@@ -389,9 +398,6 @@ namespace alnevan.galnelio.file
                 }
             }
 
-            // The batch status is set after the lock is released and regardless of what individual
-            // files were in.
-            _status = FileBatchStatus.Cancelled;
             BatchStatusUpdated(this, new FileBatchStatusUpdatedEventArgs(this, FileBatchStatus.Cancelled));
         }
 
