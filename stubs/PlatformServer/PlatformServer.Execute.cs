@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using alnevan.galnelio.condition;
 using alnevan.galnelio.domain;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.entity.loader;
@@ -14,12 +15,15 @@ using alnevan.galnelio.service.loader;
 using alnevan.galnelio.service.save;
 using alnevan.galnelio.session;
 using alnevan.galnelio.session.loader;
+using alnevan.galnelio.utility;
 
 namespace alnevan.platformserver
 {
     public partial class PlatformServer
     {
         private readonly HashSet<string> _sessionTokens = new HashSet<string>();
+        private readonly HashSet<string> _authTokens = new HashSet<string>();
+        private readonly Dictionary<string, string> _passwords = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, List<Entity>> _entities = new Dictionary<string, List<Entity>>(StringComparer.OrdinalIgnoreCase);
         private readonly List<Tuple<string, long>> _changes = new List<Tuple<string, long>>();
         private long _nextEntityId = 1000;
@@ -119,7 +123,9 @@ namespace alnevan.platformserver
                         result.Add(new XElement("Errors", error("Authentication", 401, "Sign in failed", "A user name is required.")));
                         return result;
                     }
-                    result.Add(new XElement("ResultXml", Guid.NewGuid().ToString("N")));
+                    var authToken = Guid.NewGuid().ToString("N");
+                    lock (_sync) { _authTokens.Add(authToken); }
+                    result.Add(new XElement("ResultXml", authToken));
                     return result;
                 case "Session.End":
                     lock (_sync) { _sessionTokens.Remove(sessionToken); }
@@ -162,14 +168,27 @@ namespace alnevan.platformserver
             var userName = parameters.GetParameterValue("UserName");
             var password = parameters.GetParameterValue("Password");
             var authToken = parameters.GetParameterValue("AuthToken");
-            if (string.IsNullOrEmpty(authToken) && (string.IsNullOrEmpty(userName) || string.IsNullOrEmpty(password)))
-            {
-                result.Add(new XElement("Errors", error("Authentication", 401, "Sign in failed", "A user name and password, or an auth token, are required.")));
-                return result;
-            }
-
             var token = Guid.NewGuid().ToString("N");
-            lock (_sync) { _sessionTokens.Add(token); }
+            lock (_sync)
+            {
+                // The password comes as its MD5: the hash of an empty one, another than the user name first
+                // signed in with, and an auth token not handed out here are refused.
+                string first;
+                var refused = string.IsNullOrEmpty(authToken)
+                    ? string.IsNullOrEmpty(userName) || string.IsNullOrEmpty(password) || password == HashHelper.GetMd5Hash(string.Empty)
+                        || _passwords.TryGetValue(userName, out first) && first != password
+                    : !_authTokens.Contains(authToken);
+                if (refused)
+                {
+                    result.Add(new XElement("Errors", error("Authentication", 401, "Sign in failed", "The user name and password, or the auth token, were refused.")));
+                    return result;
+                }
+                if (string.IsNullOrEmpty(authToken))
+                {
+                    _passwords[userName] = password;
+                }
+                _sessionTokens.Add(token);
+            }
 
             var domain = personalDomain(userName);
             var session = new Session
@@ -234,13 +253,27 @@ namespace alnevan.platformserver
                 List<Entity> stored;
                 if (_entities.TryGetValue(name ?? string.Empty, out stored))
                 {
-                    entitySet.Entities.AddRange(stored);
+                    entitySet.Entities.AddRange(stored.Where(e => matches(e, getRequest)));
                 }
             }
             entitySet.TotalRecords = entitySet.Entities.Count;
             entitySet.PageRecords = entitySet.Entities.Count;
             result.Add(new EntitySetLoader(null).CreateXml(entitySet));
             return result;
+        }
+
+        // A Get's criteria: the ids of its Id parameter and its data source's Where. An Id that the entity
+        // holds as no attribute is its key's id.
+        private static bool matches(Entity entity, GetRequest getRequest)
+        {
+            var ids = getRequest.Criteria != null && getRequest.Criteria.Parameters != null ? getRequest.Criteria.Parameters.GetParameterValue("Id") : null;
+            var held = entity.Attributes.Where(a => a.Name == "Id" || a.Name.EndsWith(".Id")).Select(a => Convert.ToString(a.Value)).Concat(new[] { entity.Key.Id.ToString() });
+            if (!string.IsNullOrEmpty(ids) && !ids.Split(',').Intersect(held).Any())
+            {
+                return false;
+            }
+            return ConditionHelper.ConditionsMet(entity, getRequest.DataSource != null ? getRequest.DataSource.Where : null,
+                (e, name) => e.GetAttribute(name) ?? (name.EndsWith(".Id") ? new EntityAttribute(EntityAttributeDataType.Integer, name, e.Key.Id) : null));
         }
     }
 }

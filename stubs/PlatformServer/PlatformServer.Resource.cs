@@ -18,20 +18,20 @@ namespace alnevan.platformserver
         {
             public string Name;
             public string BatchId;
-            public readonly SortedDictionary<long, string> Chunks = new SortedDictionary<long, string>();
+            public readonly SortedDictionary<long, byte[]> Chunks = new SortedDictionary<long, byte[]>();
             public bool Done;
             public string Checksum;
         }
 
         private readonly Dictionary<string, UploadedFile> _files = new Dictionary<string, UploadedFile>();
 
-        /// <summary>The content of the uploaded file of that name, once its last chunk arrived; else null.</summary>
+        /// <summary>The bytes of the uploaded file of that name in base64, once its last chunk arrived; else null.</summary>
         public string UploadedContent(string fileName)
         {
             lock (_sync)
             {
                 var file = _files.Values.LastOrDefault(f => f.Done && f.Name == fileName);
-                return file == null ? null : string.Concat(file.Chunks.Values);
+                return file == null ? null : Convert.ToBase64String(file.Chunks.Values.SelectMany(c => c).ToArray());
             }
         }
 
@@ -80,13 +80,20 @@ namespace alnevan.platformserver
                     return cancelBatch(query["batchId"]);
             }
 
-            // A download names the uploaded file's id somewhere in its path or query.
+            // A download names the uploaded file's id somewhere in its path or query; it gets the bytes
+            // whole, or one chunk of them from the start position asked.
             lock (_sync)
             {
                 var id = _files.Keys.FirstOrDefault(k => path.Contains(k) || query.Values.Contains(k));
                 if (id != null && _files[id].Done)
                 {
-                    return new Reply(200, "application/octet-stream", string.Concat(_files[id].Chunks.Values));
+                    var bytes = _files[id].Chunks.Values.SelectMany(c => c);
+                    string start;
+                    if (query.TryGetValue("startPosition", out start))
+                    {
+                        bytes = bytes.Skip(int.Parse(start)).Take((int)ChunkSize * 1024);
+                    }
+                    return new Reply(200, "application/octet-stream", null) { Data = bytes.ToArray() };
                 }
             }
             return new Reply(404, "text/plain", "No such resource");
@@ -117,7 +124,7 @@ namespace alnevan.platformserver
                 {
                     return new Reply(404, "text/plain", "Unknown file");
                 }
-                file.Chunks[long.Parse(query["chunk"])] = body;
+                file.Chunks[long.Parse(query["chunk"])] = Convert.FromBase64String(body);
                 if (string.Equals(query["done"], "true", StringComparison.OrdinalIgnoreCase))
                 {
                     file.Done = true;

@@ -34,7 +34,7 @@ namespace alnevan.platformserver
         /// <summary>The configuration XML the launch host's /environment route answers with.</summary>
         public string EnvironmentXml { get; set; }
 
-        /// <summary>Chunk size handed out by a batch upload start.</summary>
+        /// <summary>Chunk size in KiB handed out by a batch upload start; a chunk download is as long.</summary>
         public long ChunkSize { get; set; } = 64 * 1024;
 
         public PlatformServer(int port)
@@ -133,7 +133,7 @@ namespace alnevan.platformserver
                 lock (_sync) { _requests.Add(recorded); }
 
                 var reply = route(recorded);
-                write(response, reply.Status, reply.ContentType, reply.Body);
+                write(response, reply.Status, reply.ContentType, reply.Body, reply.Data);
             }
             catch (Exception e)
             {
@@ -141,11 +141,11 @@ namespace alnevan.platformserver
             }
         }
 
-        private static void write(HttpListenerResponse response, int status, string contentType, string body)
+        private static void write(HttpListenerResponse response, int status, string contentType, string body, byte[] data = null)
         {
             try
             {
-                var bytes = Encoding.UTF8.GetBytes(body ?? string.Empty);
+                var bytes = data ?? Encoding.UTF8.GetBytes(body ?? string.Empty);
                 response.StatusCode = status;
                 response.ContentType = contentType + "; charset=utf-8";
                 response.ContentLength64 = bytes.Length;
@@ -181,10 +181,10 @@ namespace alnevan.platformserver
             {
                 return resource(lower, query, request.Body);
             }
-            return json(path.TrimStart('/'));
+            return json(path.TrimStart('/'), query);
         }
 
-        private Reply json(string route)
+        private Reply json(string route, Dictionary<string, string> query)
         {
             var service = route.Split('/')[0];
             string configured;
@@ -207,6 +207,16 @@ namespace alnevan.platformserver
             if (service.Equals("hub", StringComparison.OrdinalIgnoreCase) || service.Equals("legacyhub", StringComparison.OrdinalIgnoreCase))
             {
                 return new Reply(200, "application/json", "{}");
+            }
+            // These two follow from what the stand-in holds: its live sessions, the user names signed in.
+            string value;
+            if (route.Equals("Account/IsSessionActive", StringComparison.OrdinalIgnoreCase))
+            {
+                lock (_sync) { return new Reply(200, "application/json", query.TryGetValue("sessionToken", out value) && _sessionTokens.Contains(value) ? "true" : "false"); }
+            }
+            if (route.Equals("Account/IsAccountUserNameRegistered", StringComparison.OrdinalIgnoreCase))
+            {
+                lock (_sync) { return new Reply(200, "application/json", query.TryGetValue("userName", out value) && _passwords.ContainsKey(value) ? "true" : "false"); }
             }
             return new Reply(200, "application/json", "null");
         }
@@ -236,6 +246,7 @@ namespace alnevan.platformserver
             public int Status;
             public string ContentType;
             public string Body;
+            public byte[] Data;
 
             public Reply(int status, string contentType, string body)
             {

@@ -119,6 +119,21 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void SignIn_WrongOrEmptyPasswordOrUnknownToken_ReportsErrorToHandler()
+        {
+            Assert.True(signIn(signInRequest("dora")).CompletedWithoutErrors);
+            var wrong = signInRequest("dora");
+            wrong.Password = "wrong";
+            var empty = signInRequest("erin");
+            empty.Password = "";
+            var token = signInRequest(null);
+            token.Password = null;
+            token.AuthToken = "not-handed-out";
+
+            Assert.All(new[] { signIn(wrong), signIn(empty), signIn(token) }, r => Assert.Equal("Sign in failed", r.Errors.Single().Caption));
+        }
+
+        [Fact]
         public void CreateAuthToken_ReturnsTokenText()
         {
             DataResult<string> result = null;
@@ -265,21 +280,24 @@ namespace alnevan.galnelio.Tests
         public void DomainController_ReadsDomainUserFromDataSource()
         {
             var dataSource = new alnevan.galnelio.data.DataSource("alnevan_UserManagement.alnevan_DomainUserData");
-            var user = new Entity("alnevan_UserManagement.alnevan_DomainUser");
-            user.AddAttribute("alnevan_DomainUser.Id", EntityAttributeDataType.Integer, 31L);
-            user.AddAttribute("alnevan_DomainUser.FirstName", EntityAttributeDataType.Text, "Gina");
-            user.AddAttribute("alnevan_DomainUser.IsActive", EntityAttributeDataType.Boolean, true);
             var entitySet = new EntitySet();
-            entitySet.Entities.Add(user);
+            foreach (var (id, name) in new[] { (31L, "Gina"), (32L, "Hugo") })
+            {
+                var user = new Entity("alnevan_UserManagement.alnevan_DomainUser");
+                user.AddAttribute("alnevan_DomainUser.Id", EntityAttributeDataType.Integer, id);
+                user.AddAttribute("alnevan_DomainUser.FirstName", EntityAttributeDataType.Text, name);
+                user.AddAttribute("alnevan_DomainUser.IsActive", EntityAttributeDataType.Boolean, true);
+                entitySet.Entities.Add(user);
+            }
             SaveResult saved = null;
             new alnevan.galnelio.data.DataSourceController(settings(), null).Save(dataSource, new alnevan.galnelio.data.DataSourceCriteria(dataSource), entitySet, r => saved = r);
 
             DataResult<DomainUser> result = null;
-            new DomainController(settings(), null).GetDomainUser(31, r => result = r);
+            new DomainController(settings(), null).GetDomainUser(32, r => result = r);
 
             Assert.True(saved.CompletedWithoutErrors);
-            Assert.Equal(31, result.Result.Id);
-            Assert.Equal("Gina", result.Result.FirstName);
+            Assert.Equal(32, result.Result.Id);
+            Assert.Equal("Hugo", result.Result.FirstName);
             Assert.True(result.Result.IsActive);
             Assert.Contains(Server.Requests, r => r.DataSources.Contains(dataSource.Name) && r.Path == "/domain/execute");
         }
@@ -390,14 +408,13 @@ namespace alnevan.galnelio.Tests
         public void AccountServiceController_PostsAccountMethod()
         {
             Server.SetJsonResult("Account/GetDomainByKey", "{\"Key\":\"acme\",\"Label\":\"Acme\",\"Cluster\":3}");
-            Server.SetJsonResult("Account/IsSessionActive", "true");
             var controller = new AccountServiceController(Server.BaseUri);
 
             var domain = controller.GetDomainByKey("acme");
 
             Assert.Equal("Acme", domain.Label);
             Assert.Equal(3, domain.Cluster);
-            Assert.True(controller.IsSessionActive("t"));
+            Assert.Equal(new[] { true, false, true }, new[] { controller.IsSessionActive(_fixture.Session.CurrentSessionToken), controller.IsSessionActive("t"), controller.IsAccountUserNameRegistered("tester") });
             Assert.Equal("domainKey=acme", Server.Requests.Last(r => r.Path == "/Account/GetDomainByKey").Query);
         }
 
@@ -457,7 +474,7 @@ namespace alnevan.galnelio.Tests
             restart.Files.Add("notes.txt");
             service.RestartBatchRequest(restart, r => started = r);
 
-            var chunks = new[] { "hello ", "world" };
+            var chunks = new[] { "hello ", "world" }.Select(c => Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(c))).ToArray();
             for (int i = 0; i < chunks.Length; i++)
             {
                 Result chunkResult = null;
@@ -476,7 +493,7 @@ namespace alnevan.galnelio.Tests
 
             Assert.Equal(restart.BatchId, started.Result.BatchId);
             Assert.True(started.Result.ChunkSize > 0);
-            Assert.Equal("hello world", uploaded);
+            Assert.Equal("hello world", System.Text.Encoding.ASCII.GetString(Convert.FromBase64String(uploaded)));
             Assert.Equal("99", checksum);
             Assert.True(cancelled.CompletedWithoutErrors);
             Assert.Contains(Server.Requests, r => r.Path == "/domainresource/RestartBatchSession");

@@ -877,22 +877,31 @@ namespace alnevan.galnelio.Tests
         [Fact]
         public void FileControllerDownloadsAnUploadedFileWholeAndInChunks()
         {
+            // 2,500 bytes go up in chunks of 1 KiB.
+            var content = Enumerable.Range(0, 2500).Select(i => (byte)(i * 7)).ToArray();
             var request = new CreateBatchRequest();
-            request.AddFile("download.txt", Encoding.ASCII.GetBytes("downloadable content"));
-            var batch = PlatformServerFixture.Wait<DataResult<FileBatch>>(done => new FileBatchController(settings(), null).CreateBatch(request, r => done(r))).Result;
-            batch.StartUploads();
-            var fileItem = FileHelper.ConvertFileBatchFileToFileItem(_fixture.Session, batch.AllFiles.Single(), batch.BatchId);
-            fileItem.VersionId = 1;
-            var session = new alnevan.galnelio.session.SessionInstance(_fixture.Session.Session, _fixture.Session.Session.PersonalDomain, null);
-            var controller = new FileController(new ControllerSettings(new ServiceSettings(session, ThreadingType.Synchronous)), null);
+            request.AddFile("download.bin", content);
+            Func<Stream, byte[]> bytes = s => { var m = new MemoryStream(); s.CopyTo(m); return m.ToArray(); };
+            _fixture.Server.ChunkSize = 1;
+            try
+            {
+                var batch = PlatformServerFixture.Wait<DataResult<FileBatch>>(done => new FileBatchController(settings(), null).CreateBatch(request, r => done(r))).Result;
+                batch.StartUploads();
+                var fileItem = FileHelper.ConvertFileBatchFileToFileItem(_fixture.Session, batch.AllFiles.Single(), batch.BatchId);
+                fileItem.VersionId = 1;
+                var session = new alnevan.galnelio.session.SessionInstance(_fixture.Session.Session, _fixture.Session.Session.PersonalDomain, null);
+                var controller = new FileController(new ControllerSettings(new ServiceSettings(session, ThreadingType.Synchronous)), null);
 
-            var whole = PlatformServerFixture.Wait<DataResult<Stream>>(done => controller.GetFileStream(fileItem, r => done(r)));
-            var chunk = PlatformServerFixture.Wait<DataResult<Stream>>(done => controller.GetFileChunk(fileItem, 0, r => done(r)));
+                var whole = PlatformServerFixture.Wait<DataResult<Stream>>(done => controller.GetFileStream(fileItem, r => done(r)));
+                var chunk = PlatformServerFixture.Wait<DataResult<Stream>>(done => controller.GetFileChunk(fileItem, 1024, r => done(r)));
 
-            Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes("downloadable content")), new StreamReader(whole.Result).ReadToEnd());
-            Assert.NotNull(new StreamReader(chunk.Result).ReadToEnd());
-            Assert.Contains(_fixture.Server.Requests, r => r.Path.EndsWith("/Get") && r.Query.Contains("resourceGuid=" + fileItem.Guid));
-            Assert.Contains(_fixture.Server.Requests, r => r.Path.EndsWith("/GetChunkBytes") && r.Query.Contains("startPosition=0"));
+                Assert.Equal(content, bytes(whole.Result));
+                Assert.Equal(content.Skip(1024).Take(1024), bytes(chunk.Result));
+            }
+            finally
+            {
+                _fixture.Server.ChunkSize = 64 * 1024;
+            }
         }
     }
 
