@@ -662,6 +662,21 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void PropertyDateTimeKeepsItsTime_AndMoveToPartitionSendsTheAppName()
+        {
+            var due = new DateTime(2024, 5, 6, 7, 8, 0);
+            var properties = new PropertyCollection(XElement.Parse(new PropertyCollection("Settings").DateTime("Due", due).CreateXml().ToString()));
+            Assert.Equal(due, properties.DateTime("Due"));
+            Assert.Equal(due, properties.DateTimeOrDefault("Due"));
+
+            var controller = new EntityController(_fixture.Settings, null);
+            Assert.True(PlatformServerFixture.Wait<Result>(done => controller.MoveToPartition(new Entity("App.Order", new EntityKey("|3|42||")), "9", null, "Ledger", r => done(r))).CompletedWithoutErrors);
+            Assert.Contains("Ledger", System.Net.WebUtility.UrlDecode(_fixture.Server.Requests.Last(r => r.Commands.Contains("Entity.MoveToPartition")).Body));
+            Assert.True(PlatformServerFixture.Wait<Result>(done => controller.MoveToPartition("42,43", "9", "", "Journal", r => done(r))).CompletedWithoutErrors);
+            Assert.Contains("Journal", System.Net.WebUtility.UrlDecode(_fixture.Server.Requests.Last(r => r.Commands.Contains("Entity.MoveToPartition")).Body));
+        }
+
+        [Fact]
         public void EntityController_GetsEntityDef_ThroughEntityDefLoader()
         {
             var entityDef = new EntityDef { Name = "Order", AppName = "App", Label = "Order", EntityType = EntityType.Document };

@@ -31,6 +31,7 @@ using Newtonsoft.Json;
 using Xunit;
 using Assert = Xunit.Assert;
 using DateTime = System.DateTime;
+using DateTimeAssignment = alnevan.galnelio.hub.definition.assignment.DateTime;
 using EntityAttributeDataType = alnevan.galnelio.entity.EntityAttributeDataType;
 using FormItemAction = alnevan.galnelio.hub.definition.form.action.ItemAction;
 using HubCondition = alnevan.galnelio.hub.condition.Condition;
@@ -417,6 +418,19 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(("Review", "Please review"), (task.Name, task.Subject));
             Assert.Equal("Order.Total", copy.VisibleWhen.Single().Name);
             Assert.Equal("Clerk", Assert.IsType<LegacySaveOperation>(new LegacyHubCommand(command).Operations.Last()).Actor);
+        }
+
+        [Fact]
+        public void DateTimeAssignmentAndLegacySaveActorSurviveAReload()
+        {
+            var due = new DateTime(2024, 5, 6, 7, 8, 0);
+            var map = reload(new MapDirective().Assignment(new DateTimeAssignment().Value(due).To("Due")), p => new MapDirective(p));
+            Assert.Equal(due, Assert.IsType<DateTimeAssignment>(map.Assignments().Single()).Value());
+
+            var command = new LegacyHubCommand { Name = "Store" };
+            command.Operations.Add(new LegacySaveOperation { Name = "Store", Actor = "Clerk" });
+            var loader = new LegacyHubCommandLoader();
+            Assert.Equal("Clerk", Assert.IsType<LegacySaveOperation>(loader.CreateFromXml(loader.CreateXml(command)).Operations.Single()).Actor);
         }
 
         [Fact]

@@ -186,6 +186,31 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void UiLoadersAndPortableViewCopies_KeepOrderSizesMenusAndNames()
+        {
+            var controlLoader = new ControlLoader();
+            Control control = controlLoader.CreateFromXml(XElement.Parse(
+                "<Control Name='List'><SelectActions><SelectAction Name='S1' /><SelectAction Name='S2' /></SelectActions></Control>"));
+            Assert.Equal(new[] { "S1", "S2" }, controlLoader.CreateFromXml(controlLoader.CreateXml(control)).SelectActions.Select(a => a.Name));
+
+            var settingsLoader = new ControlSettingsLoader();
+            var wrap = (WrapPanelControlSettings)settingsLoader.CreateFromXml(settingsLoader.CreateXml(new WrapPanelControlSettings { ItemWidth = 40.5 }));
+            Assert.Equal(40.5, wrap.ItemWidth);
+            Assert.True(double.IsNaN(wrap.ItemHeight));
+
+            var viewLoader = new ViewLoader();
+            View view = viewLoader.CreateFromXml(XElement.Parse("<View Name='Main'><ViewMenus><ViewMenu Name='x' /></ViewMenus></View>"));
+            Assert.Equal("x", viewLoader.CreateFromXml(viewLoader.CreateXml(view)).ViewMenus.Single().Name);
+
+            Assert.Equal("Lines", new PortableViewTemplatePart(new PortableViewTemplatePart { Name = "Lines" }).Name);
+            var entitySettings = new PortableViewEntitySettings(new PortableViewEntitySettings { PortableViewName = "Report", TemplateName = "Invoice" }, false);
+            Assert.Equal(("Report", "Invoice"), (entitySettings.PortableViewName, entitySettings.TemplateName));
+            var configuration = new PortableViewTemplateConfiguration();
+            configuration.Items.Add(new PortableViewTemplateConfigurationItem { TemplateName = "Invoice", PortableViewName = "Report" });
+            Assert.NotNull(new PortableViewTemplateConfiguration(configuration, false).FindItem("Invoice", "Report"));
+        }
+
+        [Fact]
         public void BehaviorCollection_RejectsUnknownBehavior()
         {
             var properties = new PropertyCollection(XElement.Parse("<Control.Behaviors><Toggle /></Control.Behaviors>"), string.Empty);

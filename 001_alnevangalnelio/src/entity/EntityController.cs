@@ -479,7 +479,7 @@ namespace alnevan.galnelio.entity
             {
                 moveEntityCommand.AddParameter("targetPartitionName", targetPartitionName);
             }
-            if (!string.IsNullOrEmpty(targetPartitionName))
+            if (!string.IsNullOrEmpty(appName))
             {
                 moveEntityCommand.AddParameter("AppName", appName);
             }
@@ -505,7 +505,7 @@ namespace alnevan.galnelio.entity
             {
                 moveEntityCommand.AddParameter("targetPartitionName", targetPartitionName);
             }
-            if (!string.IsNullOrEmpty(targetPartitionName))
+            if (!string.IsNullOrEmpty(appName))
             {
                 moveEntityCommand.AddParameter("AppName", appName);
             }

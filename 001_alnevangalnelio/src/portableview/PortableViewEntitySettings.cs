@@ -16,12 +16,14 @@ namespace alnevan.galnelio.portableview
         }
 
         /// <summary>
-        /// Only the key is taken over, and only when copyKeys is set and the source key is not
-        /// null; otherwise a fresh key is made. PortableViewName and TemplateName stay null.
+        /// The key is taken over only when copyKeys is set and the source key is not null;
+        /// otherwise a fresh key is made.
         /// </summary>
         public PortableViewEntitySettings(PortableViewEntitySettings settings, bool copyKeys)
         {
             this.Key = copyKeys && settings.Key != null ? settings.Key : new EntityKey();
+            this.PortableViewName = settings.PortableViewName;
+            this.TemplateName = settings.TemplateName;
         }
 
         public EntityKey Key

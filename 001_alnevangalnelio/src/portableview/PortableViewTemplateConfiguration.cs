@@ -27,9 +27,7 @@ namespace alnevan.galnelio.portableview
         }
 
         /// <summary>
-        /// Items are copied only when copyKeys is true, with each item keeping its own key. When
-        /// copyKeys is false, Items stays null instead of an empty list, so callers must check for
-        /// null.
+        /// Items are always copied; each item keeps its own key only when copyKeys is true.
         /// </summary>
         public PortableViewTemplateConfiguration(PortableViewTemplateConfiguration configuration, bool copyKeys)
         {
@@ -38,18 +36,15 @@ namespace alnevan.galnelio.portableview
             this.AppName = configuration.AppName;
             this.PartitionId = configuration.PartitionId;
 
-           if (copyKeys)
-           {
-               this.Items = new List<PortableViewTemplateConfigurationItem>();
-               // A null or empty source list gives an empty list here, not null.
-               if (configuration.Items != null && configuration.Items.Any())
-               {
-                   foreach (var item in configuration.Items)
-                   {
-                       this.Items.Add(new PortableViewTemplateConfigurationItem(item, true));
-                   }
-               }
-           }
+            this.Items = new List<PortableViewTemplateConfigurationItem>();
+            // A null or empty source list gives an empty list here, not null.
+            if (configuration.Items != null && configuration.Items.Any())
+            {
+                foreach (var item in configuration.Items)
+                {
+                    this.Items.Add(new PortableViewTemplateConfigurationItem(item, copyKeys));
+                }
+            }
 
 
         }

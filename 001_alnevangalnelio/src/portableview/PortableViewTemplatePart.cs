@@ -29,6 +29,7 @@ namespace alnevan.galnelio.portableview
 		/// be null.
 		/// </summary>
 		public PortableViewTemplatePart(PortableViewTemplatePart part, bool copyKeys = false)
+			: base(part)
 		{
             this.Key = copyKeys && part.Key != null ? part.Key : new EntityKey();
             this.TemplateType = part.TemplateType;

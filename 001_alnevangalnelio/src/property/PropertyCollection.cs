@@ -584,10 +584,6 @@ namespace alnevan.galnelio.property
       return this;
     }
 
-    /// <summary>
-    /// Uses the date-only format even though a date-time format is declared, so any time part is
-    /// lost and text with a time part fails to parse.
-    /// </summary>
     public DateTime DateTime(string name)
     {
       string value;
@@ -596,7 +592,7 @@ namespace alnevan.galnelio.property
         throw new PropertyException(string.Format("No value stored for '{0}'", name));
       }
       DateTime dateValue;
-      if (!System.DateTime.TryParseExact(value, DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateValue))
+      if (!System.DateTime.TryParseExact(value, DateTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateValue))
       {
         throw new PropertyException(string.Format("{0} is not a valid value for {1}", value, name));
       }
@@ -609,7 +605,7 @@ namespace alnevan.galnelio.property
       string value;
       DateTime parsedDate;
       if (_simple.TryGetValue(name, out value) &&
-        System.DateTime.TryParseExact(value, DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
+        System.DateTime.TryParseExact(value, DateTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
       {
         date = parsedDate;
       }
@@ -618,7 +614,7 @@ namespace alnevan.galnelio.property
 
     public PropertyCollection DateTime(string name, DateTime? value)
     {
-      string dateValue = value == null ? null : value.Value.ToString(DateFormat);
+      string dateValue = value == null ? null : value.Value.ToString(DateTimeFormat);
       _simple[name] = dateValue;
       return this;
     }

@@ -568,7 +568,7 @@ namespace alnevan.galnelio.ui.loader
                 {
                     // Each select action is written as a SelectAction child of SelectActions,
                     // which the reader enumerates.
-                    _selectActionLoader.CreateInParentXml(actions, action, "SelectAction");
+                    actions.Add(_selectActionLoader.CreateXml(action, "SelectAction"));
                 }
 
                 xml.Add(actions);

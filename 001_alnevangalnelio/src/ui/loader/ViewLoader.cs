@@ -539,7 +539,10 @@ namespace alnevan.galnelio.ui.loader
             ViewMenu viewMenu, XElement viewMenuXml)
         {
             viewMenuXml.SetValue("Name", viewMenu.Name);
-            _menuLoader.CreateInParentXml(viewMenuXml, "Menu", viewMenu.Menu);
+            if (viewMenu.Menu != null)
+            {
+                _menuLoader.CreateInParentXml(viewMenuXml, "Menu", viewMenu.Menu);
+            }
         }
     }
 }

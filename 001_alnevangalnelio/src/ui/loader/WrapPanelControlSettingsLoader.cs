@@ -18,14 +18,14 @@ namespace alnevan.galnelio.ui.loader
 
         protected override void createFromXml(XElement wrapPanelControlSettingsXml, WrapPanelControlSettings wrapPanelControlSettings)
         {
-            wrapPanelControlSettings.ItemWidth = wrapPanelControlSettingsXml.GetInt(WrapPanelControlSettingsXml.ItemWidth);
-            wrapPanelControlSettings.ItemHeight = wrapPanelControlSettingsXml.GetInt(WrapPanelControlSettingsXml.ItemHeight);
+            wrapPanelControlSettings.ItemWidth = wrapPanelControlSettingsXml.GetDouble(WrapPanelControlSettingsXml.ItemWidth, Double.NaN);
+            wrapPanelControlSettings.ItemHeight = wrapPanelControlSettingsXml.GetDouble(WrapPanelControlSettingsXml.ItemHeight, Double.NaN);
         }
 
         protected override void createXml(WrapPanelControlSettings wrapPanelControlSettings, XElement wrapPanelControlSettingsXml)
         {
             // NaN marks an unset size and is never written, while 0 is passed as the default for
-            // SetValue; a missing value is read back through GetInt.
+            // SetValue; a missing value is read back as NaN.
             if (!Double.IsNaN(wrapPanelControlSettings.ItemWidth))
             {
                 wrapPanelControlSettingsXml.SetValue(WrapPanelControlSettingsXml.ItemWidth, wrapPanelControlSettings.ItemWidth, 0d);

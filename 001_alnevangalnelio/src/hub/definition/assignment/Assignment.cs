@@ -293,12 +293,12 @@ namespace alnevan.galnelio.hub.definition.assignment
 
         public System.DateTime? Value()
         {
-            return Properties.DateOrDefault(Names.Value, null);
+            return Properties.DateTimeOrDefault(Names.Value, null);
         }
 
         public DateTime Value(System.DateTime? value)
         {
-            Properties.Date(Names.Value, value);
+            Properties.DateTime(Names.Value, value);
             return this;
         }
 

@@ -1,19 +1,22 @@
 using System.Xml.Linq;
+using alnevan.galnelio.utility;
 
 
 namespace alnevan.galnelio.hub.definition.legacy.operation
 {
-    /// <summary>
-    /// Both methods have empty bodies, so a save operation keeps only the Name that the base loader
-    /// reads. Actor is neither read nor written.
-    /// </summary>
     public class LegacySaveOperationLoader
     {
         public LegacySaveOperationLoader() {}
 
         public void CreateFromXml(XElement saveOperationXml,
-            LegacySaveOperation saveOperation) {}
+            LegacySaveOperation saveOperation)
+        {
+            saveOperation.Actor = saveOperationXml.GetString("Actor");
+        }
 
-        public void CreateXml(LegacySaveOperation saveOperation, XElement saveOperationXml) {}
+        public void CreateXml(LegacySaveOperation saveOperation, XElement saveOperationXml)
+        {
+            saveOperationXml.SetValue("Actor", saveOperation.Actor);
+        }
     }
 }
