@@ -338,6 +338,10 @@ namespace alnevan.galnelio.Tests
             Assert.True(AlnevanDocumentHelper.FileItemIsAlnevanDocument(package));
             Assert.Equal(3, AlnevanDocumentHelper.GetAlnevanDocumentFileItems(read, true).Count());
             Assert.Null(AlnevanDocumentHelper.LoadAlnevanDocumentFromByteArray(Encoding.UTF8.GetBytes("not xml")));
+
+            var bare = new AlnevanDocument();
+            bare.AddAttachment(new FileItem { FileName = "b.pdf" });
+            Assert.Equal("b.pdf", AlnevanDocumentHelper.GetAlnevanDocumentFileItems(bare).Single().FileName);
         }
 
         [Fact]

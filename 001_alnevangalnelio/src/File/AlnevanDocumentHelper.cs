@@ -274,7 +274,7 @@ namespace alnevan.galnelio.file
             if (alnevanDocument != null)
             {
                 // it's possible we are exporting a alnevan document, if so we don't need to add the alnevan document
-                if (!alnevanDocument.EntityDefName.Equals("alnevan_FileManager.File") && includeAlnevanDocument)
+                if (!string.Equals(alnevanDocument.EntityDefName, "alnevan_FileManager.File") && includeAlnevanDocument)
                 {
                     // The generated package item comes first, ahead of the attachment files.
                     var fileItem = GenerateAlnevanDocumentFileItem(alnevanDocument);
