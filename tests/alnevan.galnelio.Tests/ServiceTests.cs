@@ -617,6 +617,7 @@ namespace alnevan.galnelio.Tests
 
             Assert.True(dataBack.ValueBoolean);
             Assert.Equal(5, dataBack.ValueInt);
+            Assert.Equal(5000000000L, new AccountDataLoader().CreateFromXml(new AccountDataLoader().CreateXml(new AccountData { ValueInt = 5000000000L })).ValueInt);
             Assert.Equal("s", dataBack.ValueString);
             Assert.False(flyoutBack.ValidateOnSubmit);
             Assert.Equal(PersistenceScope.App, flyoutBack.PersistenceScope);

@@ -20,7 +20,7 @@ namespace alnevan.galnelio.account
             accountData.Key = accountDataXml.GetString("Key");
             accountData.Name = accountDataXml.GetString("Name");
             accountData.ValueBoolean = accountDataXml.GetBool("ValueBoolean", false);
-            accountData.ValueInt = accountDataXml.GetInt("ValueInt");
+            accountData.ValueInt = accountDataXml.GetLong("ValueInt");
             accountData.ValueString = accountDataXml.GetString("ValueString");
             // The text value is read first, and a nested element, if present, then replaces it.
             accountData.ValueXml =accountDataXml.GetString("ValueXml") ;
