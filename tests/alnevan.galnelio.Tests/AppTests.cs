@@ -101,6 +101,7 @@ namespace alnevan.galnelio.Tests
             var app = loader.CreateFromXml(xml);
 
             Assert.Equal(xml.ToString(), loader.CreateXml(app).ToString());
+            Assert.Single(xml.Elements("AppGroups"));
             Assert.Equal("Crm", app.Name);
             Assert.False(app.IsEnabledOnInstall);
             Assert.Equal(0, app.AppPublishing.RenewalPeriod);

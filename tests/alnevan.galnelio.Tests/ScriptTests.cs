@@ -554,6 +554,20 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void ResourceContainerKeepsItsAppGroups()
+        {
+            var container = new ResourceContainer();
+            container.AppGroups.Add(new AppGroup { Name = "Sales", Label = "Sales apps" });
+            var loader = new ResourceContainerLoader(null);
+            var written = new XElement("Resources");
+            loader.CreateXml(container, written);
+
+            var back = new ResourceContainer();
+            loader.CreateFromXml(written, back);
+            Assert.Equal("Sales apps", Assert.Single(back.AppGroups).Label);
+        }
+
+        [Fact]
         public void ImportStateLoaderRoundTripsCountsErrorsAndDiagnostics()
         {
             var state = new ImportState { ImportStatus = ImportStatus.Processing, Total = 10, ItemsUpdated = 4, PassedValidation = true, DiagnosticErrorMessage = "row 7: bad date" };

@@ -492,6 +492,12 @@ namespace alnevan.galnelio.app.loader
                 var loader = new AppResourceCollectionLoader<App>();
                 resourcesXml.Add(loader.CreateXml(resourceContainer.Apps));
             }
+            //AppGroups (an App writes its own in AppLoader)
+            if (!(resourceContainer is App) && resourceContainer.AppGroups != null && resourceContainer.AppGroups.Any())
+            {
+                var loader = new AppResourceCollectionLoader<AppGroup>();
+                resourcesXml.Add(loader.CreateXml(resourceContainer.AppGroups));
+            }
             //Cultures
             if (resourceContainer.Cultures != null && resourceContainer.Cultures.Cultures.Any())
             {
