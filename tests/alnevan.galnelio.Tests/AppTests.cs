@@ -156,6 +156,17 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(2, source.Eulas.Single().Version);
         }
         [Fact]
+        public void CapabilityAddedToOneResourceIsNotWrittenForAnother()
+        {
+            var loader = new AppOperationLoader();
+            var export = new AppOperation { Name = "Export" };
+            export.Capabilities.Add(new Capability { Name = "Core.Export", Enabled = true });
+            var import = new AppOperation { Name = "Import" };
+
+            Assert.NotNull(loader.CreateXml(export).Element("Capabilities"));
+            Assert.Null(loader.CreateXml(import).Element("Capabilities"));
+        }
+        [Fact]
         public void LicenceInfoXmlRoundTripKeepsBatchesAndUsers()
         {
             var expires = new DateTime(2027, 3, 1, 8, 30, 0);

@@ -10,8 +10,8 @@ namespace alnevan.galnelio.appresource
     public abstract class AppResourceBase
     {
         /// <summary>
-        /// One list instance shared by every resource with no capabilities; adding to it through
-        /// Capabilities would affect all such resources.
+        /// One shared empty list instance; adding to it would affect every holder, so resources
+        /// do not take it as their Capabilities.
         /// </summary>
         private static List<Capability> _emptyCapabilities;
 
@@ -25,9 +25,9 @@ namespace alnevan.galnelio.appresource
         /// </summary>
         protected AppResourceBase()
         {
-            // New resources start with the shared empty list rather than null, so readers can
+            // New resources start with their own empty list rather than null, so readers can
             // count without a null check.
-            Capabilities = _emptyCapabilities;
+            Capabilities = new List<Capability>();
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace alnevan.galnelio.appresource
             ExtensionMode = appResource.ExtensionMode;
             WorkflowDefName = appResource.WorkflowDefName;
             AutomationId = appResource.AutomationId;
-            // A null or empty source list maps to the shared empty list, so null capabilities
+            // A null or empty source list maps to a new empty list, so null capabilities
             // never survive a copy.
             if (appResource.Capabilities != null && appResource.Capabilities.Count > 0)
             {
@@ -55,7 +55,7 @@ namespace alnevan.galnelio.appresource
             }
             else
             {
-                Capabilities = _emptyCapabilities;
+                Capabilities = new List<Capability>();
             }
         }
 

@@ -50,7 +50,7 @@ namespace alnevan.galnelio.appresource
             appResource.WorkflowDefName = appResourceXml.GetString("WorkflowDefName", string.Empty);
             appResource.AutomationId = appResourceXml.GetString("AutomationId", string.Empty);
             var capabilitiesXml = appResourceXml.Element("Capabilities");
-            // Without a Capabilities element the resource keeps its current list, the shared empty
+            // Without a Capabilities element the resource keeps its current list, its own empty
             // one on a new instance.
             if (capabilitiesXml != null)
             {
@@ -78,7 +78,7 @@ namespace alnevan.galnelio.appresource
             {
                 appResourceXml.SetValue("ExtensionMode", appResource.ExtensionMode.ToString(), (string)null);
             }
-            // An empty list writes no element, and reading it back keeps the shared empty list.
+            // An empty list writes no element, and reading it back keeps the resource's own empty list.
             if (appResource.Capabilities != null && appResource.Capabilities.Count > 0)
             {
                 appResourceXml.Add(_capabilityLoader.CreateListXml(appResource.Capabilities, "Capabilities"));
