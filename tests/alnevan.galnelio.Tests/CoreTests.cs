@@ -466,6 +466,10 @@ namespace alnevan.galnelio.Tests
             Assert.True(ConditionHelper.ConditionsMet(entity, conditions));
             entity.SetValueInteger("Count", 3);
             Assert.False(ConditionHelper.ConditionsMet(entity, conditions));
+            // a failing And group and the leaf after it still let a later Or decide
+            Assert.True(ConditionHelper.ConditionsMet(entity, loader.CreateListFromXml(XElement.Parse(
+                "<Where><And><Attribute Name=\"Count\" DataType=\"Integer\"><IsGreaterThan>10</IsGreaterThan></Attribute></And>" +
+                "<Attribute Name=\"Open\"><IsTrue/></Attribute><Or><Attribute Name=\"Open\"><IsTrue/></Attribute></Or></Where>"))));
 
             // a plain object is read through its properties (or dictionary entries)
             var open = new Dictionary<string, object> { { "Count", 11L }, { "Name", "a" }, { "Open", true } };

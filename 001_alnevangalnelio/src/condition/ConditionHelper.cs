@@ -58,12 +58,12 @@ namespace alnevan.galnelio.condition
                     // passes on the child group's value.
                     result &= ConditionsMet(dataContext, condition.Conditionals, onResolveAttribute, evaluateScriptConditional);
                     if (!result)
-                        break;
+                        continue;
                 }
                 else
                 {
                     if (!result)
-                        break;
+                        continue;
 
                     // An Attribute or Property leaf with no Name is skipped and leaves the result
                     // as it was.
@@ -118,8 +118,8 @@ namespace alnevan.galnelio.condition
                                 rawValue = evaluateScriptConditional(condition);
                             }
                             // A leaf replaces the result instead of ANDing into it. That is
-                            // correct only because a false result has already broken out of the
-                            // loop.
+                            // correct only because a false result has already skipped this
+                            // leaf.
                             result = EvaluateValue(rawValue, condition);
                         }
                     }
