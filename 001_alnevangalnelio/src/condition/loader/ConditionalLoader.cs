@@ -36,7 +36,7 @@ namespace alnevan.galnelio.condition.loader
             conditional.DateOffsetType = EnumHelper<DateOffsetType>.Parse(conditionalXml.GetString("DateOffsetType"), DateOffsetType.Default);
             if (conditional.Type == ConditionalType.And || conditional.Type == ConditionalType.Or || conditional.Type == ConditionalType.Parentheses)
             {
-                foreach (XElement subConditionalXml in conditionalXml.Elements())
+                foreach (XElement subConditionalXml in conditionalXml.Elements().Where(e => e.Name != "HostScript" && e.Name != "PlatformScript"))
                 {
                     conditional.Conditionals.Add(CreateFromXml(subConditionalXml));
                 }
