@@ -242,14 +242,13 @@ namespace alnevan.galnelio.configuration
                 this.PublishingConfiguration = new PublishingConfiguration();
             }
 
-            // Entity configurations are always copied with false for the flag, whatever copyKeys
-            // is.
+            // Entity configurations are copied with the copyKeys flag.
             this.EntityConfigs = new List<EntityConfiguration>();
             if (appConfiguration.EntityConfigs != null)
             {
                 foreach (EntityConfiguration e in appConfiguration.EntityConfigs)
                 {
-                    this.EntityConfigs.Add(new EntityConfiguration(e, false));
+                    this.EntityConfigs.Add(new EntityConfiguration(e, copyKeys));
                 }
             }
 
