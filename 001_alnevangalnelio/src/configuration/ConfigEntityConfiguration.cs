@@ -52,9 +52,9 @@ namespace alnevan.galnelio.configuration
             {
                 this.CurrentKey = new EntityKey(configEntityConfiguration.CurrentKey);
             }
-            // CurrentEntity is only carried over when copyKeys is true, so a copy without keys has
-            // neither key nor entity, not just a blank key.
-            if (copyKeys && configEntityConfiguration.CurrentEntity != null)
+            // CurrentEntity is carried over whenever the source has one, so a copy without keys
+            // still has the entity, only without its keys.
+            if (configEntityConfiguration.CurrentEntity != null)
             {
                 // The entity is deep-copied and passes copyKeys on, so its own keys follow the
                 // same choice.
