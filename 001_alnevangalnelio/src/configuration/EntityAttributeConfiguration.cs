@@ -73,11 +73,11 @@ namespace alnevan.galnelio.configuration
             this.IsDefaultSetting = entityAttributeConfiguration.IsDefaultSetting;
             this.LinkedEntityDefName = entityAttributeConfiguration.LinkedEntityDefName;
 
-            // DataLoadSettings is also shared by reference, even though DataLoadSettings has a
-            // copy constructor; a null source value leaves this one null.
+            // DataLoadSettings is copied with its copy constructor, so the copy has its own
+            // settings object; a null source value leaves this one null.
             if (entityAttributeConfiguration.DataLoadSettings != null)
             {
-                this.DataLoadSettings = entityAttributeConfiguration.DataLoadSettings;
+                this.DataLoadSettings = new DataLoadSettings(entityAttributeConfiguration.DataLoadSettings);
             }
             // Tokens are copied one by one into the new list, so editing a token in the copy
             // leaves the source unchanged.
