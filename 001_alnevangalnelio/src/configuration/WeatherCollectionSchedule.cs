@@ -47,10 +47,9 @@ namespace alnevan.galnelio.configuration
             {
                 if (!rangeCheck(DailyStartTime, DailyEndTime, now ))
                     return false;
-                // Due once the last update plus the period comes before now plus 59 minutes; with
-                // a one hour period and a last update at 10:00, an update is due from just after
-                // 10:01.
-                return lastUpdate.Add(Periodicity) < now.AddMinutes(59.0);
+                // Due once the last update plus the period is at or before now; with a one hour
+                // period and a last update at 10:00, an update is due from 11:00.
+                return lastUpdate.Add(Periodicity) <= now;
             }
             return false;
         }
