@@ -42,7 +42,7 @@ namespace alnevan.galnelio.contact
                     dataResult.Result = new ContactLoader(null).CreateListFromXml(contactsXml).ToList();
                 }
 
-                dataResultHandler(dataResult);
+                processDataResult(dataResult, dataResultHandler);
             });
         }
 
