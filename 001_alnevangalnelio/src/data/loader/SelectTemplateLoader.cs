@@ -39,8 +39,8 @@ namespace alnevan.galnelio.data.loader {
 
         public void CreateInParentXml(XElement parentXml, string attributeOrElementName, SelectTemplate selectTemplate) {
 
-            // A template with no Ref is never written, even if it has a name or nested selects.
-            if (selectTemplate == null || string.IsNullOrEmpty(selectTemplate.Ref)) {
+            // A missing template is never written.
+            if (selectTemplate == null) {
                 return;
             }
 
