@@ -89,8 +89,9 @@ namespace alnevan.galnelio.dataview
             }
 
 
-            // DataSourceCriteria is never copied, so in a copy it stays null; the default
-            // constructor creates it instead.
+            // DataSourceCriteria is taken over from the source view; a null one becomes a new
+            // instance, as the default constructor creates it.
+            DataSourceCriteria = dataView.DataSourceCriteria ?? new DataSourceCriteria();
             DataSource = dataView.DataSource != null ? new DataSource(dataView.DataSource) : new DataSource();
 
             Key = copyKeys && (dataView.Key != null) ? new EntityKey(dataView.Key) : new EntityKey();
