@@ -60,10 +60,10 @@ namespace alnevan.galnelio.dictionary
             if (_data.TryGetValue(key, out existingValue))
             {
                 // The list object is kept, so references taken earlier through the indexer see the
-                // new contents. Passing that same list as setValues clears it before AddRange
-                // runs.
+                // new contents. setValues is copied first, so it may be a view of that same list.
+                List<TValue> newValues = setValues.ToList();
                 existingValue.Clear();
-                existingValue.AddRange(setValues);
+                existingValue.AddRange(newValues);
             }
             else
             {
