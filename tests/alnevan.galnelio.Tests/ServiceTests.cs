@@ -608,6 +608,24 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void DomainLoader_KeepsTheCreatedDateAcrossCultures()
+        {
+            var previous = System.Globalization.CultureInfo.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                var domainXml = new DomainLoader().CreateXml(new Domain { Key = "acme", CreatedDateTime = new DateTime(2024, 12, 31, 10, 0, 0) });
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+
+                Assert.Equal(new DateTime(2024, 12, 31, 10, 0, 0), new DomainLoader().CreateFromXml(domainXml).CreatedDateTime);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = previous;
+            }
+        }
+
+        [Fact]
         public void AccountLoaders_RoundTrip()
         {
             var data = new AccountData { AccountId = 1, Key = "k", Name = "n", ValueBoolean = true, ValueInt = 5, ValueString = "s" };

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Linq;
 using alnevan.galnelio.loader;
 using alnevan.galnelio.utility;
@@ -35,10 +36,10 @@ namespace alnevan.galnelio.domain
             if(!string.IsNullOrEmpty(createDateTime))
             {
                 DateTime dateconverted;
-                // TryParse uses the current culture, and so does the ToString in createXml, so a
-                // value written under one culture may fail to parse under another and be silently
-                // dropped.
-                if (DateTime.TryParse(createDateTime, out dateconverted))
+                // The value is written in the invariant round-trip format by createXml; values
+                // stored earlier in the current culture's format are still accepted as a fallback.
+                if (DateTime.TryParseExact(createDateTime, "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out dateconverted)
+                    || DateTime.TryParse(createDateTime, out dateconverted))
                 {
                     domain.CreatedDateTime = dateconverted;
                 }
@@ -53,8 +54,8 @@ namespace alnevan.galnelio.domain
             domainXml.SetElementValue("ResourceUri", domain.ResourceUri);
             domainXml.SetElementValue("Uri", domain.Uri);
             domainXml.SetElementValue("ServiceUri", domain.ServiceUri);
-            // Written with the default culture-dependent format; see the parse in createFromXml.
-            domainXml.SetElementValue("CreatedDateTime", domain.CreatedDateTime.ToString());
+            // Written in the culture-invariant round-trip format; see the parse in createFromXml.
+            domainXml.SetElementValue("CreatedDateTime", domain.CreatedDateTime.ToString("o", CultureInfo.InvariantCulture));
             domainXml.SetElementValue("Type", domain.Type.ToString());
             domainXml.SetElementValue("Cluster", domain.Cluster);
             domainXml.SetElementValue("Code", domain.Code);
