@@ -113,9 +113,9 @@ namespace alnevan.galnelio.entity
 
             if (entityDef.Options != null)
             {
-                // The copy gets a new OptionCollection over the source's Properties object,
-                // without calling Clone as the Expressions, Copy and Behaviors copies below do.
-                this.Options = new OptionCollection(entityDef.Options.Properties);
+                // The copy gets a new OptionCollection over a clone of the source's Properties,
+                // as the Expressions, Copy and Behaviors copies below do.
+                this.Options = new OptionCollection(entityDef.Options.Properties.Clone());
             }
 
             this.Attributes = new EntityDefAttributeList();
