@@ -79,8 +79,14 @@ namespace alnevan.galnelio.entity
 
         public void Remove(EntityDefAttribute entityDefAttribute)
         {
-            // List.Remove compares references, so only the exact instance held here is taken out
-            // of the ordered list.
+            // List.Remove compares references, so the instance held under this name is looked up
+            // first; a different instance with the same name then takes the stored one out of
+            // the ordered list as well as the lookups.
+            EntityDefAttribute storedAttributeDef;
+            if (_attributeDefsByName.TryGetValue(entityDefAttribute.Name, out storedAttributeDef))
+            {
+                entityDefAttribute = storedAttributeDef;
+            }
             _attributeDefs.Remove(entityDefAttribute);
             _attributeDefsByName.Remove(entityDefAttribute.Name);
             _attributeDefsByDataType.RemoveValue(entityDefAttribute.DataType, entityDefAttribute);
