@@ -444,6 +444,10 @@ namespace alnevan.galnelio.Tests
             var lines = back.GetValueEntityMultiple("Lines");
             Assert.Equal(4L, lines[0].GetValueInteger("Qty"));
 
+            // the same line is held twice under Lines and is prefixed once
+            entity.AddDataSourceAliases("Order");
+            Assert.Equal(4L, entity.GetValueEntityMultiple("Order.Lines")[0].GetValueInteger("Lines.Qty"));
+
             var aliased = new Entity("App.Order");
             aliased.SetValueText("Order.Name", "x");
             Assert.Equal("x", aliased.EntityToEntityDataNoAlias().String("Name"));

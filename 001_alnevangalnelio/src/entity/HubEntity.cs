@@ -255,6 +255,13 @@ namespace alnevan.galnelio.entity
         /// </summary>
         public static void AddDataSourceAliases(this Entity entity, string parentName)
         {
+            addDataSourceAliases(entity, parentName, new HashSet<Entity>());
+        }
+
+        private static void addDataSourceAliases(Entity entity, string parentName, HashSet<Entity> visited)
+        {
+            if (!visited.Add(entity))
+                return;
             foreach (var att in entity.Attributes)
             {
                 string oldName = att.Name;
@@ -266,7 +273,7 @@ namespace alnevan.galnelio.entity
                     // foreach throw.
                     foreach (Entity childEntity in att.Value as EntitySet)
                     {
-                        childEntity.AddDataSourceAliases(oldName);
+                        addDataSourceAliases(childEntity, oldName, visited);
                     }
                 }
             }
