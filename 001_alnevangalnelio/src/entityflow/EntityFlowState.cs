@@ -108,10 +108,10 @@ namespace alnevan.galnelio.entityflow
             this.DocumentLabel = state.DocumentLabel;
             this.SourceEntityId = state.SourceEntityId;
             this.TargetEntityId = state.TargetEntityId;
-            // A null TargetEntity or TargetEntities on the source depends on the Entity copy
-            // constructor and throws in the list constructor.
+            // A null TargetEntity on the source depends on the Entity copy constructor;
+            // a null TargetEntities stays null.
             this.TargetEntity = new Entity(state.TargetEntity, true);
-            this.TargetEntities = new List<Entity>(state.TargetEntities);
+            this.TargetEntities = state.TargetEntities == null ? null : new List<Entity>(state.TargetEntities);
             this.HubFlowState = state.HubFlowState;
         }
     }
