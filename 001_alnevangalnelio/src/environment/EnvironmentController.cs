@@ -36,15 +36,21 @@ namespace alnevan.galnelio.environment
 
                 if (result.CompletedWithoutErrors)
                 {
-                    // transform the string into an xml document.
-                    XElement configurationXml = XElement.Parse(result.Result);
+                    try
+                    {
+                        // transform the string into an xml document.
+                        XElement configurationXml = XElement.Parse(result.Result);
 
-                    // create the new configuration now.
-                    ConfigurationLoader configurationLoader = new ConfigurationLoader();
-                    // An error from XElement.Parse on a malformed body is not caught here, so the
-                    // handler would not be called.
-                    Configuration configuration = configurationLoader.CreateFromXml(configurationXml);
-                    configurationResult.Result = configuration;
+                        // create the new configuration now.
+                        ConfigurationLoader configurationLoader = new ConfigurationLoader();
+                        // An error from XElement.Parse on a malformed body is caught below, so the
+                        // handler is still called, without a Result.
+                        Configuration configuration = configurationLoader.CreateFromXml(configurationXml);
+                        configurationResult.Result = configuration;
+                    }
+                    catch (System.Xml.XmlException)
+                    {
+                    }
                 }
 
                 // When a default handler is set, the callback is marshalled through it; otherwise
