@@ -14,9 +14,8 @@ namespace alnevan.galnelio.hub.definition.visual
         {
             get
             {
-                // The client gets the generic "TextBlock" control, while the property set is still
-                // named "CostValueText".
-                return "TextBlock";
+                // The client gets the "CostValueText" control, matching the property set name.
+                return Names.CostValueText;
             }
         }
 

@@ -3,8 +3,7 @@ using System;
 namespace alnevan.galnelio.hub.definition.visual
 {
     /// <summary>
-    /// Items-field counterpart of CostValueText; here the type name stays "CostValueText", whereas
-    /// the standalone field reports "TextBlock" as its type.
+    /// Items-field counterpart of CostValueText; both use the type name "CostValueText".
     /// </summary>
     public class CostValueTextItemsField : ItemsField<CostValueTextItemsField>
     {
