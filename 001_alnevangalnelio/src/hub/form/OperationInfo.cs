@@ -153,6 +153,8 @@ namespace alnevan.galnelio.hub.form
 		{
 			base.onPropertiesSet();
 			// Restores both conditions from stored properties after base setup.
+			this._enabledWhen = null;
+			this._visibleWhen = null;
 			alnevan.galnelio.property.PropertyCollection enabled = this.Properties.Properties( Names.EnabledWhen );
 			if (enabled != null) 
 			{
