@@ -331,6 +331,7 @@ namespace alnevan.galnelio.Tests
         [InlineData(255L, "ab", "abzFF")]
         [InlineData(0L, "dom", "domz0")]
         [InlineData(-1L, "x", "xzFFFFFFFFFFFFFFFF")]
+        [InlineData(255L, "biz", "bizzFF")]
         public void NavigationLinkHelper_EncodesAndDecodesLinks(long id, string domain, string link)
         {
             Assert.Equal(link, NavigationLinkHelper.GenerateLink(id, domain));

@@ -31,8 +31,8 @@ namespace alnevan.galnelio.navigation
 		public static string GenerateLink(long entityId, string domainCode)
 		{
 			// The id is written in uppercase hexadecimal after a 'z' separator. Example: domain
-			// "ab" and id 255 give "abzFF". Hex digits never include 'z', but a domain code
-			// containing 'z' would break ResolveLink. Negative ids produce a 16-digit
+			// "ab" and id 255 give "abzFF". Hex digits never include 'z', so ResolveLink splits
+			// at the last 'z' and a domain code may contain 'z'. Negative ids produce a 16-digit
 			// two's-complement value, which Convert.ToInt64 reads back as the same number.
 			return domainCode + 'z' + entityId.ToString("X");
 		}
@@ -44,9 +44,9 @@ namespace alnevan.galnelio.navigation
 		/// <returns></returns>
 		public static ResolveLinkResult ResolveLink(string link)
 		{
-			// Only the first 'z' splits the link. With no 'z', idx is -1 and Substring throws. An
+			// Only the last 'z' splits the link. With no 'z', idx is -1 and Substring throws. An
 			// empty or non-hex tail makes Convert.ToInt64 throw.
-			var idx = link.IndexOf('z');
+			var idx = link.LastIndexOf('z');
 			string domainCode = link.Substring(0, idx);
 			long entityId = Convert.ToInt64(link.Substring(idx + 1), 16);
 			return new ResolveLinkResult()
