@@ -63,12 +63,15 @@ namespace alnevan.galnelio.net
         {
             _cancelled = true;
 
-            // Loop backwards so we can safely remove items while we iterate through
-            for (int index = _sendRequests.Count - 1; index >= 0; index--)
-			{
-                // this will trigger start a web exception, which we handle with a result error
-                _sendRequests[index].Request.Abort();
-			}
+            lock (_sendRequests)
+            {
+                // Loop backwards so we can safely remove items while we iterate through
+                for (int index = _sendRequests.Count - 1; index >= 0; index--)
+                {
+                    // this will trigger start a web exception, which we handle with a result error
+                    _sendRequests[index].Request.Abort();
+                }
+            }
         }
 
         public void Post(string serverUrl, string data, Action<DataResult<string>, int, long> dataResultHandler)
@@ -227,10 +230,9 @@ namespace alnevan.galnelio.net
                 // A web exception may have no response; ReadResponseStream then returns an empty
                 // message.
                 var message = ReadResponseStream((HttpWebResponse)ex.Response);
-                var error = new DataResult<string>();
+                var error = state is ThreadableSendPostStreamRequest ? (Result)new DataResult<Stream>() : new DataResult<string>();
                 error.AddError(new ErrorMessage("Unhandled Exception", message, (long)ex.Status));
-                // The error is a string result, so a stream request failing at this stage fails
-                // the cast in completePostOperation.
+                // The error matches the request's result type, as completePostOperation casts it.
                 completePostOperation(state, error);
             }
             catch (Exception ex)
@@ -240,7 +242,7 @@ namespace alnevan.galnelio.net
                     _sendRequests.Remove(state);
                 }
 
-				var error = new DataResult<string>();
+				var error = state is ThreadableSendPostStreamRequest ? (Result)new DataResult<Stream>() : new DataResult<string>();
 				error.AddError(new ErrorMessage("Unhandled Exception", ex.Message));
 				completePostOperation(state, error);
 			}
@@ -288,7 +290,10 @@ namespace alnevan.galnelio.net
                         }
                         else if (streamResult != null)
                         {
-                            streamResult.Result = response.GetResponseStream();
+                            var memory = new MemoryStream();
+                            response.GetResponseStream().CopyTo(memory);
+                            memory.Position = 0;
+                            streamResult.Result = memory;
                         }
                     }
                 }
@@ -300,7 +305,7 @@ namespace alnevan.galnelio.net
                         // Casting a missing response throws, which falls to the generic connection
                         // error below.
                         var httpStatus = ((HttpWebResponse)ex.Response).StatusCode; //ex.Status is often unhelpful
-                        dataResult.AddError(new ConnectionErrorMessage($"Web Exception ({state.Request.RequestUri} Code: {httpStatus} {ex.Message} {message})", message, statusCode));
+                        dataResult.AddError(new ConnectionErrorMessage($"Web Exception ({state.Request.RequestUri} Code: {httpStatus} {ex.Message} {message})", message, (int)httpStatus));
                     }
                     catch (Exception)
                     {
