@@ -169,6 +169,8 @@ namespace alnevan.galnelio.Tests
                 x => { var l = new SelectLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
             { "<Attribute Name=\"Lines\"><SelectTemplate Name=\"LineTemplate\"><Attribute Name=\"Qty\" /></SelectTemplate></Attribute>",
                 x => { var l = new SelectLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
+            { "<Attribute Name=\"Total\" DataFunction=\"Sum\"><DataFunctionParameters><Parameter Name=\"Over\" DataType=\"Integer\" Value=\"3\" Path=\"Order.Lines\" /></DataFunctionParameters></Attribute>",
+                x => { var l = new SelectLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
             { "<DataSourceSelectAutoNumber DataSourceName=\"App.DS\" FullSelectPath=\"Order.Number\"><DependencySelectPaths><DependencySelectPath DependentPath=\"a\" DependencyProviderPath=\"b\" /></DependencySelectPaths></DataSourceSelectAutoNumber>",
                 x => { var l = new DataSourceSelectAutoNumberLoader(); return l.CreateXml(l.CreateFromXml(x)); } },
             { "<DataSource Name=\"App.Orders\" Label=\"Orders\"><Permission Name=\"ReadOrders\" /><In Match.From=\"Order.Id\" Match.To=\"Line.Order\" Match.EntityDef=\"App.Line\" /><From><Entity Name=\"App.Order\" Alias=\"Order\" /></From><Order><Attribute Name=\"Order.Name\" Direction=\"DESC\" /></Order><EntityDefDependencies><EntityDefDependency EntityDefName=\"App.Line\" /></EntityDefDependencies></DataSource>",

@@ -80,10 +80,10 @@ namespace alnevan.galnelio.parameter.loader
                 return;
             }
 
-            // The compact string cannot hold When conditions, so one conditional parameter forces
-            // the whole list into the element form. This assumes When is never null, unlike the
-            // check in ParameterLoader.createXml.
-            if (parameters.Any(p => p.When.Count > 0))
+            // The compact string cannot hold When conditions, data types or paths, so one such
+            // parameter forces the whole list into the element form. This assumes When is never
+            // null, unlike the check in ParameterLoader.createXml.
+            if (parameters.Any(p => p.When.Count > 0 || p.DataType != EntityAttributeDataType.Default || !string.IsNullOrEmpty(p.Path)))
             {
                 XElement parametersXml = CreateXml(parameters, elementName);
 
@@ -91,8 +91,8 @@ namespace alnevan.galnelio.parameter.loader
             }
             else
             {
-                // Without conditions every parameter fits in the string form, which
-                // CreateFromParentXml reads first.
+                // Without conditions, data types or paths every parameter fits in the string form,
+                // which CreateFromParentXml reads first.
                 string str = ParameterHelper.CreateParameterString(parameters);
 
                 parentXml.SetValue(elementName, str);
