@@ -618,6 +618,25 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void ReportWizardColumnWidthReadsBackUnderACommaCulture()
+        {
+            var wizard = new ReportWizard();
+            wizard.Columns.Add(new ReportWizardColumn { Label = "Cost", EntityName = "Job", EntityAttributeName = "Job.Cost", Width = 12.5 });
+            var xml = new ReportWizardLoader().CreateXml(wizard);
+
+            var previous = System.Globalization.CultureInfo.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.Equal(12.5, Assert.Single(new ReportWizardLoader().CreateFromXml(xml).Columns).Width);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = previous;
+            }
+        }
+
+        [Fact]
         public void ReportItemLoaderRoundTripsRunResults()
         {
             const string xml = "<ReportItems><ReportItem Guid='6f9619ff-8b86-d011-b42d-00c04fc964ff' PageCount='3' Title='Costs' /></ReportItems>";

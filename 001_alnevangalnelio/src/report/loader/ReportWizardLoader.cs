@@ -8,6 +8,7 @@ using alnevan.galnelio.report;
 using alnevan.galnelio.entity;
 using alnevan.galnelio.data;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace alnevan.galnelio.report.loader
 {
@@ -232,7 +233,7 @@ namespace alnevan.galnelio.report.loader
 				}
 
 				double width;
-				if (double.TryParse(columnElement.GetString("Width"), out width))
+				if (double.TryParse(columnElement.GetString("Width"), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out width))
 				{
 					column.Width = width;
 				}
