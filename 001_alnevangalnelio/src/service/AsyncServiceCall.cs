@@ -45,6 +45,8 @@ namespace alnevan.galnelio.service
             protected set;
         }
 
+        private static readonly HttpClientHandler FallbackHttpClientHandler = new HttpClientHandler() { AutomaticDecompression = System.Net.DecompressionMethods.None };
+
         private static readonly JsonSerializerSettings ResponseJsonSettings = new JsonSerializerSettings()
         {
             NullValueHandling = NullValueHandling.Ignore,
@@ -140,12 +142,18 @@ namespace alnevan.galnelio.service
         }
 
         /// <summary>
-        /// async void means exceptions, including ServiceException, cannot be awaited or caught by
-        /// the caller.
+        /// A ServiceException from the server is ignored here. Other exceptions cannot be awaited
+        /// or caught by the caller, because this method is async void.
         /// </summary>
         public async void Post()
         {
-            await post();
+            try
+            {
+                await post();
+            }
+            catch (ServiceException)
+            {
+            }
         }
 
         /// <summary>
@@ -242,9 +250,9 @@ namespace alnevan.galnelio.service
             }
             else
             {
-                // A new HttpClient is made on every call. The shared handler is used when it is
-                // configured.
-                messageHandler = new HttpClientHandler() { AutomaticDecompression = System.Net.DecompressionMethods.None };
+                // A new HttpClient is made on every call. Without a configured handler, the
+                // fallback handler is shared by all calls.
+                messageHandler = FallbackHttpClientHandler;
             }
             var httpClient = new HttpClient(messageHandler) {Timeout = TimeSpan.FromMinutes(ServiceCallTimeOutInMinutes) };
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
