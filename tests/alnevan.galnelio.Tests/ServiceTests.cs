@@ -500,6 +500,26 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void DomainResourceService_SendsTheChunkFileNameWhole()
+        {
+            var service = DomainResourceServiceFactory.CreateResourceService(new ServiceSettings(_fixture.Session, ThreadingType.Synchronous));
+            var start = new StartBatchRequest { FileCount = 1 };
+            start.Files.Add("Q1 &amp; Q2.txt");
+            DataResult<StartBatchResult> started = null;
+            service.StartBatchRequest(start, r => started = r);
+            var fileId = started.Result.FileIds[0];
+            service.UploadFileChunk(new FileChunkUploadRequest
+            {
+                Session = _fixture.Session, BatchId = started.Result.BatchId, FileId = fileId,
+                FileName = "Q1 & Q2.txt", Chunk = 0, Done = true, ChunkData = Convert.ToBase64String(new byte[] { 7 })
+            }, r => { });
+
+            var sentName = Server.Requests.Last(r => r.Query.Contains(fileId)).Query.Split('&').Single(p => p.StartsWith("filename="));
+            Assert.Equal("Q1 & Q2.txt", WebUtility.UrlDecode(sentName.Substring("filename=".Length)));
+            Assert.Equal("Bw==", Server.UploadedContent("Q1 & Q2.txt"));
+        }
+
+        [Fact]
         public void HttpFailure_ReachesResultAndErroredEvent()
         {
             var session = new SessionLoader().CreateFromXml(new SessionLoader().CreateXml(_fixture.Session.Session));

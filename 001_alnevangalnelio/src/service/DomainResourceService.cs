@@ -16,13 +16,13 @@ namespace alnevan.galnelio.service
     public DomainResourceService(ServiceSettings serviceSettings)
       : base(serviceSettings) { }
     /// <summary>
-    /// Base address picked by the session's service version, not by UseLegacyServices, so the two
-    /// switches can disagree; the result is already passed through the factory's URL rewrite.
+    /// Base address picked by UseLegacyServices, matching the route the caller appends; the result
+    /// is already passed through the factory's URL rewrite.
     /// </summary>
     private string createServiceUri()
     {
       return DomainResourceServiceFactory.ResolveDomainResourceUrl(
-        ServiceSettings.Session.Session.ServiceVersion <= 1
+        ServiceSettings.UseLegacyServices
         ? string.Format("{0}/DomainResourceService.svc/", ServiceSettings.Session.CurrentDomainResourceUri)
         : string.Format("{0}/domainresource/", ServiceSettings.Session.CurrentServiceUri));
     }
@@ -62,7 +62,7 @@ namespace alnevan.galnelio.service
       sb.Append("<Files>");
       foreach(var file in startBatchRequest.Files)
       {
-        // File names are concatenated as they are, without XML escaping.
+        // File names are concatenated as they are; callers pass them already XML-encoded.
         sb.Append("<File>" + file + "</File>");
       }
       sb.Append("</Files>");
@@ -123,7 +123,7 @@ namespace alnevan.galnelio.service
           fileChunkUploadRequest.Checksum,
           Uri.EscapeDataString(fileChunkUploadRequest.Session.CurrentSessionToken),
           fileChunkUploadRequest.Session.CurrentCluster, 
-          fileChunkUploadRequest.FileName);
+          Uri.EscapeDataString(fileChunkUploadRequest.FileName));
       }
       result = DomainResourceServiceFactory.ResolveDomainResourceUrl(result);
       return result;
@@ -153,7 +153,7 @@ namespace alnevan.galnelio.service
     }
 
     /// <summary>
-    /// Unlike the other builders, this address does not pass through ResolveDomainResourceUrl.
+    /// Like the other builders, this address passes through ResolveDomainResourceUrl.
     /// </summary>
     private string createRestartBatchRequestUri(RestartBatchRequest restartBatchRequest)
     {
@@ -176,6 +176,7 @@ namespace alnevan.galnelio.service
                     ServiceSettings.Session.CurrentCluster);
       }
 
+      result = DomainResourceServiceFactory.ResolveDomainResourceUrl(result);
       return result;
     }
     /// <summary>
@@ -217,7 +218,7 @@ namespace alnevan.galnelio.service
     }
 
     /// <summary>
-    /// The address is not passed through the URL rewrite.
+    /// The address is passed through the URL rewrite.
     /// </summary>
     private string createCancelBatchUri(string batchId)
     {
@@ -238,6 +239,7 @@ namespace alnevan.galnelio.service
           ServiceSettings.Session.CurrentCluster);
       }
 
+      result = DomainResourceServiceFactory.ResolveDomainResourceUrl(result);
       return result;
     }
     /// <summary>
@@ -262,7 +264,7 @@ namespace alnevan.galnelio.service
     }
     /// <summary>
     /// The fileId argument does not appear in the address, so the route is the same as cancelling
-    /// the whole batch, and the rewrite is not applied.
+    /// the whole batch.
     /// </summary>
     private string createCancelFileUploadUri(string batchId, string fileId)
     {
@@ -283,6 +285,7 @@ namespace alnevan.galnelio.service
           ServiceSettings.Session.CurrentCluster);
       }
 
+      result = DomainResourceServiceFactory.ResolveDomainResourceUrl(result);
       return result;
 
     }
