@@ -74,8 +74,7 @@ namespace alnevan.galnelio.service
     {
       if(_onCompletedPlatformServiceRequest != null)
       {
-        // With no recorded start the ticks stay 0, so the duration is measured from
-        // DateTime.MinValue and the int cast overflows.
+        // With no recorded start the ticks stay 0, and the duration is reported as 0.
         long requestStartTicks = 0;
         lock(_requestStarts)
         {
@@ -88,7 +87,7 @@ namespace alnevan.galnelio.service
         var requestStart = new DateTime(requestStartTicks);
         // Uses local time on both ends, so a clock or daylight-saving change between begin and
         // completion skews the result.
-        var duration = (int)DateTime.Now.Subtract(requestStart).TotalMilliseconds;
+        var duration = requestStartTicks == 0 ? 0 : (int)DateTime.Now.Subtract(requestStart).TotalMilliseconds;
         _onCompletedPlatformServiceRequest(serviceRequest, serviceResult, duration, uiTime, responseSize);
       }
     }
