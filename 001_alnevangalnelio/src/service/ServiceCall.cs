@@ -10,11 +10,14 @@ using Newtonsoft.Json;
 
 namespace alnevan.galnelio.service {
 	/// <summary>
-	/// Fluent builder for one call to "{serverUrl}/{method}"; each request opens its own HttpClient
-	/// with a five-minute timeout and asks for JSON back.
+	/// Fluent builder for one call to "{serverUrl}/{method}"; requests share one HttpClient
+	/// with a five-minute timeout and ask for JSON back.
 	/// </summary>
 	public class ServiceCall {
 		private const int ServiceCallTimeOutInMinutes = 5;
+		private static readonly HttpClient SharedHttpClient = new HttpClient {
+			Timeout = TimeSpan.FromMinutes(ServiceCallTimeOutInMinutes)
+		};
 		private string _serverUrl;
 		private string _method;
 		private Dictionary<string, string> _queryParameters;
@@ -229,15 +232,13 @@ namespace alnevan.galnelio.service {
 		/// The url builder is passed only so a failed call can log it.
 		/// </summary>
 		private async Task<HttpResponseMessage> sendRequestAsync(StringBuilder url, HttpRequestMessage request, bool continueOnCapturedContext) {
-			var httpClient = new HttpClient {
-				Timeout = TimeSpan.FromMinutes(ServiceCallTimeOutInMinutes)
-			};
+			var httpClient = SharedHttpClient;
 
 			if (_authenticationHeaderValue != null) {
-				httpClient.DefaultRequestHeaders.Authorization = _authenticationHeaderValue;
+				request.Headers.Authorization = _authenticationHeaderValue;
 			}
 
-			httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+			request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
 			var response = await httpClient.SendAsync(request).ConfigureAwait(continueOnCapturedContext);
 
