@@ -56,9 +56,10 @@ namespace alnevan.galnelio.timezone
 		/// <param name="copy"></param>
 		public TimeZone(TimeZone copy)
 		{
-			// LocalizedDisplayName is not copied, so the copy starts with a null display name.
+			// LocalizedDisplayName is copied along with the other values.
 			// Each adjustment is cloned so the lists share no instances.
 			this.Id = copy.Id;
+			this.LocalizedDisplayName = copy.LocalizedDisplayName;
             this.ResourceKey = copy.ResourceKey;
 		    this.BaseUtcOffset = copy.BaseUtcOffset;
             this.Adjustments = new List<Adjustment>();
