@@ -47,6 +47,8 @@ namespace alnevan.galnelio.ui
 
         private List<Control> _controls = null;
 
+        // Not a data member: Control has no data contract and its BehaviorCollection cannot be
+        // serialized by the data contract serializer.
         public List<Control> Controls
         {
             get
@@ -61,6 +63,7 @@ namespace alnevan.galnelio.ui
 
         private BooleanType _showNew;
 
+        [DataMember]
         public BooleanType ShowNew
         {
             get
@@ -75,6 +78,7 @@ namespace alnevan.galnelio.ui
 
         private BooleanType _showDelete;
 
+        [DataMember]
         public BooleanType ShowDelete
         {
             get
@@ -89,6 +93,7 @@ namespace alnevan.galnelio.ui
 
         private BooleanType _showDeleteConfirmation;
 
+        [DataMember]
         public BooleanType ShowDeleteConfirmation
         {
             get
@@ -103,6 +108,7 @@ namespace alnevan.galnelio.ui
 
         private string _actionsRef = null;
 
+        [DataMember]
         public string ActionsRef
         {
             get
@@ -117,6 +123,7 @@ namespace alnevan.galnelio.ui
 
         private string _name = null;
 
+        [DataMember]
         public string Name
         {
             get
@@ -131,6 +138,7 @@ namespace alnevan.galnelio.ui
 
         private string _title = null;
 
+        [DataMember]
         public string Title
         {
             get
