@@ -224,8 +224,11 @@ namespace alnevan.galnelio.Tests
             var loader = new ActionLoader();
             loader.CreateInParentXml(parent, new UiAction { Ref = "Shared.Save" }, "Action");
             loader.CreateInParentXml(parent, new UiAction { Name = "Open", Operation = Operation.Open, TargetType = TargetType.View, Target = "V" }, "SelectAction");
+            loader.CreateInParentXml(parent, new UiAction { HostScript = new alnevan.galnelio.script.ScriptSettings { Script = "Check" } }, "PreAction");
 
+            Assert.Equal("Shared.Save", (string)parent.Attribute("Action"));
             Assert.Equal("Shared.Save", loader.CreateFromParentXml(parent, "Action").Ref);
+            Assert.Equal("Check", loader.CreateFromParentXml(parent, "PreAction").HostScript.Script);
             UiAction inline = loader.CreateFromParentXml(parent, "SelectAction");
             Assert.Equal(Operation.Open, inline.Operation);
             Assert.Equal("V", inline.Target);

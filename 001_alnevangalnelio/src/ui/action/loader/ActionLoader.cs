@@ -64,11 +64,16 @@ namespace alnevan.galnelio.ui.action.loader
                 action.Scope == TargetType.Default &&
                 string.IsNullOrEmpty(action.ScopeTarget) &&
                 action.TargetResolutionType == TargetResolutionType.Default &&
-                action.TargetType == TargetType.Default)
+                action.TargetType == TargetType.Default &&
+                string.IsNullOrEmpty(action.Target) &&
+                (action.TargetWhere == null || action.TargetWhere.Count == 0) &&
+                action.CompleteNotification == null &&
+                (action.Events == null || action.Events.Count == 0) &&
+                (action.HostScript == null || string.IsNullOrEmpty(action.HostScript.Script)) &&
+                (action.HostHooks == null || !action.HostHooks.Any ()) &&
+                (action.CommandActions == null || action.CommandActions.Count == 0))
             {
-                // Target, TargetWhere, CompleteNotification, Events, HostScript, HostHooks and
-                // CommandActions are not part of the test above, so values held only there are
-                // lost when this branch runs.
+                // Every other field is at its default here, so only Ref needs to be written.
                 parentXml.SetValue (xmlName, action.Ref);
             }
             else
