@@ -211,6 +211,13 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void ActionControlSettingsLoader_KeepsValidateOnSubmitOff()
+        {
+            var loader = new ActionControlSettingsLoader();
+            Assert.False(loader.CreateFromXml(loader.CreateXml(new ActionControlSettings { ValidateOnSubmit = false })).ValidateOnSubmit);
+        }
+
+        [Fact]
         public void BehaviorCollection_RejectsUnknownBehavior()
         {
             var properties = new PropertyCollection(XElement.Parse("<Control.Behaviors><Toggle /></Control.Behaviors>"), string.Empty);

@@ -41,9 +41,9 @@ namespace alnevan.galnelio.ui.loader
         /// <param name="actionSettingsXml">xml element generated from the settings</param>
         protected override void createXml(ActionControlSettings actionSettings, XElement actionSettingsXml)
         {
-            // This passes false as the third argument, whereas loading uses true as the default
+            // This passes true as the third argument, the same default that loading uses
             // for the same element.
-            actionSettingsXml.SetValue(ActionControlSettingsXml.ValidateOnSubmit, actionSettings.ValidateOnSubmit, false);
+            actionSettingsXml.SetValue(ActionControlSettingsXml.ValidateOnSubmit, actionSettings.ValidateOnSubmit, true);
             // Writes the enum member name as text, the form EnumHelper parses on load.
             actionSettingsXml.SetValue(ActionControlSettingsXml.DisplayType, actionSettings.DisplayType.ToString(), "Default");
         }
