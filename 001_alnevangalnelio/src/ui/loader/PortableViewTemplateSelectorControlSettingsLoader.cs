@@ -33,10 +33,10 @@ namespace alnevan.galnelio.ui.loader
             appResourceXml.SetValue(PortableViewTemplateSelectorControlSettingsXml.AppName, settings.AppName);
             appResourceXml.SetValue(PortableViewTemplateSelectorControlSettingsXml.PortableViewLabel, settings.PortableViewLabel);
             appResourceXml.SetValue(PortableViewTemplateSelectorControlSettingsXml.PortableViewName, settings.PortableViewName);
-            // Here false is passed for ShowLabel, ReadOnly and HideForSingleTemplate alike.
+            // Here false is passed for ShowLabel and ReadOnly, and true for HideForSingleTemplate to match its read default.
             appResourceXml.SetValue(PortableViewTemplateSelectorControlSettingsXml.ShowLabel, settings.ShowLabel, false);
             appResourceXml.SetValue(PortableViewTemplateSelectorControlSettingsXml.ReadOnly, settings.ReadOnly, false);
-            appResourceXml.SetValue(PortableViewTemplateSelectorControlSettingsXml.HideForSingleTemplate, settings.HideForSingleTemplate, false);
+            appResourceXml.SetValue(PortableViewTemplateSelectorControlSettingsXml.HideForSingleTemplate, settings.HideForSingleTemplate, true);
         }
 
     }
