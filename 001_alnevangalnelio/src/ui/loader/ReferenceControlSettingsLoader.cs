@@ -61,7 +61,7 @@ namespace alnevan.galnelio.ui.loader
         {
             referenceControlSettingsXml.SetValue(ReferenceControlSettingsXml.CanManageCompositeDocuments, referenceControlSettings.CanManageCompositeDocuments, false);
             referenceControlSettingsXml.SetValue(ReferenceControlSettingsXml.ShowThumbnails, referenceControlSettings.ShowThumbnails, false);
-            referenceControlSettingsXml.SetValue(ReferenceControlSettingsXml.CanToggleThumbnails, referenceControlSettings.CanToggleThumbnails, false);
+            referenceControlSettingsXml.SetValue(ReferenceControlSettingsXml.CanToggleThumbnails, referenceControlSettings.CanToggleThumbnails, true);
             referenceControlSettingsXml.SetValue(ReferenceControlSettingsXml.CanAddFormLetters, referenceControlSettings.CanAddFormLetters, false);
             referenceControlSettingsXml.SetValue(ReferenceControlSettingsXml.CanAdd, referenceControlSettings.CanAdd, false);
             referenceControlSettingsXml.SetValue(ReferenceControlSettingsXml.CanEdit, referenceControlSettings.CanEdit, false);
