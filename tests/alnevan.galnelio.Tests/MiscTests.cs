@@ -331,6 +331,7 @@ namespace alnevan.galnelio.Tests
         {
             var feedback = new Feedback { Id = 4, Username = "ann", Domain = "acme", Comment = "Save & close fails", Created = new DateTime(2024, 5, 1, 9, 0, 0, DateTimeKind.Utc), Environment = "QA", Impact = "High", Closed = true };
             feedback.Operations.Add(new FeedbackOperation { Action = "Opened", UserName = "bob", Time = new DateTime(2024, 5, 2, 10, 0, 0, DateTimeKind.Utc) });
+            feedback.Operations.Add(new FeedbackOperation { Action = "Closed", UserName = "ann", Time = new DateTime(2024, 5, 3, 11, 0, 0, 250, DateTimeKind.Utc) });
             var loader = new FeedbackLoader();
 
             var back = loader.CreateFromXml(XElement.Parse(loader.CreateXml(feedback).ToString()));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -95,9 +96,9 @@ namespace alnevan.galnelio.utility
       var val = defaultValue;
       if (element.Attribute(attributeName) != null)
       {
-        // DateTime.TryParse uses the current culture, so the same text can read differently on
-        // machines with different regional settings.
-        DateTime.TryParse(element.Attribute(attributeName).Value, out val);
+        // SetValue writes the round-trip form, which reads the same under any culture and keeps
+        // its kind; text in the current culture's form is still read.
+        DateTime.TryParse(element.Attribute(attributeName).Value, CultureInfo.CurrentCulture, DateTimeStyles.RoundtripKind, out val);
       }
 
       return val;
@@ -800,8 +801,9 @@ namespace alnevan.galnelio.utility
       }
       else
       {
-        // Formatted with the current culture, matching the culture-sensitive parse in GetDateTime.
-        element.SetAttributeValue(attributeName, value.ToString());
+        // Formatted in the round-trip ISO 8601 form, which keeps fractional seconds and kind and
+        // reads back under any culture.
+        element.SetAttributeValue(attributeName, value.ToString("o", CultureInfo.InvariantCulture));
       }
     }
 
