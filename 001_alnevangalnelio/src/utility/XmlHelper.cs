@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -166,7 +167,7 @@ namespace alnevan.galnelio.utility
         if (!string.IsNullOrEmpty(theDoubleString))
         {
           // A format or overflow error is caught and the default is kept.
-          retVal = double.Parse(theDoubleString);
+          retVal = double.Parse(theDoubleString, CultureInfo.InvariantCulture);
         }
       }
       catch
