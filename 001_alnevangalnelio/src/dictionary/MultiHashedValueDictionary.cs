@@ -45,10 +45,10 @@ namespace alnevan.galnelio.dictionary
             if (_data.TryGetValue(key, out existingValue))
             {
                 // Reuses the existing set, so an enumerable taken earlier from the indexer sees
-                // the new values. If setValues is this same set, clearing it first leaves it
-                // empty.
+                // the new values. setValues is copied first, so it may be a view of that same set.
+                List<TValue> newValues = setValues.ToList();
                 existingValue.Clear();
-                foreach (TValue setValue in setValues)
+                foreach (TValue setValue in newValues)
                 {
                     existingValue.Add(setValue);
                 }
