@@ -128,9 +128,8 @@ namespace alnevan.galnelio.utility
 
       if (element.Attribute(attributeName) != null)
       {
-        // decimal.TryParse uses the current culture, so the decimal separator must match that
-        // culture.
-        decimal.TryParse(element.Attribute(attributeName).Value, out val);
+        // Read in invariant format, with "." as the decimal separator, as SetValue writes it.
+        decimal.TryParse(element.Attribute(attributeName).Value, NumberStyles.Number, CultureInfo.InvariantCulture, out val);
       }
 
       return val;
@@ -159,9 +158,8 @@ namespace alnevan.galnelio.utility
       var val = defaultValue;
       if (element.Attribute(attributeName) != null)
       {
-        // double.TryParse uses the current culture, so the decimal separator must match that
-        // culture.
-        double.TryParse(element.Attribute(attributeName).Value, out val);
+        // Read in invariant format, with "." as the decimal separator, as SetValue writes it.
+        double.TryParse(element.Attribute(attributeName).Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val);
       }
 
       return val;
@@ -456,7 +454,7 @@ namespace alnevan.galnelio.utility
     {
       double theDouble;
       // Value joins all descendant text; empty or unparseable text gives 0.
-      double.TryParse(element.Value, out theDouble);
+      double.TryParse(element.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out theDouble);
       return theDouble;
     }
 
