@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Xml.Linq;
 
@@ -167,10 +168,10 @@ namespace alnevan.galnelio.entity.loader {
             entityDefXml.SetValue("LabelPlural", entityDef.LabelPlural);
             entityDefXml.SetValue("LabelAbbv", entityDef.LabelAbbv);
             entityDefXml.SetValue("LabelAbbvPlural", entityDef.LabelAbbvPlural);
-            // The dates are written with DateTime.ToString(), which follows the current culture;
-            // reading them back relies on GetDateTime handling that same format.
-            entityDefXml.SetValue("CreatedDateTime", entityDef.CreatedDateTime.ToString());
-            entityDefXml.SetValue("LastModifiedDateTime", entityDef.LastModifiedDateTime.ToString());
+            // The dates are written in the culture-invariant round-trip format, which GetDateTime
+            // reads back under any culture.
+            entityDefXml.SetValue("CreatedDateTime", entityDef.CreatedDateTime.ToString("o", CultureInfo.InvariantCulture));
+            entityDefXml.SetValue("LastModifiedDateTime", entityDef.LastModifiedDateTime.ToString("o", CultureInfo.InvariantCulture));
             entityDefXml.SetValue("EntityType", entityDef.EntityType.ToString());
             entityDefXml.SetValue("IsSearchable", entityDef.IsSearchable, BooleanType.Default);
             entityDefXml.SetValue("IsReportable", entityDef.IsReportable, BooleanType.Default);
