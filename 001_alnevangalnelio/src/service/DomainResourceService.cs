@@ -82,11 +82,17 @@ namespace alnevan.galnelio.service
          var result = new DataResult<StartBatchResult>(postResult);
          if(postResult.CompletedWithoutErrors)
          {
-           // XElement.Parse throws on a body that is not well-formed XML, and the handler is then
-           // not invoked.
-           var resultXml = XElement.Parse(postResult.Result);
-           var loader = new StartBatchResultLoader();
-           result.Result = loader.CreateFromXml(resultXml);
+           try
+           {
+             // A body that is not well-formed XML leaves Result unset; the handler is still
+             // invoked.
+             var resultXml = XElement.Parse(postResult.Result);
+             var loader = new StartBatchResultLoader();
+             result.Result = loader.CreateFromXml(resultXml);
+           }
+           catch(System.Xml.XmlException)
+           {
+           }
          }
          handler.Invoke(result);
        });
@@ -209,9 +215,15 @@ namespace alnevan.galnelio.service
          var result = new DataResult<StartBatchResult>(postResult);
          if(postResult.CompletedWithoutErrors)
          {
-           var resultXml = XElement.Parse(postResult.Result);
-           var loader = new StartBatchResultLoader();
-           result.Result = loader.CreateFromXml(resultXml);
+           try
+           {
+             var resultXml = XElement.Parse(postResult.Result);
+             var loader = new StartBatchResultLoader();
+             result.Result = loader.CreateFromXml(resultXml);
+           }
+           catch(System.Xml.XmlException)
+           {
+           }
          }
          handler.Invoke(result);
        });
