@@ -101,7 +101,7 @@ namespace alnevan.galnelio.ui.loader
             dataListSettingsXml.SetValue("SelectedItemIdField", dataListSettings.SelectedItemIdField);
             dataListSettingsXml.SetValue("CanAdd", dataListSettings.CanAdd);
             dataListSettingsXml.SetValue("CanDelete", dataListSettings.CanDelete);
-            dataListSettingsXml.SetValue("CanDeleteOnPanel", dataListSettings.CanDeleteOnPanel);
+            dataListSettingsXml.SetValue("CanDeleteOnPanel", dataListSettings.CanDeleteOnPanel, true);
 
             // The extra BooleanType.Default argument is passed to SetValue together with the
             // value; the reader falls back to the same Default when the value is absent.
