@@ -133,6 +133,7 @@ namespace alnevan.galnelio.hub
         protected override void onPropertiesSet()
         {
             base.onPropertiesSet();
+            _enabledWhen = null;
             var enabledWhen = Properties.Properties("EnabledWhen");
             if (enabledWhen != null)
             {

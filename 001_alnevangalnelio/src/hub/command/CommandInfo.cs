@@ -159,6 +159,8 @@ namespace alnevan.galnelio.hub.command
         protected override void onPropertiesSet()
         {
             base.onPropertiesSet();
+            _visibleWhen = null;
+            _enabledWhen = null;
             PropertyCollection visibleWhen = Properties.Properties(Names.VisibleWhen);
             if (visibleWhen != null)
             {

@@ -84,6 +84,8 @@ namespace alnevan.galnelio.hub.command
         protected override void onPropertiesSet()
         {
             base.onPropertiesSet();
+            _visibleConditions = null;
+            _enabledConditions = null;
             PropertyCollection visibleWhen = Properties.Properties(Names.VisibleWhen);
             if (visibleWhen != null)
             {

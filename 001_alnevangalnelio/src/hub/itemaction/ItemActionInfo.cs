@@ -170,11 +170,13 @@ namespace alnevan.galnelio.hub.itemaction
 
         /// <summary>
         /// Rebuilds both condition collections from stored properties after base setup. A missing
-        /// child leaves its field as it was.
+        /// child leaves its field null.
         /// </summary>
         protected override void onPropertiesSet()
         {
             base.onPropertiesSet();
+            _visibleWhen = null;
+            _enabledWhen = null;
 
             PropertyCollection visibleWhen = Properties.Properties( Names.VisibleWhen );
             if (visibleWhen != null)

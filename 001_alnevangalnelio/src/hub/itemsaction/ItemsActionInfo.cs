@@ -164,6 +164,7 @@ namespace alnevan.galnelio.hub.itemsaction
             // Base initialisation runs first so that Properties is populated before the
             // EnabledWhen child is read back into a condition collection.
             base.onPropertiesSet();
+            _enabledWhen = null;
 
             PropertyCollection visibleWhen = Properties.Properties( Names.EnabledWhen );
             if (visibleWhen != null)
