@@ -29,7 +29,7 @@ namespace alnevan.launch
 			public const int OneMinute = 60000;
 		}
 
-		public ProcessLock(string lockKey) : this(lockKey, 60000) // 1 minute
+		public ProcessLock(string lockKey) : this(lockKey, LockTimeout.OneMinute)
 		{
 		}
 
