@@ -553,7 +553,7 @@ namespace alnevan.galnelio.Tests
             var controller = new MessagingController(settings(), null);
             var message = new Message { Subject = "Weekly report", Body = "Attached" };
             message.ToParticipants.Add(new MessageParticipant(MessageParticipantType.EmailAddress) { EmailAddress = new EmailAddress("to@example.com") });
-            _fixture.Server.SetCommandResult("Message.ExpandGroup", new EntitySetLoader((alnevan.galnelio.session.SessionInstance)null).CreateXml(new EntitySet { Entities = { new Entity("alnevan_Core.alnevan_Contact") } }).ToString());
+            _fixture.Server.SetCommandResult("Message.ExpandGroup", new EntitySetLoader(null).CreateXml(new EntitySet { Entities = { new Entity("alnevan_Core.alnevan_Contact") } }).ToString());
 
             Result sendResult = null;
             controller.SendMessage(message, r => sendResult = r);
@@ -607,7 +607,7 @@ namespace alnevan.galnelio.Tests
             {
                 set.AddEntity(entity);
             }
-            return new EntitySetLoader((alnevan.galnelio.session.SessionInstance)null).CreateXml(set).ToString();
+            return new EntitySetLoader(null).CreateXml(set).ToString();
         }
 
         [Fact]

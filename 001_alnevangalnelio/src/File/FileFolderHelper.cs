@@ -45,7 +45,7 @@ namespace alnevan.galnelio.file
                 if (d == null)
                     throw new Exception("Domain is null");
                 // The returned session is rebound to the found domain with no profile.
-                return new SessionInstance(sessionInstance.Session, d, (DomainProfile)null);
+                return new SessionInstance(sessionInstance.Session, d, null);
             }
             else
             {
@@ -59,7 +59,7 @@ namespace alnevan.galnelio.file
             // domain labelled "Domain Name"; a path with a folder below the root never matches.
             path = path.Trim('\\');
 
-            DomainController c = new DomainController(new ControllerSettings(new ServiceSettings(controllerSettings.ServiceSettings, ThreadingType.Synchronous, (ServiceErrorHandler)null, _timeout), (ControllerErrorHandler)null),
+            DomainController c = new DomainController(new ControllerSettings(new ServiceSettings(controllerSettings.ServiceSettings, ThreadingType.Synchronous, null, _timeout), null),
                 state);
             List<string> domainsLabels = new List<string>();
             bool found = false;

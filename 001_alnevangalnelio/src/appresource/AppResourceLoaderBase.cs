@@ -69,14 +69,14 @@ namespace alnevan.galnelio.appresource
             // defaults used when reading.
             appResourceXml.SetValue("IsProtected", appResource.IsProtected, false);
             appResourceXml.SetValue("AppHostType", appResource.AppHostType, "Default");
-            appResourceXml.SetValue("Name", appResource.Name, (string)null);
-            appResourceXml.SetValue("WorkflowDefName", appResource.WorkflowDefName, (string)null);
-            appResourceXml.SetValue("AutomationId", appResource.AutomationId, (string)null);
+            appResourceXml.SetValue("Name", appResource.Name, null);
+            appResourceXml.SetValue("WorkflowDefName", appResource.WorkflowDefName, null);
+            appResourceXml.SetValue("AutomationId", appResource.AutomationId, null);
             // Default mode is never written; reading treats its absence as Default, so the round
             // trip holds.
             if (appResource.ExtensionMode != ExtensionMode.Default)
             {
-                appResourceXml.SetValue("ExtensionMode", appResource.ExtensionMode.ToString(), (string)null);
+                appResourceXml.SetValue("ExtensionMode", appResource.ExtensionMode.ToString(), null);
             }
             // An empty list writes no element, and reading it back keeps the resource's own empty list.
             if (appResource.Capabilities != null && appResource.Capabilities.Count > 0)

@@ -222,7 +222,7 @@ namespace alnevan.galnelio.data
 
             if(request.SourceEntitySet != null)
             {
-                var esl = new EntitySetLoader( (SessionInstance)null );
+                var esl = new EntitySetLoader( null );
                 var esXml = esl.CreateXml( request.SourceEntitySet );
                 if(esXml != null)
                 {

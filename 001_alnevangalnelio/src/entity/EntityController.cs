@@ -799,7 +799,7 @@ namespace alnevan.galnelio.entity
                 var resultXml = executeResult.ResultXml.Element("SaveToListConflictResult");
                 if (resultXml != null)
                 {
-                    result.Result = new loader.SaveToListConflictResultLoader((alnevan.galnelio.session.SessionInstance)null).CreateFromXml(resultXml);
+                    result.Result = new loader.SaveToListConflictResultLoader(null).CreateFromXml(resultXml);
                 }
                 this.processDataResult(result, executeResultHandler);
             });

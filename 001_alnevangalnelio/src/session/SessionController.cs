@@ -123,7 +123,7 @@ namespace alnevan.galnelio.session
                 executeRequest.Parameters.SetParameterValue("TimeZoneKey", createRequest.TimeZoneKey);
             }
 
-            var apiServiceRequest = new ApiServiceRequest(new ServiceSettings((SessionInstance)null));
+            var apiServiceRequest = new ApiServiceRequest(new ServiceSettings(null));
             apiServiceRequest.AddExecute(executeRequest);
 
             var serviceSettings = new ServiceSettings((SessionInstance)null, createRequest.Threading, null, createRequest.Timeout);

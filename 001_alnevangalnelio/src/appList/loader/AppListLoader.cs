@@ -15,7 +15,7 @@ namespace alnevan.galnelio.applist.loader
     public class AppListLoader : LoaderBase<AppList>
     {
         public AppListLoader()
-            : this((SessionInstance)null)
+            : this(null)
         {
         }
 

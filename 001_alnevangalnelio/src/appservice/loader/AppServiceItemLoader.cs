@@ -61,8 +61,8 @@ namespace alnevan.galnelio.appservice.loader
         {
             // Passing null as the default lets SetValue treat an unset value as the default, so
             // empty credentials need not be written.
-            appServiceItemXml.SetValue("AuthenticationUser", appServiceItem.AuthenticationUser, (string)null);
-            appServiceItemXml.SetValue("AuthenticationToken", appServiceItem.AuthenticationToken, (string)null);
+            appServiceItemXml.SetValue("AuthenticationUser", appServiceItem.AuthenticationUser, null);
+            appServiceItemXml.SetValue("AuthenticationToken", appServiceItem.AuthenticationToken, null);
 
             // Only a non-null service produces a child element, matching the optional read in
             // createFromXml.
@@ -137,9 +137,9 @@ namespace alnevan.galnelio.appservice.loader
                 appServiceXml.Add(_entityKeyLoader.CreateXml(appService.Key, "Key"));
             }
 
-            appServiceXml.SetValue("AppName", appService.AppName, (string)null);
-            appServiceXml.SetValue("Label", appService.Label, (string)null);
-            appServiceXml.SetValue("Description", appService.Description, (string)null);
+            appServiceXml.SetValue("AppName", appService.AppName, null);
+            appServiceXml.SetValue("Label", appService.Label, null);
+            appServiceXml.SetValue("Description", appService.Description, null);
         }
     }
 }

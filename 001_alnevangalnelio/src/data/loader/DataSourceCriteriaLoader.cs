@@ -99,11 +99,11 @@ namespace alnevan.galnelio.data.loader
             criteriaXml.SetValue("IncludeEntityDefs", criteria.IncludeEntityDefs, false);
             criteriaXml.SetValue("IncludeLookups", criteria.IncludeLookups, false);
             criteriaXml.SetValue("PartitionId", criteria.PartitionId, (long)0);
-            criteriaXml.SetValue("PartitionName", criteria.PartitionName, (string)null);
+            criteriaXml.SetValue("PartitionName", criteria.PartitionName, null);
             // Enums are written by name, so renaming a member breaks reading older XML.
-            criteriaXml.SetValue("SelectMode", criteria.SelectMode.ToString(), (string)null);
+            criteriaXml.SetValue("SelectMode", criteria.SelectMode.ToString(), null);
             criteriaXml.SetValue("IgnorePaging", criteria.IgnorePaging, false);
-            criteriaXml.SetValue("ChildPartitionMode", criteria.ChildPartitionMode.ToString(), (string)null);
+            criteriaXml.SetValue("ChildPartitionMode", criteria.ChildPartitionMode.ToString(), null);
             criteriaXml.SetValue("RowOffset", criteria.RowOffset, (long)0);
             criteriaXml.SetValue("Deleted", criteria.Deleted, false);
             criteriaXml.SetValue("AllowSelectTrimming", criteria.AllowSelectTrimming, false);

@@ -20,7 +20,7 @@ namespace alnevan.galnelio.entity.loader
     {
         public IEnumerable<EntityDef> EntityDefs { get; protected set; }
 
-        public EntitySetLoader() : this((SessionInstance)null)
+        public EntitySetLoader() : this(null)
         {
         }
 

@@ -106,7 +106,7 @@ namespace alnevan.galnelio.hub.command
         /// <summary>
         /// The cast picks the hub-path base constructor overload for a null path.
         /// </summary>
-        public OperationEvent() : base(Names.OperationEvent, (HubPath)null) { }
+        public OperationEvent() : base(Names.OperationEvent, null) { }
 
         public OperationEvent(HubPath hubPath) : base(Names.OperationEvent, hubPath) { }
 

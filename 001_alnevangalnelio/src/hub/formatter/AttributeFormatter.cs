@@ -33,7 +33,7 @@ namespace alnevan.galnelio.hub.formatter
         /// <summary>
         /// No localization: booleans print as True/False and times are not converted.
         /// </summary>
-        public AttributeFormatter() : this((ILocalize)null)
+        public AttributeFormatter() : this(null)
         {
         }
 
@@ -148,17 +148,17 @@ namespace alnevan.galnelio.hub.formatter
 
         public string AttributeToString(EntityData entityData, string attributeName, EntityAttributeDataType dataType, string format)
         {
-            return AttributeToString(entityData, attributeName, dataType, null, format, (LookupList)null);
+            return AttributeToString(entityData, attributeName, dataType, null, format, null);
         }
 
         public string AttributeToString(EntityData entityData, string attributeName, EntityAttributeDataType dataType, IDictionary<string, string> parameters)
         {
-            return AttributeToString(entityData, attributeName, dataType, parameters, string.Empty, (LookupList)null);
+            return AttributeToString(entityData, attributeName, dataType, parameters, string.Empty, null);
         }
 
         public string AttributeToString(EntityData entityData, string attributeName, EntityAttributeDataType dataType, IDictionary<string, string> parameters, string format)
         {
-            return AttributeToString(entityData, attributeName, dataType, parameters, format, (LookupList)null);
+            return AttributeToString(entityData, attributeName, dataType, parameters, format, null);
         }
 
         /// <summary>

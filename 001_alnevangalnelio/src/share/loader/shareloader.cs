@@ -17,7 +17,7 @@ namespace alnevan.galnelio.share.loader
     public class ShareLoader : LoaderBase<Share>
     {
         //---------------------------------------------------------------------
-        public ShareLoader() : this((alnevan.galnelio.session.SessionInstance)null)
+        public ShareLoader() : this(null)
         {
         }
 

@@ -11,7 +11,7 @@ namespace alnevan.galnelio.share.loader
     public class ShareParticipantAppListLoader : LoaderBase<ShareParticipantAppList>
     {
         //---------------------------------------------------------------------
-        public ShareParticipantAppListLoader() : this((SessionInstance)null)
+        public ShareParticipantAppListLoader() : this(null)
         {
         }
 

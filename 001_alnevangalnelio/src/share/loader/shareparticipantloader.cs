@@ -12,7 +12,7 @@ namespace alnevan.galnelio.share.loader
     public class ShareParticipantLoader : LoaderBase<ShareParticipant>
     {
         //---------------------------------------------------------------------
-        public ShareParticipantLoader() : this((SessionInstance) null)
+        public ShareParticipantLoader() : this(null)
         {
         }
 

@@ -26,7 +26,7 @@ namespace alnevan.galnelio.hub.definition.visual
           if ( !String.IsNullOrEmpty(labelPath.Path()) )
           {
             condition.Condition condition = labelPath.Condition();
-            if ( condition == null || ConditionEvaluator.Evaluate(condition, entityData, rightSideEntityData, flags, (AttributeFormatter)null) )
+            if ( condition == null || ConditionEvaluator.Evaluate(condition, entityData, rightSideEntityData, flags, null) )
             {
               return labelPath.Path();
             }
