@@ -612,8 +612,8 @@ namespace alnevan.galnelio.file
 				EntityDef = "alnevan_FileManager.File"
 			};
 			
-			entity.AddAttribute ("Name", EntityAttributeDataType.Text, (object)file.FileName);
-			entity.AddAttribute ("Size", EntityAttributeDataType.Integer, (object)file.Size);
+			entity.AddAttribute ("Name", EntityAttributeDataType.Text, file.FileName);
+			entity.AddAttribute ("Size", EntityAttributeDataType.Integer, file.Size);
 			// The two timestamps come from separate clock reads and can differ slightly.
 			entity.AddAttribute ("OriginallyUploaded", EntityAttributeDataType.DateTime, DateTime.UtcNow);
 			entity.AddAttribute ("DateModified", EntityAttributeDataType.DateTime, DateTime.UtcNow);

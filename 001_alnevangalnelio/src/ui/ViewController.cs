@@ -35,7 +35,7 @@ namespace alnevan.galnelio.ui
             command.AddParameter("AppViewName", appViewRequest.ViewName);
             command.AddParameter("PartitionId", appViewRequest.PartitionKey.Id.ToString());
             command.AddParameter("EntityDefName", appViewRequest.EntityDefName);
-            command.AddParameter("EntityId", (object)appViewRequest.EntityId);
+            command.AddParameter("EntityId", appViewRequest.EntityId);
             command.AddParameter("DomainKey", appViewRequest.DomainKey);
            
             // A null or empty workflow name leaves the parameter out entirely instead of sending
@@ -65,12 +65,12 @@ namespace alnevan.galnelio.ui
                     command.AddParameter(parameter.Name, parameter.Value);
             }
             command.AddParameter("EntityDefName", entityViewRequest.EntityDefName);
-            command.AddParameter("EntityPartitionId", (object)entityViewRequest.EntityKey.PartitionId);
+            command.AddParameter("EntityPartitionId", entityViewRequest.EntityKey.PartitionId);
             command.AddParameter("EntityId", entityViewRequest.EntityKey.Id.ToString());
             command.AddParameter("EntityView", entityViewRequest.EntityView);
             command.AddParameter("PartitionId", entityViewRequest.PartitionKey.Id.ToString());
             command.AddParameter("EntityReferenceKey", entityViewRequest.EntityReferenceKey);
-            command.AddParameter("DisableActions", (object)entityViewRequest.DisableActions);
+            command.AddParameter("DisableActions", entityViewRequest.DisableActions);
             if (!string.IsNullOrEmpty(entityViewRequest.WorkflowName)) {
                 command.AddParameter("WorkflowName", entityViewRequest.WorkflowName);
             }

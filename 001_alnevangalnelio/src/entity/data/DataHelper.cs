@@ -59,24 +59,24 @@ namespace alnevan.galnelio.entity.data
             {
                 case EntityAttributeDataType.Boolean:
                     bool boolValue;
-                    return bool.TryParse(text, out boolValue) ? (object)boolValue : null;
+                    return bool.TryParse(text, out boolValue) ? boolValue : null;
                 case EntityAttributeDataType.Integer:
                 case EntityAttributeDataType.AutoNumber:
                     long longValue;
-                    return long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out longValue) ? (object)longValue : null;
+                    return long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out longValue) ? longValue : null;
                 case EntityAttributeDataType.Number:
                 case EntityAttributeDataType.Currency:
                 case EntityAttributeDataType.Percentage:
                     decimal decimalValue;
-                    return decimal.TryParse(text, NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out decimalValue) ? (object)decimalValue : null;
+                    return decimal.TryParse(text, NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out decimalValue) ? decimalValue : null;
                 case EntityAttributeDataType.Date:
                 case EntityAttributeDataType.DateTime:
                 case EntityAttributeDataType.Time:
                     DateTime dateValue;
-                    return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out dateValue) ? (object)dateValue : null;
+                    return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out dateValue) ? dateValue : null;
                 case EntityAttributeDataType.Guid:
                     Guid guidValue;
-                    return Guid.TryParse(text, out guidValue) ? (object)guidValue : null;
+                    return Guid.TryParse(text, out guidValue) ? guidValue : null;
                 case EntityAttributeDataType.Xml:
                     return string.IsNullOrEmpty(text) ? null : XElement.Parse(text);
                 default:

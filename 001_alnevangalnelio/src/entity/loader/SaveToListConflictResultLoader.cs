@@ -72,7 +72,7 @@ namespace alnevan.galnelio.entity.loader
 				StateLoader<EntityLock, EntityLockStateEnum> loader = new StateLoader<EntityLock, EntityLockStateEnum>();
 				// The cast to object selects the SetValue overload that takes an object, which
 				// stores the generated state XML as the value.
-				saveToListConflictResultXml.SetValue(Xml.LockState, (object)loader.CreateXmlFromState(saveToListConflictResult.LockState));
+				saveToListConflictResultXml.SetValue(Xml.LockState, loader.CreateXmlFromState(saveToListConflictResult.LockState));
 			}
 		}
 	}

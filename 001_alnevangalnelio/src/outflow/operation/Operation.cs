@@ -216,7 +216,7 @@ namespace alnevan.galnelio.outflow.operation
                     attributeXml.SetValue("Alias", transformOperationAttribute.Alias);
                     // Cast to object so this call takes a different SetValue overload from the
                     // defaulted enum calls above, with no default to omit.
-                    attributeXml.SetValue("DataType", (object)transformOperationAttribute.DataType);
+                    attributeXml.SetValue("DataType", transformOperationAttribute.DataType);
                     attributeXml.SetValue("EntityDefAttributeLabel", transformOperationAttribute.EntityDefAttributeLabel);
                     attributeXml.SetValue("EntityDefAttributeDescription", transformOperationAttribute.EntityDefAttributeDescription);
                     attributeXml.SetValue("Notes", transformOperationAttribute.Notes);

@@ -35,7 +35,7 @@ namespace alnevan.galnelio.workflow.activity.loader
 
             // BeginDateType is cast to object, so the overload without a default is used and the
             // value is always written, even when it equals Default.
-            activityNotificationXml.SetValue("BeginDateType", (object)activityNotification.BeginDateType);
+            activityNotificationXml.SetValue("BeginDateType", activityNotification.BeginDateType);
             activityNotificationXml.SetValue("BeginDateAttribute", activityNotification.BeginDateAttribute);
             activityNotificationXml.SetValue("ActivityEntityId", activityNotification.ActivityEntityId, 0L);
 
