@@ -53,7 +53,7 @@ namespace alnevan.galnelio.partition
             DataResultHandler<List<RecentPartitionItem>> resultHandler)
         {
 
-            Command command = new Command(PlatformFeature.Partition, (System.Enum) PartitionCommand.SaveRecentItems);
+            Command command = new Command(PlatformFeature.Partition, PartitionCommand.SaveRecentItems);
             var element = new PartitionKeyLoader().CreateListXml(partitionKeys);
             // The key list is turned into XML text and passed through XmlEncode so it travels as
             // one parameter value.
@@ -74,7 +74,7 @@ namespace alnevan.galnelio.partition
 
         public void GetPartitionInfo(long partitionId, DataResultHandler<PartitionInfo> dataResultHandler)
         {
-            Command command = new Command(PlatformFeature.Partition, (System.Enum) PartitionCommand.GetInfo);
+            Command command = new Command(PlatformFeature.Partition, PartitionCommand.GetInfo);
             command.AddParameter("PartitionId", partitionId);
 
             CommandController commandController = new CommandController(Settings, State);
@@ -147,7 +147,7 @@ namespace alnevan.galnelio.partition
 
         public void GetPartitionMenu(long partitionId, string appHostType, DataResultHandler<Menu> dataResultHandler)
         {
-            Command command = new Command(PlatformFeature.Partition, (System.Enum) PartitionCommand.GetMenu);
+            Command command = new Command(PlatformFeature.Partition, PartitionCommand.GetMenu);
             command.AddParameter("PartitionId", partitionId);
             // Null and empty are treated alike: the parameter is left out.
             if (!String.IsNullOrEmpty(appHostType))
@@ -176,7 +176,7 @@ namespace alnevan.galnelio.partition
         /// </summary>
         public void MovePartitionItem(PartitionItem source, PartitionItem target, ExecuteResultHandler executeResultHandler)
         {
-            Command command = new Command(PlatformFeature.Partition, (System.Enum)PartitionCommand.MoveItem);
+            Command command = new Command(PlatformFeature.Partition, PartitionCommand.MoveItem);
             command.AddParameter("SourceAppName", source.AppName);
             command.AddParameter("SourceEntityDefName", source.EntityDefName);
             command.AddParameter("SourceEntityId", source.EntityId);

@@ -24,7 +24,7 @@ namespace alnevan.galnelio.partition
         /// </summary>
         public void GetRoot(DataResultHandler<PartitionTreeItem> dataHandler)
         {
-            Command command = new Command(PlatformFeature.PartitionTree, (System.Enum)PartitionTreeCommand.GetRoot);
+            Command command = new Command(PlatformFeature.PartitionTree, PartitionTreeCommand.GetRoot);
             CommandController commandController = new CommandController(Settings, State);
             commandController.ExecuteCommand(command, (executeResult) =>
             {
@@ -47,7 +47,7 @@ namespace alnevan.galnelio.partition
         /// </summary>
         public void GetChildren(PartitionTreeItem parentItem, DataResultHandler<List<PartitionTreeItem>> dataHandler)
         {
-            Command command = new Command(PlatformFeature.PartitionTree, (System.Enum)PartitionTreeCommand.GetChildren);
+            Command command = new Command(PlatformFeature.PartitionTree, PartitionTreeCommand.GetChildren);
             command.AddParameter("PartitionId", parentItem.Id);
             CommandController commandController = new CommandController(Settings, State);
             commandController.ExecuteCommand(command, (executeResult) =>
@@ -72,7 +72,7 @@ namespace alnevan.galnelio.partition
         /// </summary>
         public void FindPartition(long partitionId, DataResultHandler<PartitionTreeItem> dataHandler)
         {
-            Command command = new Command(PlatformFeature.PartitionTree, (System.Enum)PartitionTreeCommand.FindPartition);
+            Command command = new Command(PlatformFeature.PartitionTree, PartitionTreeCommand.FindPartition);
             command.AddParameter("PartitionId", partitionId);
             CommandController commandController = new CommandController(Settings, State);
             commandController.ExecuteCommand(command, (executeResult) =>
@@ -93,7 +93,7 @@ namespace alnevan.galnelio.partition
 
         public void FindPartitionByPath(string path, DataResultHandler<PartitionTreeItem> dataHandler)
         {
-            Command command = new Command(PlatformFeature.PartitionTree, (System.Enum)PartitionTreeCommand.FindPartitionByPath);
+            Command command = new Command(PlatformFeature.PartitionTree, PartitionTreeCommand.FindPartitionByPath);
             // The path is sent exactly as given. No trimming or normalising happens here.
             command.AddParameter("Path", path);
             CommandController commandController = new CommandController(Settings, State);
@@ -118,7 +118,7 @@ namespace alnevan.galnelio.partition
         /// </summary>
         public void GetParent(long partitionId, DataResultHandler<PartitionTreeItem> dataHandler)
         {
-            Command command = new Command(PlatformFeature.PartitionTree, (System.Enum)PartitionTreeCommand.GetParent);
+            Command command = new Command(PlatformFeature.PartitionTree, PartitionTreeCommand.GetParent);
             command.AddParameter("PartitionId", partitionId);
             CommandController commandController = new CommandController(Settings, State);
             commandController.ExecuteCommand(command, (executeResult) =>

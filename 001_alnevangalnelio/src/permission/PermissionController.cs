@@ -19,7 +19,7 @@ namespace alnevan.galnelio.permission
             alnevan.galnelio.common.DataResultHandler<bool> dataResultHandler)
         {
             alnevan.galnelio.command.Command command = new alnevan.galnelio.command.Command(alnevan.galnelio.common.PlatformFeature.Permission,
-                (System.Enum) PermissionCommand.HasAppOperationPermission);
+                PermissionCommand.HasAppOperationPermission);
             command.AddParameter("PartitionId", partitionId.ToString());
             command.AddParameter("AppName", appName);
             command.AddParameter("OperationName", operationName);
@@ -47,7 +47,7 @@ namespace alnevan.galnelio.permission
         public void HasAppPermission(long partitionId, string appName, alnevan.galnelio.common.DataResultHandler<bool> dataResultHandler)
         {
             alnevan.galnelio.command.Command command = new alnevan.galnelio.command.Command(alnevan.galnelio.common.PlatformFeature.Permission,
-                (System.Enum) PermissionCommand.HasAppPermission);
+                PermissionCommand.HasAppPermission);
             command.AddParameter("PartitionId", partitionId.ToString());
             command.AddParameter("AppName", appName);
 
