@@ -93,18 +93,18 @@ namespace alnevan.galnelio.data.loader
         {
             // The third argument is each value's default, so a default value can be left out and
             // the reader falls back to it.
-            criteriaXml.SetValue("Page", criteria.Page, (long) 0);
-            criteriaXml.SetValue("PageSize", criteria.PageSize, (long) 0);
+            criteriaXml.SetValue("Page", criteria.Page, 0);
+            criteriaXml.SetValue("PageSize", criteria.PageSize, 0);
             criteriaXml.SetValue("IncludeColumnDefs", criteria.IncludeColumnDefs, false);
             criteriaXml.SetValue("IncludeEntityDefs", criteria.IncludeEntityDefs, false);
             criteriaXml.SetValue("IncludeLookups", criteria.IncludeLookups, false);
-            criteriaXml.SetValue("PartitionId", criteria.PartitionId, (long)0);
+            criteriaXml.SetValue("PartitionId", criteria.PartitionId, 0);
             criteriaXml.SetValue("PartitionName", criteria.PartitionName, null);
             // Enums are written by name, so renaming a member breaks reading older XML.
             criteriaXml.SetValue("SelectMode", criteria.SelectMode.ToString(), null);
             criteriaXml.SetValue("IgnorePaging", criteria.IgnorePaging, false);
             criteriaXml.SetValue("ChildPartitionMode", criteria.ChildPartitionMode.ToString(), null);
-            criteriaXml.SetValue("RowOffset", criteria.RowOffset, (long)0);
+            criteriaXml.SetValue("RowOffset", criteria.RowOffset, 0);
             criteriaXml.SetValue("Deleted", criteria.Deleted, false);
             criteriaXml.SetValue("AllowSelectTrimming", criteria.AllowSelectTrimming, false);
 
