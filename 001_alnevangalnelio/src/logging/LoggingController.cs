@@ -68,9 +68,9 @@ namespace alnevan.galnelio.logging
             try
             {
                 var service = getLoggingService();
-                long exeptionId = service.WriteException(exMessage, exStackTrace, exSource);
+                long exceptionId = service.WriteException(exMessage, exStackTrace, exSource);
                 closeService(service);
-                return exeptionId;
+                return exceptionId;
             }
             catch // If there was an error in exception logging, we don't want to throw another exception.
             {
@@ -91,9 +91,9 @@ namespace alnevan.galnelio.logging
         {
             // Unlike WriteException, failures here reach the caller.
             var service = getLoggingService();
-            long exeptionId = service.WriteExceptionWithDetails(exMessage, exStackTrace, exSource, details);
+            long exceptionId = service.WriteExceptionWithDetails(exMessage, exStackTrace, exSource, details);
             closeService(service);
-            return exeptionId;
+            return exceptionId;
         }
 
         /// <summary>

@@ -98,9 +98,9 @@ namespace alnevan.galnelio.data.loader
             dataSource.LineageEntityDef = dataSourceXml.GetString("LineageEntityDef");
             dataSource.Deleted = dataSourceXml.GetBool("Deleted", false);
 
-            var scriptSettignLoader = new ScriptSettingsLoader();
-            dataSource.PlatformScript = scriptSettignLoader.CreateFromParentXml(dataSourceXml, "PlatformScript");
-            dataSource.HostScript = scriptSettignLoader.CreateFromParentXml(dataSourceXml, "HostScript");
+            var scriptSettingsLoader = new ScriptSettingsLoader();
+            dataSource.PlatformScript = scriptSettingsLoader.CreateFromParentXml(dataSourceXml, "PlatformScript");
+            dataSource.HostScript = scriptSettingsLoader.CreateFromParentXml(dataSourceXml, "HostScript");
 
             var permissionXml = dataSourceXml.Element("Permission");
             if (permissionXml != null)

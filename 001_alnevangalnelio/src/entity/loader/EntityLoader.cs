@@ -113,11 +113,11 @@ namespace alnevan.galnelio.entity.loader
 
             // When a non-empty WorkflowContexts element is present, it replaces the whole list,
             // including any contexts just taken from attributes.
-            var worfklowElement = entityXml.Element("WorkflowContexts");
-            if (worfklowElement != null && worfklowElement.HasElements)
+            var workflowElement = entityXml.Element("WorkflowContexts");
+            if (workflowElement != null && workflowElement.HasElements)
             {
                 var workflowLoader = new alnevan.galnelio.workflow.loader.WorkflowContextLoader();
-                entity.WorkflowContexts = workflowLoader.CreateListFromXml(worfklowElement);
+                entity.WorkflowContexts = workflowLoader.CreateListFromXml(workflowElement);
             }
 
             var searchResultsElement = entityXml.Element("SearchResult");

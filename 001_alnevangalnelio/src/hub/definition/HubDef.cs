@@ -690,8 +690,8 @@ namespace alnevan.galnelio.hub.definition
 			PropertyCollection childInsertProperties = Properties.Properties(Names.ChildInsert);
 			if (childInsertProperties != null) _childInsert = new ChildInsert(childInsertProperties);
 
-			PropertyCollection itemBahaviorsProperties = Properties.Properties(Names.ItemBehaviors);
-			if (itemBahaviorsProperties != null) _itemBehaviors = new ItemBehaviorCollection(itemBahaviorsProperties);
+			PropertyCollection itemBehaviorsProperties = Properties.Properties(Names.ItemBehaviors);
+			if (itemBehaviorsProperties != null) _itemBehaviors = new ItemBehaviorCollection(itemBehaviorsProperties);
 
             PropertyCollection sharePermissionProperties = Properties.Properties(Names.SharePermission);
             if (sharePermissionProperties != null) _sharePermission = new Permission(sharePermissionProperties);

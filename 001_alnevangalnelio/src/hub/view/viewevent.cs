@@ -302,9 +302,9 @@ namespace alnevan.galnelio.hub.view
             if (locationDataProperties != null)
                 _locationData = new LocationData(locationDataProperties);
 
-            var autoNumberDefaultsProperies = Properties.Properties(Names.AutoNumberDefaults);
-            if (autoNumberDefaultsProperies != null)
-                _autoNumberDefaults = new PropertiedCollection<AutoNumberDefaults>(autoNumberDefaultsProperies);
+            var autoNumberDefaultsProperties = Properties.Properties(Names.AutoNumberDefaults);
+            if (autoNumberDefaultsProperties != null)
+                _autoNumberDefaults = new PropertiedCollection<AutoNumberDefaults>(autoNumberDefaultsProperties);
 
             var itemCommandsInfosProperties = Properties.Properties(Names.ItemCommandsInfos);
             if (itemCommandsInfosProperties != null)

@@ -213,8 +213,8 @@ namespace alnevan.galnelio.hub.definition.legacy.operation
             // constructor's empty list, so the round trip is consistent.
             if(activity.When != null && activity.When.Any())
             {
-                ConditionalLoader concontitionalLoader = new ConditionalLoader();
-                XElement whenConditionals = concontitionalLoader.CreateXmlFromList(activity.When, "When");
+                ConditionalLoader conditionalLoader = new ConditionalLoader();
+                XElement whenConditionals = conditionalLoader.CreateXmlFromList(activity.When, "When");
                 activityXml.Add(whenConditionals);
             }
         }
