@@ -206,8 +206,8 @@ namespace alnevan.galnelio.data.loader {
         /// <summary>
         /// Wraps every select in a single Select element.
         /// </summary>
-        public XElement CreateListXml(IEnumerable<Select> selecItem) {
-            return new XElement("Select", selecItem.Select(this.CreateXml));
+        public XElement CreateListXml(IEnumerable<Select> selects) {
+            return new XElement("Select", selects.Select(this.CreateXml));
         }
 
         /// <summary>

@@ -37,8 +37,8 @@ namespace alnevan.galnelio.data.loader {
             return selectXml;
         }
 
-        public XElement CreateListXml(IEnumerable<Sort> selecItem) {
-            return new XElement("Order", selecItem.Select(this.CreateXml));
+        public XElement CreateListXml(IEnumerable<Sort> sorts) {
+            return new XElement("Order", sorts.Select(this.CreateXml));
         }
 
         /// <summary>
