@@ -18,13 +18,13 @@ namespace alnevan.galnelio.autonumber
         /// Copies each inner path object as well, so merging into or adding to the copy leaves the
         /// source untouched.
         /// </summary>
-        public SuggestedAutoNumbers(SuggestedAutoNumbers suggestedAutoNumbrers)
+        public SuggestedAutoNumbers(SuggestedAutoNumbers suggestedAutoNumbers)
         {
             Paths = new Dictionary<string, SuggestedAutoNumberPath>();
-            foreach (KeyValuePair<string, SuggestedAutoNumberPath> suggestedAutoNumbers in suggestedAutoNumbrers.Paths)
+            foreach (KeyValuePair<string, SuggestedAutoNumberPath> pathEntry in suggestedAutoNumbers.Paths)
             {
-                SuggestedAutoNumberPath path = new SuggestedAutoNumberPath(suggestedAutoNumbers.Value);
-                Paths.Add(suggestedAutoNumbers.Key, path);
+                SuggestedAutoNumberPath path = new SuggestedAutoNumberPath(pathEntry.Value);
+                Paths.Add(pathEntry.Key, path);
             }
         }
 
