@@ -121,9 +121,9 @@ namespace alnevan.galnelio.workflow.loader
             return workflowContextXml;
         }
 
-        public XElement CreateListXml(IEnumerable<WorkflowContext> entitys)
+        public XElement CreateListXml(IEnumerable<WorkflowContext> workflowContexts)
         {
-            return new XElement("WorkflowContexts", entitys.Select(CreateXml));
+            return new XElement("WorkflowContexts", workflowContexts.Select(CreateXml));
         }
 
         public List<WorkflowContext> CreateListFromXml(XElement workflowContextsXml)
