@@ -368,12 +368,9 @@ namespace alnevan.galnelio.entity
         {
         }
 
-        /// <summary>
-        /// The parameter name says text, but it is a number default; only Number is copied.
-        /// </summary>
-        public EntityTransformAttributeDefaultNumber(EntityTransformAttributeDefaultNumber entityTransformAttributeDefaultText)
+        public EntityTransformAttributeDefaultNumber(EntityTransformAttributeDefaultNumber entityTransformAttributeDefaultNumber)
         {
-            Number = entityTransformAttributeDefaultText.Number;
+            Number = entityTransformAttributeDefaultNumber.Number;
         }
     }
 

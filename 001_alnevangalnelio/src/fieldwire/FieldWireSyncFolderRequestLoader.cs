@@ -19,14 +19,12 @@ namespace alnevan.galnelio.fieldwire
             long domainId = fieldWireSyncFolderRequestXml.GetLong("DomainId");
             long folderPartitionId = fieldWireSyncFolderRequestXml.GetLong("FolderPartitionId");
 
-            // The local is named fieldWireSettings but holds a folder request; only the type
-            // matters to callers.
-            FieldWireSyncFolderRequest fieldWireSettings = new FieldWireSyncFolderRequest
+            FieldWireSyncFolderRequest fieldWireSyncFolderRequest = new FieldWireSyncFolderRequest
             {
                 DomainId = domainId,
                 FolderPartitionId = folderPartitionId
             };
-            return fieldWireSettings;
+            return fieldWireSyncFolderRequest;
         }
 
         ///<summary>

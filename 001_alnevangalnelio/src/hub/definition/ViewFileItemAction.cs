@@ -24,12 +24,9 @@ namespace alnevan.galnelio.hub.definition
 			return Properties.String(Names.Path);
 
 		}
-		/// <summary>
-		/// The parameter is stored as the path even though it is named label.
-		/// </summary>
-		public ViewFileItemAction Path(string label)
+		public ViewFileItemAction Path(string path)
 		{
-			Properties.String(Names.Path, label);
+			Properties.String(Names.Path, path);
 			return this;
 		}
 		#endregion

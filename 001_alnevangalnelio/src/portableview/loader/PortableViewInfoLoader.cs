@@ -21,19 +21,16 @@ namespace alnevan.galnelio.portableview.loader
         {
         }
 
-        /// <summary>
-        /// The parameter name does not fit; the element holds view info.
-        /// </summary>
-        protected override void createFromXml(XElement cultureTokenXml, PortableViewInfo info)
+        protected override void createFromXml(XElement portableViewInfoXml, PortableViewInfo info)
         {
-            info.ReportName = cultureTokenXml.GetString("ReportName");
-            info.ReportObjectName = cultureTokenXml.GetString("ReportObjectName");
+            info.ReportName = portableViewInfoXml.GetString("ReportName");
+            info.ReportObjectName = portableViewInfoXml.GetString("ReportObjectName");
         }
 
-        protected override void createXml(PortableViewInfo info, XElement cultureTokenXml)
+        protected override void createXml(PortableViewInfo info, XElement portableViewInfoXml)
         {
-            cultureTokenXml.SetValue("ReportName", info.ReportName);
-            cultureTokenXml.SetValue("ReportObjectName", info.ReportObjectName);
+            portableViewInfoXml.SetValue("ReportName", info.ReportName);
+            portableViewInfoXml.SetValue("ReportObjectName", info.ReportObjectName);
         }
     }
 }
