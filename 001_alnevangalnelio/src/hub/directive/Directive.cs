@@ -112,11 +112,7 @@ namespace alnevan.galnelio.hub.directive
     {
         private static class Names
         {
-            /// <summary>
-            /// The collection is named "MessageEntry", even though the constant is called
-            /// StoreEntry.
-            /// </summary>
-            public const string StoreEntry = "MessageEntry";
+            public const string MessageEntry = "MessageEntry";
             public const string Name = "Name";
         }
         public string Name()
@@ -128,7 +124,7 @@ namespace alnevan.galnelio.hub.directive
             Properties.String(Names.Name, name);
             return this;
         }
-        public MessageEntry() : base(Names.StoreEntry) { }
+        public MessageEntry() : base(Names.MessageEntry) { }
         public MessageEntry(PropertyCollection properties) : base(properties) { }
     }
     public class StoreEntry : EntryOf<StoreEntry>

@@ -10,10 +10,7 @@ namespace alnevan.galnelio.hub.query.explicits
         private string _path { get { return Properties.String(Names.Path); } set { Properties.String(Names.Path, value); } }
         private string _name { get { return Properties.String(Names.Name); } set { Properties.String(Names.Name, value); } }
 
-        /// <summary>
-        /// Names.Data here holds "Function", so this explicit is written under that name.
-        /// </summary>
-        public FunctionExplicit(string name, string path) : base(Names.Data)
+        public FunctionExplicit(string name, string path) : base(Names.Function)
         {
             _name = name;
             _path = path;
@@ -35,7 +32,7 @@ namespace alnevan.galnelio.hub.query.explicits
 
         private static class Names
         {
-            public const string Data = "Function";
+            public const string Function = "Function";
             public const string Path = "Path";
             public const string Name = "Name";
         }
