@@ -52,9 +52,7 @@ namespace alnevan.galnelio.group
 		/// </returns>
 		public long PartitionId()
 		{
-			// The key constant is spelled Partitionid, but its value is "PartitionId", which is
-			// what goes on the wire.
-			return Properties.LongOrDefault(Names.Partitionid).GetValueOrDefault();
+			return Properties.LongOrDefault(Names.PartitionId).GetValueOrDefault();
 		}
 
 		/// <summary>
@@ -65,7 +63,7 @@ namespace alnevan.galnelio.group
 		/// </param>
 		public AddGroupMembers PartitionId(long partitionId)
 		{
-			Properties.Long(Names.Partitionid, partitionId);
+			Properties.Long(Names.PartitionId, partitionId);
 			return this;
 		}
 
@@ -97,11 +95,7 @@ namespace alnevan.galnelio.group
 		private class Names
 		{
 			public const string GroupId = "GroupId";
-			/// <summary>
-			/// Only the constant's name differs in casing; the string value matches the key used by
-			/// HostServiceObservation.
-			/// </summary>
-			public const string Partitionid = "PartitionId";
+			public const string PartitionId = "PartitionId";
 			public const string ContactIds = "ContactIds";
 			public const string AddGroupMembers = "AddGroupMembers";
 		}
