@@ -21,7 +21,7 @@ namespace alnevan.galnelio.fieldwire
 
         private bool _syncWithFieldWire;
         private long _fieldWireSyncAccountId;
-        private string _fieldSyncSyncAccountKey;
+        private string _fieldWireSyncAccountKey;
         private string _fieldWireSyncAccountLabel;
 
 
@@ -62,13 +62,10 @@ namespace alnevan.galnelio.fieldwire
             set { _fieldWireSyncAccountId = value; }
         }
 
-        /// <summary>
-        /// The backing field's name differs from this property's name.
-        /// </summary>
         public string FieldWireSyncAccountKey
         {
-            get { return _fieldSyncSyncAccountKey; }
-            set { _fieldSyncSyncAccountKey = value; }
+            get { return _fieldWireSyncAccountKey; }
+            set { _fieldWireSyncAccountKey = value; }
         }
 
         public string FieldWireSyncAccountLabel
