@@ -249,13 +249,13 @@ namespace alnevan.launch
 					// We need to terminate multiple instances of alnevan launch.
 					try
 					{
-						foreach (var procName in Process.GetProcessesByName("pridaro"))
+						foreach (var process in Process.GetProcessesByName("pridaro"))
 						{
-							if (procName.Id != Process.GetCurrentProcess().Id && !procName.HasExited)
+							if (process.Id != Process.GetCurrentProcess().Id && !process.HasExited)
 							{
 								try
 								{
-									procName.Kill();
+									process.Kill();
 								}
 								catch { }
 							}

@@ -19,9 +19,9 @@ namespace alnevan.launch
 		{
 			string updateDotExe = Path.Combine(rootApplicationPath(), "Update.exe");
 
-			var procInfo = $"--processStart \"pridaro.exe\"";
+			var updateArguments = $"--processStart \"pridaro.exe\"";
 
-			Process.Start(updateDotExe, procInfo);
+			Process.Start(updateDotExe, updateArguments);
 			shutdown();
 		}
 
