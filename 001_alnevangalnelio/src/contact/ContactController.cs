@@ -131,11 +131,11 @@ namespace alnevan.galnelio.contact
         /// <param name="dataResultHandler">Containing the result for an entity key and collection.</param>
         public void ResolveContactByEmailAddress(string emailAddress, DataResultHandler<EntitySet> dataResultHandler)
         {
-            var resolveContct = new Command(PlatformFeature.Contact, ContactCommand.ResolveContactsByEmailAddress);
-            resolveContct.AddParameter("EmailAddress", emailAddress);
+            var resolveContact = new Command(PlatformFeature.Contact, ContactCommand.ResolveContactsByEmailAddress);
+            resolveContact.AddParameter("EmailAddress", emailAddress);
 
             var commandController = new CommandController(Settings, State);
-            commandController.ExecuteCommand(resolveContct, (executeResult) =>
+            commandController.ExecuteCommand(resolveContact, (executeResult) =>
             {
                 var dataResult = new DataResult<EntitySet>(executeResult);
 

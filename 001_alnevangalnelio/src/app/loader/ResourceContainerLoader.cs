@@ -167,11 +167,11 @@ namespace alnevan.galnelio.app.loader
                 resourceContainer.EntityDefs = loader.CreateFromXml(entityDefs);
             }
 
-            var entutyTransforms = resourcesXML.Element("EntityTransforms");
-            if (entutyTransforms != null)
+            var entityTransforms = resourcesXML.Element("EntityTransforms");
+            if (entityTransforms != null)
             {
                 var loader = new AppResourceCollectionLoader<EntityTransform>();
-                resourceContainer.EntityTransforms = loader.CreateFromXml(entutyTransforms);
+                resourceContainer.EntityTransforms = loader.CreateFromXml(entityTransforms);
             }
             //Guards
             var guards = resourcesXML.Element("Guards");

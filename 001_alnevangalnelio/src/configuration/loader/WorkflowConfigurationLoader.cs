@@ -42,12 +42,12 @@ namespace alnevan.galnelio.configuration.loader
             var defaultEntityDefWorkflowsXml = workflowConfigXml.Element("DefaultEntityDefWorkflows");
             if (defaultEntityDefWorkflowsXml != null)
             {
-                var defaultEntityDefWorkfllowLoader = new DefaultEntityDefWorkflowLoader();
+                var defaultEntityDefWorkflowLoader = new DefaultEntityDefWorkflowLoader();
                 // Only DefaultEntityDefWorkflow children are read, in document order, and they are
                 // appended to whatever the list already holds.
                 foreach (var xml in defaultEntityDefWorkflowsXml.Elements("DefaultEntityDefWorkflow"))
                 {
-                    var defaultEntityDefWorkflow = defaultEntityDefWorkfllowLoader.CreateFromXml(xml);
+                    var defaultEntityDefWorkflow = defaultEntityDefWorkflowLoader.CreateFromXml(xml);
                     result.DefaultEntityDefWorkflows.Add(defaultEntityDefWorkflow);
                 }
             }
@@ -77,10 +77,10 @@ namespace alnevan.galnelio.configuration.loader
             if(workflowConfig.DefaultEntityDefWorkflows != null && workflowConfig.DefaultEntityDefWorkflows.Count > 0)
             {
                 var defaultEntityDefWorkflowsXml = new XElement("DefaultEntityDefWorkflows");
-                var defaultEntityDefWorkfllowLoader = new DefaultEntityDefWorkflowLoader();
+                var defaultEntityDefWorkflowLoader = new DefaultEntityDefWorkflowLoader();
                 foreach (var defaultEntityDefworkflow in workflowConfig.DefaultEntityDefWorkflows)
                 {
-                    var defaultEntityDefWorkflowXml = defaultEntityDefWorkfllowLoader.CreateXml(defaultEntityDefworkflow);
+                    var defaultEntityDefWorkflowXml = defaultEntityDefWorkflowLoader.CreateXml(defaultEntityDefworkflow);
                     defaultEntityDefWorkflowsXml.Add(defaultEntityDefWorkflowXml);
                 }
                 workflowConfigXml.Add(defaultEntityDefWorkflowsXml);

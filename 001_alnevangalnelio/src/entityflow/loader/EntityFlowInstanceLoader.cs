@@ -33,10 +33,10 @@ namespace alnevan.galnelio.entityflow.loader
 
             // The transform map is read with an empty property prefix, so its entries sit directly
             // under EntityTransformMap.
-            var entityTransformMapeElement = entityFlowInstanceXml.Element("EntityTransformMap");
-            if (entityTransformMapeElement != null)
+            var entityTransformMapElement = entityFlowInstanceXml.Element("EntityTransformMap");
+            if (entityTransformMapElement != null)
             {
-                var properties = new PropertyCollection(entityTransformMapeElement, "");
+                var properties = new PropertyCollection(entityTransformMapElement, "");
                 entityFlowInstance.EntityTransformMap = new EntityFlowEntityTransformResultCollection(properties);
             }
 
@@ -81,8 +81,8 @@ namespace alnevan.galnelio.entityflow.loader
 
             if (entityFlowInstance.EntityTransformMap != null)
             {
-                var entityTransformMapeElement = entityFlowInstance.EntityTransformMap.Properties.CreateXml();
-                entityFlowInstanceXml.Add(entityTransformMapeElement);
+                var entityTransformMapElement = entityFlowInstance.EntityTransformMap.Properties.CreateXml();
+                entityFlowInstanceXml.Add(entityTransformMapElement);
             }
 
             // One key loader serves both EntityKey and UpdateEntityKey, which differ only in their

@@ -73,11 +73,11 @@ namespace alnevan.galnelio.ui.loader
                 menuItem.EnabledWhen = conditionalLoader.CreateListFromXml(tempEnabledWhen);
             }
 
-            var tempVisibileWhen = menuItemXml.Element("VisibleWhen");
-            if (tempVisibileWhen != null)
+            var visibleWhenXml = menuItemXml.Element("VisibleWhen");
+            if (visibleWhenXml != null)
             {
                 var conditionalLoader = new ConditionalLoader();
-                menuItem.VisibleWhen = conditionalLoader.CreateListFromXml(tempVisibileWhen);
+                menuItem.VisibleWhen = conditionalLoader.CreateListFromXml(visibleWhenXml);
             }
 
             // Action given as plain text is kept only as a Ref; a full Action element is loaded

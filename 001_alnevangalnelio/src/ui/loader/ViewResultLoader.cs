@@ -175,7 +175,7 @@ namespace alnevan.galnelio.ui.loader
                 // The Step value holds JSON, not XML, despite the variable name: a
                 // PackedServiceCall of StepEvent serialized with AsyncServiceCall.JsonSettings.
                 // The same settings must be used on both sides or the round trip will not match.
-                string stepEventXml = XDocExtensions.GetString(hubViewResultXml, ViewResultXml.Step);
+                string stepEventJson = XDocExtensions.GetString(hubViewResultXml, ViewResultXml.Step);
                 AppListInfo listInfo = null;
 
                 string strListInfo = XDocExtensions.GetString(hubViewResultXml, ViewResultXml.ListInfo);
@@ -192,7 +192,7 @@ namespace alnevan.galnelio.ui.loader
 
                 // The packed call is unpacked into a ServiceCall so that the event and its entity
                 // data can be taken apart into the HubViewResult.
-                var eventAndEntityDatas = new ServiceCall<StepEvent>((PackedServiceCall<StepEvent>)JsonConvert.DeserializeObject(stepEventXml, typeof(PackedServiceCall<StepEvent>), AsyncServiceCall.JsonSettings));
+                var eventAndEntityDatas = new ServiceCall<StepEvent>((PackedServiceCall<StepEvent>)JsonConvert.DeserializeObject(stepEventJson, typeof(PackedServiceCall<StepEvent>), AsyncServiceCall.JsonSettings));
 
                 viewResult.HubViewResult = new HubViewResult()
                 {
@@ -333,9 +333,9 @@ namespace alnevan.galnelio.ui.loader
                 retval.EntityDatas = viewResult.HubViewResult.EntityDatas;
                 XElement hubViewResultXml = new XElement(ViewResultXml.HubViewResult);
 
-                string stepEventXml = JsonConvert.SerializeObject(new PackedServiceCall<StepEvent>(retval), AsyncServiceCall.JsonSettings);
+                string stepEventJson = JsonConvert.SerializeObject(new PackedServiceCall<StepEvent>(retval), AsyncServiceCall.JsonSettings);
 
-                hubViewResultXml.SetValue(ViewResultXml.Step, stepEventXml, null);
+                hubViewResultXml.SetValue(ViewResultXml.Step, stepEventJson, null);
                 // HubInfo is dereferenced without a check. Loaded results always have HubInfo set,
                 // but one built in code must set it before it is written.
                 hubViewResultXml.SetValue(ViewResultXml.HubInfo, viewResult.HubViewResult.HubInfo.Definition, null);
