@@ -206,7 +206,7 @@ namespace alnevan.galnelio.condition
         /// </summary>
         private static bool EvaluateValue(object rawValue, Conditional condition)
         {
-            string value = rawValue == null ? (string)null : rawValue.ToString();
+            string value = rawValue == null ? null : rawValue.ToString();
 
             if (condition.Operator == OperatorType.IsEmpty)
             {

@@ -146,7 +146,7 @@ namespace alnevan.galnelio.contact
                     {
                         // The cast picks the constructor that takes a SessionInstance for the null
                         // argument.
-                        var resultSet = new EntitySetLoader((SessionInstance)null).CreateFromXml(resultXml);
+                        var resultSet = new EntitySetLoader(null).CreateFromXml(resultXml);
                         // An empty entity set is reported as a null Result, so callers need only
                         // test for null, not for an empty set.
                         if (resultSet.Entities.Count > 0)
@@ -178,7 +178,7 @@ namespace alnevan.galnelio.contact
                     var resultXml = executeResult.ResultXml.Element("EntitySet");
                     if (resultXml != null)
                     {
-                        var resultSet = new EntitySetLoader((SessionInstance)null).CreateFromXml(resultXml);
+                        var resultSet = new EntitySetLoader(null).CreateFromXml(resultXml);
                         // As in ResolveContactByEmailAddress, a missing or empty set leaves Result
                         // null even when the call succeeded.
                         if (resultSet.Entities.Count > 0)

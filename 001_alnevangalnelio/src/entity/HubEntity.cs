@@ -200,7 +200,7 @@ namespace alnevan.galnelio.entity
                 switch (attribute.DataType)
                 {
                     case EntityAttributeDataType.Boolean:
-                        entityData.Boolean(name, value == null ? (bool?)null : Convert.ToBoolean(value));
+                        entityData.Boolean(name, value == null ? null : Convert.ToBoolean(value));
                         break;
                     case EntityAttributeDataType.Date:
                     case EntityAttributeDataType.DateTime:
@@ -208,15 +208,15 @@ namespace alnevan.galnelio.entity
                         entityData.DateTime(name, value is DateTime ? (DateTime?)value : null);
                         break;
                     case EntityAttributeDataType.Currency:
-                        entityData.Currency(name, value == null ? (decimal?)null : Convert.ToDecimal(value));
+                        entityData.Currency(name, value == null ? null : Convert.ToDecimal(value));
                         break;
                     case EntityAttributeDataType.Number:
                     case EntityAttributeDataType.Percentage:
-                        entityData.Decimal(name, value == null ? (decimal?)null : Convert.ToDecimal(value));
+                        entityData.Decimal(name, value == null ? null : Convert.ToDecimal(value));
                         break;
                     case EntityAttributeDataType.Integer:
                     case EntityAttributeDataType.AutoNumber:
-                        entityData.Integer(name, value == null ? (long?)null : Convert.ToInt64(value));
+                        entityData.Integer(name, value == null ? null : Convert.ToInt64(value));
                         break;
                     case EntityAttributeDataType.Guid:
                         entityData.Guid(name, value is Guid ? (Guid?)value : null);

@@ -50,7 +50,7 @@ namespace alnevan.galnelio.configuration.loader
             scheduleXml.SetValue("DailyStartTime", schedule.DailyStartTime, DateTime.MinValue);
             scheduleXml.SetValue("DailyEndTime", schedule.DailyEndTime, DateTime.MinValue);
             scheduleXml.SetValue("Periodicity", schedule.Periodicity, TimeSpan.Zero);
-            scheduleXml.SetValue("TimeZoneId", (int)schedule.TimeZoneId, 0);
+            scheduleXml.SetValue("TimeZoneId", schedule.TimeZoneId, 0);
         }
     }
 }

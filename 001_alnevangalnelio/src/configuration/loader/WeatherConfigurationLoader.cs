@@ -46,7 +46,7 @@ namespace alnevan.galnelio.configuration.loader
 
             // The cast to object selects the SetValue overload that takes the element, so the
             // schedule element is handed over as a value and not as a string.
-            weatherConfigurationXml.SetValue("Schedule", (object)new WeatherCollectionScheduleLoader().CreateXml(weatherConfiguration.Schedule));
+            weatherConfigurationXml.SetValue("Schedule", new WeatherCollectionScheduleLoader().CreateXml(weatherConfiguration.Schedule));
         }
     }
 }

@@ -101,7 +101,7 @@ namespace alnevan.galnelio.messaging.loader
                         {
                             // The cast picks the SessionInstance constructor overload for the null
                             // argument.
-                            alnevan.galnelio.entity.loader.EntitySetLoader entitySetLoader = new alnevan.galnelio.entity.loader.EntitySetLoader((alnevan.galnelio.session.SessionInstance)null);
+                            alnevan.galnelio.entity.loader.EntitySetLoader entitySetLoader = new alnevan.galnelio.entity.loader.EntitySetLoader(null);
                             dataResult.Result = entitySetLoader.CreateFromXml(entitySetXml);
                         }
                     }

@@ -15,7 +15,7 @@ namespace alnevan.galnelio.report.loader
 		/// <summary>
 		/// Runs without a session by passing null.
 		/// </summary>
-		public ReportItemLoader() : this((SessionInstance)null) { }
+		public ReportItemLoader() : this(null) { }
 
 		public ReportItemLoader(SessionInstance session) : base("ReportItem", "ReportItems", session) { }
 
@@ -38,7 +38,7 @@ namespace alnevan.galnelio.report.loader
 		{
 			appResourceXml.SetValue("Guid", appResource.Guid, default(Guid));
 			appResourceXml.SetValue("PageCount", appResource.PageCount, 0);
-			appResourceXml.SetValue("Title", appResource.Title, (string)null);
+			appResourceXml.SetValue("Title", appResource.Title, null);
 		}
 	}
 }

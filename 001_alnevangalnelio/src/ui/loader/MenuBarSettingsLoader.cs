@@ -23,7 +23,7 @@ namespace alnevan.galnelio.ui.loader
 
         protected override void createXml(MenuBarSettings menuBarSettings, XElement menuBarSettingsXml)
         {
-            menuBarSettingsXml.SetValue("MenuItemDisplayType", (object)menuBarSettings.MenuItemDisplayType);
+            menuBarSettingsXml.SetValue("MenuItemDisplayType", menuBarSettings.MenuItemDisplayType);
         }
     }
 }

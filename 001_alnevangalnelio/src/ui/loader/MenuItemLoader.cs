@@ -133,7 +133,7 @@ namespace alnevan.galnelio.ui.loader
             // Type is left out when it is Default, and reading it back defaults to Default.
             if (menuItem.Type != MenuItemType.Default)
             {
-                menuItemXml.SetValue("Type", (object)menuItem.Type);
+                menuItemXml.SetValue("Type", menuItem.Type);
             }
 
             menuItemXml.SetValue("Image", menuItem.Image);
