@@ -232,7 +232,6 @@ namespace alnevan.galnelio.service {
 		/// The url builder is passed only so a failed call can log it.
 		/// </summary>
 		private async Task<HttpResponseMessage> sendRequestAsync(StringBuilder url, HttpRequestMessage request, bool continueOnCapturedContext) {
-			var httpClient = SharedHttpClient;
 
 			if (_authenticationHeaderValue != null) {
 				request.Headers.Authorization = _authenticationHeaderValue;
@@ -240,7 +239,7 @@ namespace alnevan.galnelio.service {
 
 			request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-			var response = await httpClient.SendAsync(request).ConfigureAwait(continueOnCapturedContext);
+			var response = await SharedHttpClient.SendAsync(request).ConfigureAwait(continueOnCapturedContext);
 
 			// Any non-success status ends in a PlatformException after tracing; callers never get
 			// a failed response back.
