@@ -10,17 +10,6 @@ namespace alnevan.galnelio.appresource
     public abstract class AppResourceBase
     {
         /// <summary>
-        /// One shared empty list instance; adding to it would affect every holder, so resources
-        /// do not take it as their Capabilities.
-        /// </summary>
-        private static List<Capability> _emptyCapabilities;
-
-        static AppResourceBase()
-        {
-            _emptyCapabilities = new List<Capability>();
-        }
-
-        /// <summary>
         /// Constructor
         /// </summary>
         protected AppResourceBase()
