@@ -57,8 +57,6 @@ namespace alnevan.galnelio.condition
                     // The caller has already checked that result is true, so the &= here just
                     // passes on the child group's value.
                     result &= ConditionsMet(dataContext, condition.Conditionals, onResolveAttribute, evaluateScriptConditional);
-                    if (!result)
-                        continue;
                 }
                 else
                 {
