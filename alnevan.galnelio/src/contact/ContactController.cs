@@ -144,8 +144,6 @@ namespace alnevan.galnelio.contact
                     var resultXml = executeResult.ResultXml.Element("EntitySet");
                     if (resultXml != null)
                     {
-                        // The cast picks the constructor that takes a SessionInstance for the null
-                        // argument.
                         var resultSet = new EntitySetLoader(null).CreateFromXml(resultXml);
                         // An empty entity set is reported as a null Result, so callers need only
                         // test for null, not for an empty set.

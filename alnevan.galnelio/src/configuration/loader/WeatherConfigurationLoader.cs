@@ -44,8 +44,8 @@ namespace alnevan.galnelio.configuration.loader
             weatherConfigurationXml.SetValue("LastIntake", weatherConfiguration.LastIntake, DateTime.MinValue);
             weatherConfigurationXml.SetValue("EndDateExists", weatherConfiguration.EndDateExists);
 
-            // The cast to object selects the SetValue overload that takes the element, so the
-            // schedule element is handed over as a value and not as a string.
+            // The SetValue overload that takes an object gets the element, so the schedule
+            // element is handed over as a value and not as a string.
             weatherConfigurationXml.SetValue("Schedule", new WeatherCollectionScheduleLoader().CreateXml(weatherConfiguration.Schedule));
         }
     }

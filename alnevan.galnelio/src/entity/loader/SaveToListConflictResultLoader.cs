@@ -70,7 +70,7 @@ namespace alnevan.galnelio.entity.loader
 			if (saveToListConflictResult.LockState != null)
 			{
 				StateLoader<EntityLock, EntityLockStateEnum> loader = new StateLoader<EntityLock, EntityLockStateEnum>();
-				// The cast to object selects the SetValue overload that takes an object, which
+				// This takes the SetValue overload that takes an object, which
 				// stores the generated state XML as the value.
 				saveToListConflictResultXml.SetValue(Xml.LockState, loader.CreateXmlFromState(saveToListConflictResult.LockState));
 			}

@@ -103,9 +103,6 @@ namespace alnevan.galnelio.hub.command
             return this;
         }
 
-        /// <summary>
-        /// The cast picks the hub-path base constructor overload for a null path.
-        /// </summary>
         public OperationEvent() : base(Names.OperationEvent, null) { }
 
         public OperationEvent(HubPath hubPath) : base(Names.OperationEvent, hubPath) { }

@@ -99,8 +99,6 @@ namespace alnevan.galnelio.messaging.loader
                         System.Xml.Linq.XElement entitySetXml = executeResult.ResultXml.Element("EntitySet");
                         if (entitySetXml != null)
                         {
-                            // The cast picks the SessionInstance constructor overload for the null
-                            // argument.
                             alnevan.galnelio.entity.loader.EntitySetLoader entitySetLoader = new alnevan.galnelio.entity.loader.EntitySetLoader(null);
                             dataResult.Result = entitySetLoader.CreateFromXml(entitySetXml);
                         }

@@ -214,8 +214,8 @@ namespace alnevan.galnelio.outflow.operation
 
                     attributeXml.SetValue("Name", transformOperationAttribute.Name);
                     attributeXml.SetValue("Alias", transformOperationAttribute.Alias);
-                    // Cast to object so this call takes a different SetValue overload from the
-                    // defaulted enum calls above, with no default to omit.
+                    // With no default given, this call takes a different SetValue overload from
+                    // the defaulted enum calls above, with no default to omit.
                     attributeXml.SetValue("DataType", transformOperationAttribute.DataType);
                     attributeXml.SetValue("EntityDefAttributeLabel", transformOperationAttribute.EntityDefAttributeLabel);
                     attributeXml.SetValue("EntityDefAttributeDescription", transformOperationAttribute.EntityDefAttributeDescription);

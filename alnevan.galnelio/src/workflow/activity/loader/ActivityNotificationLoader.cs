@@ -33,7 +33,7 @@ namespace alnevan.galnelio.workflow.activity.loader
         {
             base.createXml(activityNotification, activityNotificationXml);
 
-            // BeginDateType is cast to object, so the overload without a default is used and the
+            // BeginDateType is given no default, so the overload without a default is used and the
             // value is always written, even when it equals Default.
             activityNotificationXml.SetValue("BeginDateType", activityNotification.BeginDateType);
             activityNotificationXml.SetValue("BeginDateAttribute", activityNotification.BeginDateAttribute);
