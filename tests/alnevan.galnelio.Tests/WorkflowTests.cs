@@ -321,6 +321,18 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void AnnotationMetadataCopyKeepsRemovedAnnotationsWithoutLiveOnes()
+        {
+            var metadata = new AnnotationMetadata();
+            metadata.RemovedAnnotations.Add("a1", new Annotation { Id = "a1", Page = "2" });
+
+            var copy = new AnnotationMetadata(metadata);
+
+            Assert.Empty(copy.Annotations);
+            Assert.Equal("2", Assert.Single(copy.RemovedAnnotations).Value.Page);
+        }
+
+        [Fact]
         public void AlnevanDocumentPackageTurnsIntoBytesAndBack()
         {
             var document = new AlnevanDocument { Entity = new Entity("alnevan_Core.alnevan_Task", new EntityKey { DomainKey = "DK", Id = 42 }), EntityDefName = "alnevan_Core.alnevan_Task", EntityKey = new EntityKey { DomainKey = "DK", Id = 42 } };

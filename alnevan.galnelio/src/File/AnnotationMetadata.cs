@@ -31,9 +31,7 @@ namespace alnevan.galnelio.file
             : this()
         {
             this.TimeStamp = annotationMetadata.TimeStamp;
-            // Removed annotations are copied only when there is at least one live annotation; with
-            // none, both dictionaries stay empty.
-            if (annotationMetadata.Annotations != null && annotationMetadata.Annotations.Any())
+            if (annotationMetadata.Annotations != null && (annotationMetadata.Annotations.Any() || annotationMetadata.RemovedAnnotations.Any()))
             {
                 foreach (KeyValuePair<string, Annotation> annotation in annotationMetadata.Annotations)
                 {
