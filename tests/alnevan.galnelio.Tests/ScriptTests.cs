@@ -379,6 +379,9 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("t-70", backMap.FindMatchBySourceEntityId(7).Targets().First().TransformIdentifier());
             Assert.Null(backMap.FindMatchBySourceEntityId(9));
             AssertXml.Same(xml.ToString(), loader.CreateXmlFromEntityFlowState(back));
+
+            Assert.Equal("Order", new EntityFlowInstance(instance).SourceEntityFlow.TargetEntityDef);
+            Assert.Null(new EntityFlowInstance(new EntityFlowInstance { Name = "unsent" }).SourceEntityFlow);
         }
 
         [Fact]

@@ -130,9 +130,8 @@ namespace alnevan.galnelio.entityflow
             this.ReturnNewEntity        = entityFlowInstance.ReturnNewEntity;
             this.EntityId               = entityFlowInstance.EntityId;
             this.UpdateEntityKey        = entityFlowInstance.UpdateEntityKey;
-            // The source flow is duplicated, so a null SourceEntityFlow depends on how the
-            // EntityFlow copy constructor treats null.
-            this.SourceEntityFlow       = new EntityFlow(entityFlowInstance.SourceEntityFlow);
+            // The source flow is duplicated; a null SourceEntityFlow stays null.
+            this.SourceEntityFlow       = entityFlowInstance.SourceEntityFlow == null ? null : new EntityFlow(entityFlowInstance.SourceEntityFlow);
             this.ReferenceIds           = entityFlowInstance.ReferenceIds;
             this.EntityKey              = entityFlowInstance.EntityKey;
             this.HubPath                = entityFlowInstance.HubPath;
