@@ -205,6 +205,19 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void ShareHostXmlRoundTripKeepsItsContact()
+        {
+            var host = new ShareHost { Type = ShareHostType.Contact, Contact = new alnevan.galnelio.contact.Contact { EmailAddress = "ann@acme.test", LastName = "Lee" } };
+            var loader = new ShareHostLoader();
+
+            var back = loader.CreateFromXml(loader.CreateXml(host));
+
+            Assert.Equal(ShareHostType.Contact, back.Type);
+            Assert.Equal("ann@acme.test", back.Contact.EmailAddress);
+            Assert.Equal("Lee", back.Contact.LastName);
+        }
+
+        [Fact]
         public void ShareFromEntityTakesKeysAndGroupFromTheShareRecord()
         {
             var entity = new alnevan.galnelio.entity.Entity("Share", new alnevan.galnelio.entity.EntityKey { DomainKey = "acme", PartitionId = 3, Id = 50 });

@@ -1,15 +1,17 @@
 using System;
 using alnevan.galnelio.entity;
+using alnevan.galnelio.contact;
 
 namespace alnevan.galnelio.share
 {
   /// <summary>
-  /// Host side of a share: its type, domain key and id.
+  /// Host side of a share: its type, domain key or contact, and id.
   /// </summary>
   public class ShareHost
   {
     private ShareHostType _type;
     private string _domainKey;
+    private Contact _contact;
     private long _id;
 
     public ShareHostType Type
@@ -22,6 +24,12 @@ namespace alnevan.galnelio.share
     {
       get { return _domainKey; }
       set { _domainKey = value; }
+    }
+
+    public Contact Contact
+    {
+      get { return _contact; }
+      set { _contact = value; }
     }
 
     /// <summary>

@@ -27,16 +27,23 @@ namespace alnevan.galnelio.share.loader
     {
       shareHost.Type = shareHostXml.GetEnum<ShareHostType>("Type", ShareHostType.Default);
       shareHost.DomainKey = shareHostXml.GetString("DomainKey");
+
+      XElement contactXml = shareHostXml.Element("Contact");
+      if (contactXml != null)
+        shareHost.Contact = new ContactLoader(null).CreateFromXml(contactXml);
     }
 
     /// <summary>
-    /// Writes Type and DomainKey only, matching what createFromXml reads, so Id is lost in a round
-    /// trip.
+    /// Writes Type, DomainKey and Contact only, matching what createFromXml reads, so Id is lost in
+    /// a round trip.
     /// </summary>
     protected override void createXml(ShareHost shareHost, XElement shareHostXml)
     {
       shareHostXml.SetValue("Type", shareHost.Type);
       shareHostXml.SetValue("DomainKey", shareHost.DomainKey);
+
+      if (shareHost.Contact != null)
+        shareHostXml.Add(new ContactLoader(null).CreateXml(shareHost.Contact));
     }
 
     #endregion
