@@ -467,6 +467,10 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("H\\S", state.StepEvent().HubPath().Path());
             Assert.Equal("Acme", new HubFlowState(new PropertyCollection(XElement.Parse(state.Definition))).TargetEntityDatas().Single().String("Name"));
             Assert.NotNull(new alnevan.galnelio.hub.config.GetConfigEvent().Info(new alnevan.galnelio.hub.config.HubConfigInfo()).Info());
+
+            var commands = new ItemCommandsInfo().EntityId(4).CommandInfo(new ItemsCommandInfo().ItemsPath("Lines").Name("Split"));
+            var split = reload(commands, p => new ItemCommandsInfo(p)).CommandInfos().Single();
+            Assert.Equal(("Lines", "Split"), (Assert.IsType<ItemsCommandInfo>(split).ItemsPath(), split.Name()));
         }
 
         [Fact]

@@ -55,7 +55,7 @@ namespace alnevan.galnelio.hub.command
             PropertyCollection commandInfos = Properties.Properties(Names.CommandInfos);
             if (commandInfos != null)
             {
-                _commandInfos = new PropertiedCollection<CommandInfo>(commandInfos);
+                _commandInfos = new CommandInfoCollection(commandInfos);
             }
         }
 
