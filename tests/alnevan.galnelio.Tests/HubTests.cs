@@ -219,6 +219,11 @@ namespace alnevan.galnelio.Tests
             line.ValidationFailed += (s, e) => failed.Add("line");
             Assert.False(root.Validate(new IdBelow(new alnevan.galnelio.hub.validation.IsRequired().EntityPath("Lines.Parts"), 23)));
             Assert.Equal(new[] { "line", "order" }, failed);
+
+            // an unchanged copy of added lines takes them as existing and leaves the original as it was
+            var added = new EntityAttributeData(root, AttributeState.Modified, new[] { new EntityData("Line") }, new[] { EntityAttributeDataItemState.Added }, null);
+            var unchanged = (EntityAttributeData)added.Clone(AttributeState.Unchanged);
+            Assert.Equal((EntityAttributeDataItemState.Added, EntityAttributeDataItemState.Existing), (added.States.Single(), unchanged.States.Single()));
         }
 
         class TestHubInstance : HubInstance

@@ -188,6 +188,7 @@ namespace alnevan.galnelio.hub.entity
                 }
                 else
                 {
+                    states = new EntityAttributeDataItemState[states.Length];
                     for (var i = 0; i < states.Length; i++)
                     {
                         states[i] = EntityAttributeDataItemState.Existing;
