@@ -950,6 +950,19 @@ namespace alnevan.galnelio.Tests
                 _fixture.Server.ChunkSize = 64 * 1024;
             }
         }
+
+        [Fact]
+        public void FileControllerReportsADownloadThatFails()
+        {
+            var missing = new FileItem { Guid = Guid.NewGuid(), VersionId = 1 };
+            var session = new alnevan.galnelio.session.SessionInstance(_fixture.Session.Session, _fixture.Session.Session.PersonalDomain, null);
+            var controller = new FileController(new ControllerSettings(new ServiceSettings(session, ThreadingType.Synchronous)), null);
+
+            var whole = PlatformServerFixture.Wait<DataResult<Stream>>(done => controller.GetFileStream(missing, r => done(r)));
+            var chunk = PlatformServerFixture.Wait<DataResult<Stream>>(done => controller.GetFileChunk(missing, 0, r => done(r)));
+
+            Assert.Equal(new object[] { false, null, false, null }, new object[] { whole.CompletedWithoutErrors, whole.Result, chunk.CompletedWithoutErrors, chunk.Result });
+        }
     }
 
     /// <summary>

@@ -374,15 +374,15 @@ namespace alnevan.galnelio.file
 		
 		private void webRequestResponseHandler (WebRequest request, IAsyncResult webRequestResult, DataResult<Stream> dataResult, DataResultHandler<Stream> dataResultHandler)
 		{
-			// The finally block makes sure the handler runs exactly once, even when EndGetResponse
-			// throws. Result then stays unset and the exception still propagates. The caller owns
-			// the returned response stream.
+			// An HTTP error or network failure reaches the handler as an error, with Result
+			// unset. The caller owns the returned response stream.
 			try {
 				var response = request.EndGetResponse (webRequestResult);				
 				dataResult.Result = response.GetResponseStream ();
-			} finally {
-				processDataResult (dataResult, dataResultHandler);
+			} catch (WebException ex) {
+				dataResult.AddError (new ConnectionErrorMessage ("Connection Error", ex.Message));
 			}
+			processDataResult (dataResult, dataResultHandler);
 		}
 		
  		// qualifiedPath like "DID1\Files\abc"
