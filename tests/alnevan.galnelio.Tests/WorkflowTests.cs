@@ -426,6 +426,9 @@ namespace alnevan.galnelio.Tests
 
             Assert.Equal(new object[] { "Caption", "Detail", 17L, 3L, "Validation" }, new object[] { readError.Caption, readError.Detail, readError.SubCode, readError.Code, readError.Type });
             Assert.Equal("Delete it", readConfirmation.Detail);
+            var filled = new Result();
+            ResultHelper.FillResult(new XElement("Result", new ConfirmationMessageLoader().CreateListXml(new[] { new ConfirmationMessage("Sure?", "Delete it") })), filled);
+            Assert.Equal("Delete it", filled.Confirmations.Single().Detail);
             Assert.Equal("Saved", readNotification.Detail);
         }
 

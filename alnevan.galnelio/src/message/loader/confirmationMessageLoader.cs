@@ -3,13 +3,13 @@ using alnevan.galnelio.loader;
 namespace alnevan.galnelio.message.loader
 {
     /// <summary>
-    /// This loader uses the same "Error" element names as ErrorMessageLoader, so the element name
-    /// alone does not tell a confirmation from an error.
+    /// Confirmations are read and written under the "Confirmation" and "Confirmations" element
+    /// names, apart from errors.
     /// </summary>
     public class ConfirmationMessageLoader : MessageBaseLoader<ConfirmationMessage>
     {
         public ConfirmationMessageLoader()
-            : base("Error", "Error")
+            : base("Confirmation", "Confirmations")
         {
 
         }
