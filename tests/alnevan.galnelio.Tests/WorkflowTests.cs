@@ -359,7 +359,7 @@ namespace alnevan.galnelio.Tests
         [Fact]
         public void ScheduledItemsRoundTripThroughXmlWithSenderAndSchedule()
         {
-            var notification = new TaskNotification { Subject = "Due", Body = "Task is due", TaskId = 5, ScheduleType = ScheduleType.Recurring };
+            var notification = new TaskNotification { Subject = "Due", Body = "Task is due", TaskId = 5, TaskDomainKey = "TDK", TaskDataId = 6, TaskDataDomainKey = "DDK", ScheduleType = ScheduleType.Recurring };
             notification.From = new MessageParticipant(MessageParticipantType.EmailAddress) { EmailAddress = new EmailAddress("from@example.com") };
             notification.Participants.Add(new MessageParticipant(MessageParticipantType.Group) { GroupName = "Reviewers", GroupId = 3 });
             notification.InitialSchedule = new Schedule { Key = new EntityKey { DomainKey = "DK", Id = 9 }, From = new DateTime(2026, 1, 2, 3, 4, 5, DateTimeKind.Utc), HourOffset = 2, DayOffset = 1 };
@@ -374,6 +374,7 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(9, read.InitialSchedule.Key.Id);
             Assert.Equal(2, read.InitialSchedule.HourOffset);
             Assert.Equal(ScheduleType.Recurring, read.ScheduleType);
+            Assert.Equal(new object[] { 5L, "TDK", 6L, "DDK" }, new object[] { read.TaskId, read.TaskDomainKey, read.TaskDataId, read.TaskDataDomainKey });
 
             var script = new alnevan.galnelio.scheduling.executescript.ExecuteScriptScheduledItem { ScriptName = "NightlyCleanup" };
             script.Parameters.SetParameterValue("Days", "30");

@@ -25,9 +25,10 @@ namespace alnevan.galnelio.task.notification.loader
 			// The base fields are read first, then the task fields are set on top of them.
 			base.createFromXml( taskNotificationXml, taskNotification );
 
-			// TaskDomainKey, TaskDataId and TaskDataDomainKey are neither read nor written here,
-			// so they are lost in an XML round trip.
+			taskNotification.TaskDomainKey = taskNotificationXml.GetString("TaskDomainKey");
 			taskNotification.TaskId = taskNotificationXml.GetLong("TaskId");
+			taskNotification.TaskDataDomainKey = taskNotificationXml.GetString("TaskDataDomainKey");
+			taskNotification.TaskDataId = taskNotificationXml.GetLong("TaskDataId");
 			// A missing or unreadable BeginDateType falls back to Default.
 			taskNotification.BeginDateType = taskNotificationXml.GetEnum("BeginDateType", BeginDateType.Default);
 			taskNotification.BeginDateAttribute = taskNotificationXml.GetString("BeginDateAttribute");
@@ -45,7 +46,10 @@ namespace alnevan.galnelio.task.notification.loader
 			taskNotificationXml.SetValue("BeginDateType", taskNotification.BeginDateType);
 			taskNotificationXml.SetValue("BeginDateAttribute", taskNotification.BeginDateAttribute);
 			// Element order differs from the read order; the reader looks elements up by name.
+			taskNotificationXml.SetValue("TaskDomainKey", taskNotification.TaskDomainKey);
 			taskNotificationXml.SetValue("TaskId", taskNotification.TaskId);
+			taskNotificationXml.SetValue("TaskDataDomainKey", taskNotification.TaskDataDomainKey);
+			taskNotificationXml.SetValue("TaskDataId", taskNotification.TaskDataId);
 		}
 	}
 }
