@@ -416,6 +416,15 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(3, domain.Cluster);
             Assert.Equal(new[] { true, false, true }, new[] { controller.IsSessionActive(_fixture.Session.CurrentSessionToken), controller.IsSessionActive("t"), controller.IsAccountUserNameRegistered("tester") });
             Assert.Equal("domainKey=acme", Server.Requests.Last(r => r.Path == "/Account/GetDomainByKey").Query);
+
+            // The new password goes in the body, never in the address.
+            Server.SetJsonResult("Account/ResetPassword", "{\"Success\":true}");
+            var key = Guid.NewGuid();
+            Assert.True(controller.ResetPassword(new List<AccountChallengeQuestion> { new AccountChallengeQuestion { Id = 1, Answer = "blue" } }, "n3w-Secret", "n3w-Secret", key, 5).Success);
+            var reset = Server.Requests.Last(r => r.Path == "/Account/ResetPassword");
+            Assert.Equal("key=" + key + "&accountId=5", reset.Query);
+            Assert.Contains("\"password\":\"n3w-Secret\"", reset.Body);
+            Assert.Contains("\"Answer\":\"blue\"", reset.Body);
         }
 
         [Fact]

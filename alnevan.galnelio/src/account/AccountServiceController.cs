@@ -163,17 +163,16 @@ namespace alnevan.galnelio.account
         }
 
         /// <summary>
-        /// The answers travel in the request body while the passwords and key go as query values;
-        /// any match between password and confirmPassword is left to the server.
+        /// The answers and passwords travel in the request body, so the passwords stay out of the
+        /// address, while the key and account go as query values; any match between password and
+        /// confirmPassword is left to the server.
         /// </summary>
         public ResetPasswordResult ResetPassword(List<AccountChallengeQuestion> answerList, string password, string confirmPassword, Guid key, long accountId)
         {
             return createCall("ResetPassword")
-                .Query("password", password)
-                .Query("confirmPassword", confirmPassword)
                 .Query("key", key)
                 .Query("accountId", accountId)
-                .Data(answerList)
+                .Data(new { answerList, password, confirmPassword })
                 .Post<ResetPasswordResult>();
         }
 
