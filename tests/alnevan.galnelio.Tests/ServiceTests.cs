@@ -760,11 +760,18 @@ namespace alnevan.galnelio.Tests
         {
             var schedule = new WeatherCollectionSchedule { CaptureEnd = DateTime.Today.AddDays(1), Periodicity = TimeSpan.FromHours(3) };
             var ended = new WeatherCollectionSchedule { CaptureEnd = DateTime.Today.AddDays(-1), Periodicity = TimeSpan.FromHours(3) };
+            // A daily window that spans the whole day, set on an earlier day.
+            var daily = new WeatherCollectionSchedule { CaptureEnd = DateTime.Today.AddDays(1), Periodicity = TimeSpan.FromHours(3), DailyStartTime = DateTime.UtcNow.Date.AddDays(-2), DailyEndTime = DateTime.UtcNow.Date.AddDays(-1).AddTicks(-1) };
+            // A daily update at the last moment of the day, set on an earlier day, is not due before then.
+            var lastMoment = DateTime.UtcNow.Date.AddTicks(-1);
+            var atDayEnd = new WeatherCollectionSchedule { CaptureEnd = DateTime.Today.AddDays(1), Periodicity = TimeSpan.FromHours(24), DailyStartTime = lastMoment, DailyEndTime = lastMoment };
 
             Assert.True(schedule.IsCapturing());
             Assert.True(schedule.UpdateRequired(DateTime.UtcNow.AddHours(-3)));
             Assert.False(schedule.UpdateRequired(DateTime.UtcNow));
             Assert.False(ended.UpdateRequired(DateTime.MinValue));
+            Assert.True(daily.UpdateRequired(DateTime.UtcNow.AddHours(-3)));
+            Assert.False(atDayEnd.UpdateRequired(DateTime.UtcNow.AddDays(-2)));
         }
 
         [Theory]

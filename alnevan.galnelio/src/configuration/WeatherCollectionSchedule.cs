@@ -61,12 +61,12 @@ namespace alnevan.galnelio.configuration
             if (DailyStartTime == DailyEndTime)
             {
                 // no defined time range: the check passes unless a 24 hour cadence is asked for,
-                // in which case the target needs to be at or past the daily end time
-                return (Periodicity.TotalHours != 24d) || target >= DailyEndTime;
+                // in which case the target needs to be at or past the daily end time of day
+                return (Periodicity.TotalHours != 24d) || target.TimeOfDay >= DailyEndTime.TimeOfDay;
             }
-            // Both ends are inclusive and the full date and time are compared, not only the time
-            // of day.
-            return ((target >= dailyStartUtc) && (target <= dailyEndUtc));
+            // Both ends are inclusive and only the times of day are compared, so a window set on
+            // an earlier day holds every day.
+            return ((target.TimeOfDay >= dailyStartUtc.TimeOfDay) && (target.TimeOfDay <= dailyEndUtc.TimeOfDay));
         }
 
         public EntityKey Key
