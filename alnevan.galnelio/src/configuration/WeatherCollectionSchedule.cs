@@ -25,6 +25,7 @@ namespace alnevan.galnelio.configuration
             DailyStartTime = rhs.DailyStartTime;
             DailyEndTime = rhs.DailyEndTime;
             Periodicity = rhs.Periodicity;
+            TimeZoneId = rhs.TimeZoneId;
         }
 
         public bool IsCapturing()
@@ -100,9 +101,6 @@ namespace alnevan.galnelio.configuration
         }
 
 
-        /// <summary>
-        /// Not copied by the copy constructor, so a copy always has zero here.
-        /// </summary>
         public Byte TimeZoneId
         {
             get;
