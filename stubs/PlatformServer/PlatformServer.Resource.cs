@@ -75,9 +75,11 @@ namespace alnevan.platformserver
                 case "uploadfilechunk":
                     return uploadChunk(query["batchId"], query["fileId"], query, body);
                 case "cancel":
-                    return cancelBatch(segment(1));
+                    return cancelBatch(segment(1), segments.Length > Array.IndexOf(segments, action) + 2 ? segment(2) : null);
                 case "cancelbatchupload":
-                    return cancelBatch(query["batchId"]);
+                    return cancelBatch(query["batchId"], null);
+                case "cancelfileupload":
+                    return cancelBatch(query["batchId"], query["fileId"]);
             }
 
             // A download names the uploaded file's id somewhere in its path or query; it gets the bytes
@@ -136,11 +138,12 @@ namespace alnevan.platformserver
             return new Reply(200, "text/plain", string.Empty);
         }
 
-        private Reply cancelBatch(string batchId)
+        /// <summary>Drops the batch's files, or only the one named when a file id is given.</summary>
+        private Reply cancelBatch(string batchId, string fileId)
         {
             lock (_sync)
             {
-                foreach (var id in _files.Where(f => f.Value.BatchId == batchId).Select(f => f.Key).ToList())
+                foreach (var id in _files.Where(f => f.Value.BatchId == batchId && (fileId == null || f.Key == fileId)).Select(f => f.Key).ToList())
                 {
                     _files.Remove(id);
                 }

@@ -508,6 +508,34 @@ namespace alnevan.galnelio.Tests
             Assert.Contains(Server.Requests, r => r.Path == "/domainresource/RestartBatchSession");
         }
 
+        [Theory]
+        [InlineData(2)]
+        [InlineData(1)]
+        public void DomainResourceService_CancelsOneFileOfABatch(int serviceVersion)
+        {
+            var session = new SessionLoader().CreateFromXml(new SessionLoader().CreateXml(_fixture.Session.Session));
+            session.ServiceVersion = serviceVersion;
+            var instance = new SessionInstance(session, null, null);
+            var service = DomainResourceServiceFactory.CreateResourceService(new ServiceSettings(instance, ThreadingType.Synchronous));
+            var start = new StartBatchRequest { FileCount = 2 };
+            start.Files.Add("kept.txt");
+            start.Files.Add("dropped.txt");
+            DataResult<StartBatchResult> started = null;
+            service.StartBatchRequest(start, r => started = r);
+            Result cancelled = null;
+            service.CancelFileUpload(started.Result.BatchId, started.Result.FileIds[1], r => cancelled = r);
+
+            var uploaded = started.Result.FileIds.Select(fileId =>
+            {
+                Result chunk = null;
+                service.UploadFileChunk(new FileChunkUploadRequest { Session = instance, BatchId = started.Result.BatchId, FileId = fileId, FileName = "f.txt", Chunk = 0, Done = true, ChunkData = "Bw==" }, r => chunk = r);
+                return chunk.CompletedWithoutErrors;
+            });
+
+            Assert.True(cancelled.CompletedWithoutErrors);
+            Assert.Equal(new[] { true, false }, uploaded);
+        }
+
         [Fact]
         public void DomainResourceService_SendsTheChunkFileNameWhole()
         {

@@ -275,24 +275,25 @@ namespace alnevan.galnelio.service
           });
     }
     /// <summary>
-    /// The fileId argument does not appear in the address, so the route is the same as cancelling
-    /// the whole batch.
+    /// Names the file after the batch, so only that file's upload is cancelled.
     /// </summary>
     private string createCancelFileUploadUri(string batchId, string fileId)
     {
       string result = string.Empty;
       if(ServiceSettings.UseLegacyServices)
       {
-        result = string.Format("{0}/DomainResourceService.svc/batchupload/cancel/{1}?sessionToken={2}",
+        result = string.Format("{0}/DomainResourceService.svc/batchupload/cancel/{1}/{2}?sessionToken={3}",
                     ServiceSettings.Session.CurrentDomainResourceUri,
                     batchId,
+                    fileId,
                     Uri.EscapeDataString(ServiceSettings.Session.CurrentSessionToken));
       }
       else
       {
-        result = string.Format("{0}/domainresource/CancelBatchUpload?batchId={1}&sessionToken={2}&cluster={3}",
+        result = string.Format("{0}/domainresource/CancelFileUpload?batchId={1}&fileId={2}&sessionToken={3}&cluster={4}",
           ServiceSettings.Session.CurrentServiceUri,
           batchId,
+          fileId,
           Uri.EscapeDataString(ServiceSettings.Session.CurrentSessionToken),
           ServiceSettings.Session.CurrentCluster);
       }
