@@ -183,6 +183,11 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("Head", back.Header.Id.Name);
             Assert.IsType<DataListSettings>(back.Settings);
             Assert.Collection(back.Behaviors, b => Assert.IsType<SetBehavior>(b), b => Assert.IsType<ClearBehavior>(b));
+
+            Control outer = loader.CreateFromXml(loader.CreateXml(loader.CreateFromXml(XElement.Parse(
+                "<Control Name='Outer'><Controls><Control Name='Inner'><Header Name='InnerHead' /></Control></Controls></Control>"))));
+            Assert.Null(outer.Header);
+            Assert.Equal("InnerHead", outer.Controls.Single().Header.Id.Name);
         }
 
         [Fact]

@@ -253,9 +253,9 @@ namespace alnevan.galnelio.ui.loader
                 }
             }
 
-            // Descendants searches the whole subtree in document order, not only direct children,
-            // so the first Header element found anywhere below is used.
-            var header = controlXml.Descendants("Header").FirstOrDefault();
+            // Only a direct Header child belongs to this control; a nested control's header stays
+            // with that control.
+            var header = controlXml.Element("Header");
             if (header != null)
             {
                 // The header is parsed as a full control, with the same attributes and children as
