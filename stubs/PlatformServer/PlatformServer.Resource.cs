@@ -59,7 +59,8 @@ namespace alnevan.platformserver
             var segments = path.Split('/');
             var legacy = path.Contains("/batchupload/");
             string action = legacy ? segments[Array.IndexOf(segments, "batchupload") + 1] : segments.Last();
-            Func<int, string> segment = i => segments[Array.IndexOf(segments, action) + i];
+            var at = Array.IndexOf(segments, action);
+            Func<int, string> segment = i => segments[at + i];
 
             switch (action)
             {
@@ -75,7 +76,7 @@ namespace alnevan.platformserver
                 case "uploadfilechunk":
                     return uploadChunk(query["batchId"], query["fileId"], query, body);
                 case "cancel":
-                    return cancelBatch(segment(1), segments.Length > Array.IndexOf(segments, action) + 2 ? segment(2) : null);
+                    return cancelBatch(segment(1), segments.Length > at + 2 ? segment(2) : null);
                 case "cancelbatchupload":
                     return cancelBatch(query["batchId"], null);
                 case "cancelfileupload":
