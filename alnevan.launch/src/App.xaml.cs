@@ -169,14 +169,14 @@ namespace alnevan.launch
 				var localAppDataBinDir = Path.Combine(localAppDataAlnevan, "bin");
 				LaunchProvider.CreateDirectoryIfNotExists(localAppDataBinDir);
 				var pridaRoExePath = Path.Combine(localAppDataBinDir, "pridaro.exe");
-				// Files are copied only while pridaro.exe is absent. File.Copy does not
-				// overwrite, so a leftover file with the same name throws.
+				// Files are copied only while pridaro.exe is absent. A leftover file with the same
+				// name, from an interrupted earlier copy, is overwritten.
 				if (!File.Exists(pridaRoExePath))
 				{
 					string[] files = Directory.GetFiles(_launchProvider.ExecutionPath.Substring(0, _launchProvider.ExecutionPath.LastIndexOf("\\")));
 					foreach (string file in files)
 					{
-						File.Copy(file, Path.Combine(localAppDataBinDir, Path.GetFileName(file)));
+						File.Copy(file, Path.Combine(localAppDataBinDir, Path.GetFileName(file)), true);
 					}
 				}
 				ProcessStartInfo procInfo = new ProcessStartInfo(pridaRoExePath)
