@@ -312,6 +312,11 @@ namespace alnevan.galnelio.Tests
             list.MoveTo(c, 0);
             Assert.Equal(new[] { "C", "B", "A" }, list.Select(p => p.Properties.PropertyName).ToArray());
             Assert.Equal(new[] { "C", "B", "A" }, list.Properties.Select(p => p.PropertyName).ToArray());
+            Assert.Throws<IndexOutOfRangeException>(() => list.MoveTo(c, 3));
+            Assert.Equal(new[] { "C", "B", "A" }, list.Select(p => p.Properties.PropertyName).ToArray());
+            list.MoveTo(c, 2);
+            Assert.Equal(new[] { "B", "A", "C" }, list.Properties.Select(p => p.PropertyName).ToArray());
+            list.MoveTo(c, 0);
 
             var copy = new PropertiedCollection<Propertied>("Items");
             copy.Definition = list.Definition;

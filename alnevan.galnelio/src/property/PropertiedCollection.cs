@@ -241,13 +241,13 @@ namespace alnevan.galnelio.property
         }
 
         /// <summary>
-        /// The index is checked against Count before removal, but the insert happens after removal,
-        /// when the list is one shorter. For example, with 3 items, index 3 passes this check, but
-        /// after RemoveAt the list has 2 items, so Insert at 3 throws.
+        /// The index is checked against Count before removal, and the insert happens after removal,
+        /// when the list is one shorter, so only 0 to Count - 1 are accepted. For example, with 3 items,
+        /// index 3 is refused before anything is removed.
         /// </summary>
         public void MoveTo(T t, int index)
         {
-            if (index < 0 || index > _backing.Count)
+            if (index < 0 || index >= _backing.Count)
             {
                 throw new IndexOutOfRangeException("index");
             }
