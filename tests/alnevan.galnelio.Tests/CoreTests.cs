@@ -275,6 +275,7 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(new[] { "x,y", "" }, loaded.Strings("Tags").ToArray());
             Assert.Equal("packed", loaded.EntityDatas("S", "P").Single().String("Name"));
             Assert.Equal("child", loaded.Properties("Child").String("Label"));
+            Assert.Empty(properties.Longs("Ids", new long[0]).Longs("Ids"));
         }
 
         [Fact]

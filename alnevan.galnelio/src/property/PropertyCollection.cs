@@ -622,7 +622,7 @@ namespace alnevan.galnelio.property
     public IEnumerable<long> Longs(string name)
     {
       string value;
-      if (!_simple.TryGetValue(name, out value))
+      if (!_simple.TryGetValue(name, out value) || string.IsNullOrEmpty(value))
       {
         return System.Linq.Enumerable.Empty<long>();
       }
@@ -641,7 +641,7 @@ namespace alnevan.galnelio.property
     }
 
     /// <summary>
-    /// An empty sequence stores "", which Longs(name) reads back as a single 0.
+    /// An empty sequence stores "", which Longs(name) reads back as an empty sequence.
     /// </summary>
     public PropertyCollection Longs(string name, IEnumerable<long> value)
     {
