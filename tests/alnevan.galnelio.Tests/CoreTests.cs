@@ -276,6 +276,7 @@ namespace alnevan.galnelio.Tests
             Assert.Equal("packed", loaded.EntityDatas("S", "P").Single().String("Name"));
             Assert.Equal("child", loaded.Properties("Child").String("Label"));
             Assert.Empty(properties.Longs("Ids", new long[0]).Longs("Ids"));
+            Assert.Empty(properties.Strings("NoTags", new string[0]).Strings("NoTags"));
         }
 
         [Fact]

@@ -291,12 +291,12 @@ namespace alnevan.galnelio.property
     public IEnumerable<string> Strings(string name)
     {
       string value;
-      if (!_simple.TryGetValue(name, out value))
+      // A stored empty string is an empty list, as a list holding only "" also stores "" and is
+      // left out of the XML like any empty value.
+      if (!_simple.TryGetValue(name, out value) || string.IsNullOrEmpty(value))
       {
         return Enumerable.Empty<string>();
       }
-      // A stored empty string splits into one item, so an empty list read back yields one decoded
-      // empty entry.
       string[] list = value.Split(',');
       string[] decodedItems = new string[list.Length];
       for (int i = 0; i < list.Length; i++)
