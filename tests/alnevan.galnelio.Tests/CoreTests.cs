@@ -265,6 +265,9 @@ namespace alnevan.galnelio.Tests
                 .Strings("Tags", new[] { "x,y", "" })
                 .EntityDatas("S", "P", new[] { new alnevan.galnelio.hub.entity.EntityData("App.Order").String("Name", "packed") });
             properties.New("Child").String("Label", "child");
+            var stored = new PropertyCollection("Own");
+            stored.New("Inner").String("Label", "inner");
+            properties.Properties("Stored", stored);
 
             var loaded = new PropertyCollection(XElement.Parse(properties.CreateXml().ToString()));
             Assert.Equal("a,b", loaded.String("Name"));
@@ -275,6 +278,7 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(new[] { "x,y", "" }, loaded.Strings("Tags").ToArray());
             Assert.Equal("packed", loaded.EntityDatas("S", "P").Single().String("Name"));
             Assert.Equal("child", loaded.Properties("Child").String("Label"));
+            Assert.Equal("inner", loaded.Properties("Stored").Properties("Inner").String("Label"));
             Assert.Empty(properties.Longs("Ids", new long[0]).Longs("Ids"));
             Assert.Empty(properties.Strings("NoTags", new string[0]).Strings("NoTags"));
         }

@@ -201,10 +201,11 @@ namespace alnevan.galnelio.property
         else
         {
           XElement child;
-          // This collection's own name is the prefix, matching the "prefix.name" element form the
-          // constructor reads.
+          // This collection's own name is the prefix and the key the group is stored under is the
+          // name, matching the "prefix.name" element form the constructor reads.
           if (kvp.Value.TryCreateXml(PropertyName, out child))
           {
+            child.Name = string.Format("{0}.{1}", PropertyName, kvp.Key);
             if (thisElement == null)
             {
               thisElement = new XElement(elementName);
