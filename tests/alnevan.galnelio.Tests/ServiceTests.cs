@@ -821,6 +821,8 @@ namespace alnevan.galnelio.Tests
 
             Assert.Equal("Hi Ann, [Name] [Unknown]", plain);
             Assert.Equal("Due in 2 days [Entity.Missing]", parameterized);
+            var positional = TokenHelper.ParameterizedReplace("[Date(5,3)]", t => t.Parameters.Count + ":" + t.ParameterString);
+            Assert.Equal("0:5,3", positional);
             Assert.Equal("[Name]", Tokens.Tokenify("Name"));
             Assert.Contains(Tokens.AllTokens, t => t.Item1 == Tokens.Tokenify(t.Item1).Trim('[', ']'));
         }

@@ -289,14 +289,15 @@ namespace alnevan.galnelio.token
                     case _comma:
                         if (!isQuote)
                         {
-                            isArgument = false;
                             curValueEnd = i - 1;
                             curValue = arguments.Substring(curValueStart, curValueEnd - curValueStart + 1);
 
                             // We cleanse out all double quotes from the value to mimic old behavior
                             curValue = cleanseValue(curValue);
                             // A repeated name keeps the last value given.
-                            parameters[curName] = curValue;
+                            if (isArgument)
+                                parameters[curName] = curValue;
+                            isArgument = false;
                             curName = string.Empty;
                             curValue = string.Empty;
                             curNameStart = i + 1;
