@@ -255,6 +255,17 @@ namespace alnevan.galnelio.Tests
         }
 
         [Fact]
+        public void XmlReaderAsString_GivesTheDocumentElementWithItsTextIntact()
+        {
+            using (var reader = new XmlStringReader("<?xml version=\"1.0\"?>\n<Note Title=\"a &gt; b\">x &lt;y&gt;</Note>"))
+            {
+                var note = XElement.Parse(reader.Reader.GetXmlReaderAsString());
+                Assert.Equal("x <y>", note.Value);
+                Assert.Equal("a > b", note.Attribute("Title").Value);
+            }
+        }
+
+        [Fact]
         public void PropertyCollectionXml_RoundTripsTypedValuesAndPackedEntities()
         {
             var properties = new PropertyCollection("Settings")

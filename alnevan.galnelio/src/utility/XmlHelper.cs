@@ -455,9 +455,10 @@ namespace alnevan.galnelio.utility
       {
         while (xmlReader.Read())
         {
-          // Only &gt; and &lt; are turned back into characters; other escapes such as &amp; stay
-          // as they are.
-          return xmlReader.ReadOuterXml().Replace("&gt;", ">").Replace("&lt;", "<");
+          // A leading declaration, comment or white space is passed over to the content. Only &gt;
+          // is turned back into a character; &lt; and other escapes such as &amp; stay as they are.
+          xmlReader.MoveToContent();
+          return xmlReader.ReadOuterXml().Replace("&gt;", ">");
         }
       }
       return string.Empty;
