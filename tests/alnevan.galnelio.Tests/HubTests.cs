@@ -282,6 +282,10 @@ namespace alnevan.galnelio.Tests
             Assert.Equal(-7, ((DataCondition)all.Last()).DateOffset().Days());
             Assert.True(ConditionEvaluator.Evaluate(condition, order()));
             Assert.False(ConditionEvaluator.Evaluate(condition, order().DateTime("Due", DateTime.UtcNow)));
+
+            var fromParameter = new List<Conditional> { new Conditional { Type = ConditionalType.Attribute, Name = "Order.Due",
+                Operator = OperatorType.IsGreaterThan, Parameter = "Start", ComparisonType = ComparisonType.Date } }.ToCondition();
+            Assert.Equal("{Parameters.Start}", Assert.IsType<DataCondition>(fromParameter).Value());
         }
 
         [Fact]

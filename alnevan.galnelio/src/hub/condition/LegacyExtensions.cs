@@ -116,9 +116,9 @@ namespace alnevan.galnelio.hub.condition
                             val = c.Value;
                         }
 
-                        // A parameter placeholder never parses as a date, so a Date rule using a
-                        // parameter is always dropped here.
-                        if (!String.IsNullOrEmpty(val)
+                        // A parameter placeholder is kept as it is, like any other parameter; only
+                        // a literal Date value is parsed here.
+                        if (String.IsNullOrEmpty(c.Parameter) && !String.IsNullOrEmpty(val)
                             && (c.ComparisonType == ComparisonType.Date || c.ComparisonType == ComparisonType.DateTime)) {
                             DateTime dt;
                             if (DateTime.TryParse(val, out dt)) {
