@@ -224,6 +224,12 @@ namespace alnevan.galnelio.Tests
             var added = new EntityAttributeData(root, AttributeState.Modified, new[] { new EntityData("Line") }, new[] { EntityAttributeDataItemState.Added }, null);
             var unchanged = (EntityAttributeData)added.Clone(AttributeState.Unchanged);
             Assert.Equal((EntityAttributeDataItemState.Added, EntityAttributeDataItemState.Existing), (added.States.Single(), unchanged.States.Single()));
+
+            // a packed list attribute that carries no value has no records, so nothing below it is modified
+            var bare = Packer.Unpack(new[] { (byte)1, FieldStructure.PackedEntity.Full, FieldStructure.Entity.Attributes, (byte)1,
+                FieldStructure.Attribute.Name, (byte)0, FieldStructure.Attribute.Type, (byte)AttributeType.Entity,
+                FieldStructure.Attribute.EndOfAttribute, FieldStructure.Entity.EndOfEntity }, new byte[] { 1, 5, (byte)'L', (byte)'i', (byte)'n', (byte)'e', (byte)'s' }).Single();
+            Assert.False(bare.IsModified);
         }
 
         class TestHubInstance : HubInstance

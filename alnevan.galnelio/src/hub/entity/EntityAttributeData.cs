@@ -217,6 +217,11 @@ namespace alnevan.galnelio.hub.entity
 
         private bool childIsModified(HashSet<EntityData> checkedEntities)
         {
+            if (EntityDatas == null)
+            {
+                return false;
+            }
+
             foreach (EntityData entityData in EntityDatas)
             {
                 // The shared set stops endless recursion when related records refer back to each
