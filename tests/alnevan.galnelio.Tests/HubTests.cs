@@ -224,6 +224,8 @@ namespace alnevan.galnelio.Tests
             var added = new EntityAttributeData(root, AttributeState.Modified, new[] { new EntityData("Line") }, new[] { EntityAttributeDataItemState.Added }, null);
             var unchanged = (EntityAttributeData)added.Clone(AttributeState.Unchanged);
             Assert.Equal((EntityAttributeDataItemState.Added, EntityAttributeDataItemState.Existing), (added.States.Single(), unchanged.States.Single()));
+            var none = new EntityAttributeData(root, AttributeState.Modified, null, null, null).Clone(AttributeState.Unchanged);
+            Assert.Equal((AttributeState.Unchanged, true), (none.ChangeState, none.IsEmpty));
 
             // a packed list attribute that carries no value has no records, so nothing below it is modified
             var bare = Packer.Unpack(new[] { (byte)1, FieldStructure.PackedEntity.Full, FieldStructure.Entity.Attributes, (byte)1,

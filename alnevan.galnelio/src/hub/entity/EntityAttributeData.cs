@@ -165,7 +165,7 @@ namespace alnevan.galnelio.hub.entity
             var states = States;
             var datas = EntityDatas;
 
-            if (attributeState == AttributeState.Unchanged)
+            if (attributeState == AttributeState.Unchanged && states != null)
             {
                 // For Unchanged, Removed items are left out of the copy. When nothing was removed,
                 // every item state becomes Existing instead.
