@@ -634,6 +634,9 @@ namespace alnevan.galnelio.Tests
 
             Assert.False(appBack.AllowRootItems);
             Assert.Equal("Tasks.Count", appBack.CustomCountDataSource);
+            var countApp = new AppConfiguration { CustomCountDataSource = "<DataSource Name=\"Open\" />" };
+            Assert.Equal(countApp.CustomCountDataSource, new AppConfigurationLoader().CreateFromXml(new AppConfigurationLoader().CreateXml(countApp)).CustomCountDataSource);
+            Assert.Equal(countApp.CustomCountDataSource, new AppConfigurationLoader().CreateFromXml(XElement.Parse("<AppConfiguration><CountDataSource><DataSource Name='Open' /></CountDataSource></AppConfiguration>")).CustomCountDataSource);
             Assert.Equal("8000", partitionBack.Weather.PostalCode);
             Assert.True(partitionBack.Weather.IsEnabled);
             Assert.Equal("f1", partitionBack.Box.BoxFolderId);

@@ -64,8 +64,8 @@ namespace alnevan.galnelio.configuration.loader
             if (appConfigurationXml.Element("CountDataSource") != null)
             {
                 // The inner content is taken as it stands, so markup inside the element is kept in
-                // the string.
-                appConfiguration.CustomCountDataSource = appConfigurationXml.Element("CountDataSource").GetInnerContent();
+                // the string; text alone is read unescaped, as createXml stores it.
+                appConfiguration.CustomCountDataSource = appConfigurationXml.Element("CountDataSource").HasElements ? appConfigurationXml.Element("CountDataSource").GetInnerContent() : appConfigurationXml.Element("CountDataSource").Value;
             }
 
             if (appConfigurationXml.Element("Key") != null)
