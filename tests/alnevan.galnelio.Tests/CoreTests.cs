@@ -638,6 +638,12 @@ namespace alnevan.galnelio.Tests
             Assert.True(savedEntity.Key.Id > 0);
             Assert.Equal(new object[] { 5L, 9L }, savedEntity.Attributes.Where(a => a.Name == "AttachEntityId").Select(a => a.Value).ToArray());
             Assert.Contains(_fixture.Server.Requests, r => r.DataSources.Contains("App.SavedOrders") && r.Path.EndsWith("/domain/execute"));
+            // The server reads the save's parameters back as the plain parameter collection the client wrote.
+            var form = _fixture.Server.Requests.Last(r => r.DataSources.Contains("App.SavedOrders")).Body.Split('&').Select(p => p.Split('=')).ToDictionary(p => System.Net.WebUtility.UrlDecode(p[0]), p => System.Net.WebUtility.UrlDecode(p[1]));
+            ServiceOptions options;
+            var sentSave = new alnevan.galnelio.service.loader.ServiceRequestLoader().CreateFromXml(ServiceHelper.Unwrap(form["RequestXml"], out options)).Saves.Single();
+            Assert.IsType<ParameterCollection>(sentSave.Parameters);
+            Assert.Equal("5,9", sentSave.Parameters.GetParameterValue("AttachEntitiesId"));
 
             var got = PlatformServerFixture.Wait<GetResult>(done => controller.Get(dataSource, new DataSourceCriteria(dataSource), r => done(r)));
             Assert.True(got.CompletedWithoutErrors);

@@ -48,9 +48,8 @@ namespace alnevan.galnelio.service.save.loader
 
             if (parameters != null)
             {
-                // Parameters are read with the context-parameter loader but written with the
-                // parameter loader, so both sides must agree on the XML shape.
-                saveRequest.Parameters = _contextParameterCollectionLoader.CreateFromXml(parameters);
+                // Parameters are read with the parameter loader they are written with.
+                saveRequest.Parameters = _parameterCollectionLoader.CreateFromXml(parameters);
             }
 
             var contextParamsXml = createXml.Element(SaveRequestXml.ContextParameters);
