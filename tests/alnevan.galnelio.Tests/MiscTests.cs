@@ -305,11 +305,14 @@ namespace alnevan.galnelio.Tests
                 DaylightTransitionStart = new AdjustmentTransition { Month = 3, Week = 5, DayOfWeek = DayOfWeek.Sunday, TimeOfDay = new DateTime(1, 1, 1, 2, 0, 0, DateTimeKind.Utc) },
                 DaylightTransitionEnd = new AdjustmentTransition { Month = 10, Week = 5, DayOfWeek = DayOfWeek.Sunday, TimeOfDay = new DateTime(1, 1, 1, 3, 0, 0, DateTimeKind.Utc) },
             });
+            // An adjustment without transitions is written, read and copied with them left null.
+            timeZone.Adjustments.Add(new Adjustment { DaylightDelta = TimeSpan.FromHours(1) });
             var loader = new TimeZoneLoader();
 
             var back = loader.CreateListFromXml(XElement.Parse(loader.CreateListXml(new[] { timeZone }).ToString())).Single();
 
             Assert.Equivalent(timeZone, back);
+            Assert.Equivalent(timeZone, new timezone.TimeZone(back));
         }
 
         [Fact]

@@ -65,8 +65,8 @@ namespace alnevan.galnelio.timezone
 
 		/// <summary>
 		/// Builds a deep copy: the two transitions are cloned so the copy's transitions can be
-		/// changed without touching the source. The copy argument must not be null, nor may either
-		/// transition be, since the AdjustmentTransition copy constructor reads from it.
+		/// changed without touching the source; a null transition stays null. The copy argument
+		/// must not be null.
 		/// </summary>
 		public Adjustment(Adjustment copy)
 		{
@@ -75,8 +75,8 @@ namespace alnevan.galnelio.timezone
 			this.DaylightDelta = copy.DaylightDelta;
 			// Start is copied before End here, while the properties are declared End first; order
 			// has no effect because each copy is independent.
-			this.DaylightTransitionStart = new AdjustmentTransition(copy.DaylightTransitionStart);
-			this.DaylightTransitionEnd = new AdjustmentTransition(copy.DaylightTransitionEnd);
+			this.DaylightTransitionStart = copy.DaylightTransitionStart != null ? new AdjustmentTransition(copy.DaylightTransitionStart) : null;
+			this.DaylightTransitionEnd = copy.DaylightTransitionEnd != null ? new AdjustmentTransition(copy.DaylightTransitionEnd) : null;
 		}
 	}
 }

@@ -51,10 +51,9 @@ namespace alnevan.galnelio.timezone.loader
 			adjustmentXml.SetValue("DateStart", adjustment.DateStart);
 			adjustmentXml.SetValue("DateEnd", adjustment.DateEnd);
 			adjustmentXml.SetValue("DaylightDelta", adjustment.DaylightDelta);
-			// Both transitions are always written, even when null, so what this produces for a
-			// null transition depends on CreateXml.
-			adjustmentXml.Add(new AdjustmentTransitionLoader().CreateXml(adjustment.DaylightTransitionStart, "DaylightTransitionStart"));
-			adjustmentXml.Add(new AdjustmentTransitionLoader().CreateXml(adjustment.DaylightTransitionEnd, "DaylightTransitionEnd"));
+			// A null transition writes no element, which createFromXml reads back as null.
+			adjustmentXml.Add(adjustment.DaylightTransitionStart != null ? new AdjustmentTransitionLoader().CreateXml(adjustment.DaylightTransitionStart, "DaylightTransitionStart") : null);
+			adjustmentXml.Add(adjustment.DaylightTransitionEnd != null ? new AdjustmentTransitionLoader().CreateXml(adjustment.DaylightTransitionEnd, "DaylightTransitionEnd") : null);
 		}
 	}
 }
