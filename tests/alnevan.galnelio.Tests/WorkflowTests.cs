@@ -324,12 +324,13 @@ namespace alnevan.galnelio.Tests
         public void AnnotationMetadataCopyKeepsRemovedAnnotationsWithoutLiveOnes()
         {
             var metadata = new AnnotationMetadata();
-            metadata.RemovedAnnotations.Add("a1", new Annotation { Id = "a1", Page = "2" });
+            metadata.RemovedAnnotations.Add("a1", new Annotation { Id = "a1", Page = "2", Author = "Ann" });
 
             var copy = new AnnotationMetadata(metadata);
 
             Assert.Empty(copy.Annotations);
             Assert.Equal("2", Assert.Single(copy.RemovedAnnotations).Value.Page);
+            Assert.Equal("Ann", copy.RemovedAnnotations["a1"].Author);
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace alnevan.galnelio.file
         public Annotation() { }
 
         /// <summary>
-        /// Copies every field except Author, so a copy always has a null Author.
+        /// Copies every field.
         /// </summary>
         public Annotation(Annotation annotation)
         {
@@ -27,6 +27,7 @@ namespace alnevan.galnelio.file
             Page = annotation.Page;
             CreationDateString = annotation.CreationDateString;
             ModifiedDateString = annotation.ModifiedDateString;
+            Author = annotation.Author;
         }
 
         public String Id
