@@ -887,6 +887,13 @@ namespace alnevan.galnelio.Tests
             // A folder whose partition the server does not name is refused before any upload.
             _fixture.Server.SetCommandResult("DomainFile.GetFolderPartition", "");
             Assert.Throws<Exception>(() => controller.SaveFile(@"personal\Missing", "x.txt", new byte[1], r => { }));
+            // A domain whose service does not answer cannot start the batch; the caller hears of it once, as an error.
+            _fixture.Server.SetCommandResult("DomainFile.GetFolderPartition", "<PartitionId>5</PartitionId>");
+            _fixture.Server.SetCommandResult("Domain.GetDomains", new alnevan.galnelio.domain.DomainLoader().CreateListXml(new[] { new alnevan.galnelio.domain.Domain { Key = "other", Label = "Other", ServiceUri = "http://127.0.0.1:" + alnevan.platformserver.PlatformServer.FreePort(), Cluster = 1 } }, "Domains").ToString());
+            var failed = new List<Result>();
+            controller.SaveFile(@"Other\Files", "lost.txt", new byte[1], r => failed.Add(r));
+            _fixture.Server.SetCommandResult("Domain.GetDomains", null);
+            Assert.False(Assert.Single(failed).CompletedWithoutErrors);
         }
     
         [Fact]

@@ -159,21 +159,30 @@ namespace alnevan.galnelio.net
 			var content = new StringContent(data, Encoding.UTF8, "application/x-www-form-urlencoded");
 
 			var start = DateTime.Now;
-			// This blocks the calling thread until the response arrives. Exceptions from the
-			// request are not caught here, so a timeout or network failure propagates to the
-			// caller and the handler is never invoked.
-			var response = hc.PostAsync(serverUrl, content).Result;
-			string result = response.Content.ReadAsStringAsync().Result;
+			// This blocks the calling thread until the response arrives. A timeout or network
+			// failure leaves no response, and its message reaches the handler as the error.
+			HttpResponseMessage response = null;
+			string result;
+			try
+			{
+				response = hc.PostAsync(serverUrl, content).Result;
+				result = response.Content.ReadAsStringAsync().Result;
+			}
+			catch (Exception ex)
+			{
+				response = null;
+				result = ex.Message;
+			}
 			int elapsed = (int)DateTime.Now.Subtract(start).TotalMilliseconds;
 
 			var resultantData = new DataResult<string>();
 			long responseSize = 0;
 
-			if (response.IsSuccessStatusCode)
+			if (response != null && response.IsSuccessStatusCode)
 			{
 				// The response size comes from the Content-Length header and is 0 when that header
-				// is absent. On failure it stays 0 and the response body becomes the error
-				// message.
+				// is absent. On failure it stays 0 and the response body, or the exception's
+				// message, becomes the error message.
 				responseSize = response.Content.Headers.ContentLength.GetValueOrDefault();
 				resultantData.Result = result;
 			}
