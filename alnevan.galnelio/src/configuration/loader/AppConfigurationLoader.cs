@@ -65,7 +65,8 @@ namespace alnevan.galnelio.configuration.loader
             {
                 // The inner content is taken as it stands, so markup inside the element is kept in
                 // the string; text alone is read unescaped, as createXml stores it.
-                appConfiguration.CustomCountDataSource = appConfigurationXml.Element("CountDataSource").HasElements ? appConfigurationXml.Element("CountDataSource").GetInnerContent() : appConfigurationXml.Element("CountDataSource").Value;
+                XElement countDataSourceXml = appConfigurationXml.Element("CountDataSource");
+                appConfiguration.CustomCountDataSource = countDataSourceXml.HasElements ? countDataSourceXml.GetInnerContent() : countDataSourceXml.Value;
             }
 
             if (appConfigurationXml.Element("Key") != null)
