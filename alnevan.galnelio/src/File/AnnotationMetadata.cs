@@ -31,7 +31,7 @@ namespace alnevan.galnelio.file
             : this()
         {
             this.TimeStamp = annotationMetadata.TimeStamp;
-            if (annotationMetadata.Annotations != null && (annotationMetadata.Annotations.Any() || annotationMetadata.RemovedAnnotations.Any()))
+            if (annotationMetadata.Annotations != null)
             {
                 foreach (KeyValuePair<string, Annotation> annotation in annotationMetadata.Annotations)
                 {
