@@ -161,7 +161,7 @@ namespace alnevan.galnelio.net
 			var start = DateTime.Now;
 			// This blocks the calling thread until the response arrives. A timeout or network
 			// failure leaves no response, and its message reaches the handler as the error.
-			HttpResponseMessage response = null;
+			HttpResponseMessage response;
 			string result;
 			try
 			{
